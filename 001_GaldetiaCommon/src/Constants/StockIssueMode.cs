@@ -1,0 +1,12 @@
+namespace Galdetia.Common.Constants
+{
+    /// <summary>
+    /// Explicit values; the action taken when leaving a stock issue.
+    /// </summary>
+    public enum StockIssueMode
+    {
+        Delete = 0,
+        Cancel =1,
+        Finish =2
+    }
+}

@@ -1,0 +1,10 @@
+namespace Galdetia.Common.DTO
+{
+    /// <summary>
+    /// Holds a single serial number.
+    /// </summary>
+    public class SerialDTO
+    {
+        public string Serial { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using Galdetia.Common;
+using Galdetia.Mobile.Xamarin.Models;
+using Galdetia.Mobile.Xamarin.Views.Base;
+using Galdetia.Mobile.Xamarin.Views.Layout;
+using Xamarin.Forms;
+using Galdetia.Mobile.Xamarin.ViewModels;
+
+namespace Galdetia.Mobile.Xamarin.Views
+{
+    public partial class POItemsPage : BaseContentPage
+    {
+        public POItemsPage()
+        {
+        }
+    }
+}
