@@ -23,7 +23,7 @@ namespace DevExpress.XamarinAndroid.Grid
 			get { return _members.ManagedPeerType; }
 		}
 
-		public override IViewProvider ViewProvider {
+		public override unsafe IViewProvider ViewProvider {
 			[global::Android.Runtime.Register ("getViewProvider", "()Lcom/devexpress/dxgrid/providers/ViewProvider;", "GetGetViewProviderHandler")]
 			get {
 				// TransferLocalRef gives the returned local JNI reference to the managed wrapper,

@@ -5,7 +5,7 @@ using Java.Interop;
 namespace DevExpress.XamarinAndroid.Grid {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.devexpress.dxgrid.models']/class[@name='CellAppearance']"
 	[global::Android.Runtime.Register ("com/devexpress/dxgrid/models/CellAppearance", DoNotGenerateAcw=true)]
-	public class CellAppearance : global::DevExpress.XamarinAndroid.Grid.CellAppearanceBase {
+	public partial class CellAppearance : global::DevExpress.XamarinAndroid.Grid.CellAppearanceBase {
 		/// <summary>
 		/// Each bound type keeps its own member cache keyed by its Java class name. Both arguments
 		/// must name this class, or calls resolve against the wrong Java class.

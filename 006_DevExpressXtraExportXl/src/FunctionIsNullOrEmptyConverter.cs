@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Security;
 using DevExpress.Data.Filtering;
-using DevExpress.Data.Filtering.Exceptions;
 using DevExpress.Data.Filtering.Helpers;
 
 namespace DevExpress.XtraExport.Xl

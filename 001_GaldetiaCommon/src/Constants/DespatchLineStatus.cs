@@ -10,6 +10,14 @@ namespace Galdetia.Common.Constants
         Unpicked = 3,
         NotPicked = 4,
         Confirmed = 5,
-        Waiting = 6
+        Waiting = 6,
+        // The same filters under the names the despatch screens use
+        Ordered = All,
+        ToBePicked = Unpicked,
+        ToPick = Unpicked,
+        NotAllocated = NotPicked,
+        Picked = Confirmed,
+        Confirm = Waiting,
+        ToConfirm = Waiting
     }
 }

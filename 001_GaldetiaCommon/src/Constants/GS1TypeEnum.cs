@@ -144,6 +144,7 @@ namespace Galdetia.Common.Constants
         /// <summary>
         /// Sentinel for data that matches no AI; keep it last.
         /// </summary>
-        NONE                                            //(NONE)                            
+        NONE,                                           //(NONE)                            
+        Unknown = NONE
     }
 }

@@ -7,6 +7,9 @@ namespace Galdetia.Common.Constants
     {
         Issue =0,
         Return =1,
-        Unspecified =2
+        Unspecified =2,
+        IssueMode = Issue,
+        ReturnMode = Return,
+        NotSet = Unspecified
     }
 }

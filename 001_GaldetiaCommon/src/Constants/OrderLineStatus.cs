@@ -6,6 +6,10 @@ namespace Galdetia.Common.Constants
     public enum OrderLineStatus
     {                        
         Remaining = 1,
-        All = 2
+        All = 2,
+        // The pick list cycles through 1 to 4 in this order.
+        Allocated = 2,
+        Picked = 3,
+        AllOrderLines = 4
     }
 }

@@ -7,6 +7,7 @@ namespace Galdetia.Common.Constants
         /// </summary>
         Modal = 0,
         Modeless = 1,
-        Popup = 2
+        Popup = 2,
+        Normal = Modeless
     }
 }

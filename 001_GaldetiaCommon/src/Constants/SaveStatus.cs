@@ -7,6 +7,12 @@ namespace Galdetia.Common.Constants
     {
         Saved=0,
         Unsaved=1,
-        InvalidData=2
+        InvalidData=2,
+        NothingToSave=3,
+        Ok = Saved,
+        SaveSuccess = Saved,
+        Failed = Unsaved,
+        SaveFailure = Unsaved,
+        InvalidInput = InvalidData
     }
 }

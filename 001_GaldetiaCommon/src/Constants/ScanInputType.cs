@@ -63,6 +63,15 @@ namespace Galdetia.Common.Constants
         GS1_QRCODE,//GS1 QR Code(Semso, GM65)
         DOTCODE,//Dotcode(Hand Held Enhanced, GM65)
         GRIDMATRIX,//Grid Matrix(Hand Held Enhanced, GM65)
+        // Where the data came from when it was not read from a symbology the scanner reports
+        Barcode,
+        BarCode = Barcode,
+        Manual,
+        StockCode,
+        StockSearch,
+        StockMasterSearch,
+        StockInLookup,
+        SearchResult,
         /// <summary>
         /// Fallback when the reported symbology has no match; keep it last.
         /// </summary>

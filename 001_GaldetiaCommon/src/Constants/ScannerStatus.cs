@@ -1,13 +1,17 @@
 namespace Galdetia.Common.Constants
 {
     /// <summary>
-    /// Implicit values 0 to 3 in declared order.
+    /// Implicit values in declared order; Unknown comes first so that it is the default until a
+    /// status has been reported.
     /// </summary>
     public enum ScannerStatus
     {
+        Unknown,
         WAITING, //Waiting for trigger
         SCANNING,  //Scanning in progress
         IDLE, // Scanner is enabled but not scanning(e.g.between periodic scans)
-        DISABLED  //Scanner is disabled
+        DISABLED,  //Scanner is disabled
+        Suspended, // Scanner input suspended by this app until it is resumed
+        Waiting = WAITING
     }
 }

@@ -7,6 +7,13 @@ namespace Galdetia.Common.Constants
     {
         Delete = 0,
         Cancel =1,
-        Finish =2
+        Finish =2,
+        F8 = Delete,
+        F9 = Cancel,
+        DeleteMode = Cancel,
+        Issue = Cancel,
+        F13 = Finish,
+        IssueMode = Finish,
+        Fetched = Finish
     }
 }

@@ -6,6 +6,15 @@ namespace Galdetia.Common.Constants
     public enum StockSearchMode
     {
          StockCode = 0,
-         Description = 1
+         Description = 1,
+         Code = StockCode,
+         ByCode = StockCode,
+         ItemCode = StockCode,
+         StockItemID = StockCode,
+         Barcode = StockCode,
+         ByDescription = Description,
+         ItemDescription = Description,
+         StockDescription = Description,
+         StockItemDescription = Description
     }
 }

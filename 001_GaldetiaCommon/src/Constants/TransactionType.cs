@@ -35,6 +35,16 @@ namespace Galdetia.Common.Constants
         AllocateOrder =27,
         AllocateOrderItem =28,
         DisassembleBillOfMaterial =29,
-        PackLabelPrint =36
+        PackLabelPrint =36,
+        // The same types under the names the services and the app use
+        Receipt = POReceipt,
+        SalesOrderAllocation = SalesOrder,
+        Synchronisation = SalesOrderPick,
+        OrderPick = SalesOrderPick,
+        SOPicked = SalesOrderPick,
+        PieceQtyPick = SalesOrderPick,
+        Despatch = SalesOrderDespatch,
+        DespatchSalesOrder = SalesOrderDespatch,
+        SODespatch = SalesOrderDespatch
     }
 }

@@ -33,6 +33,10 @@ namespace Galdetia.Common.DTO
         public long WarehouseItemID { get; set; }
         public long WarehouseID { get; set; }
         public decimal StockLevel { get; set; }
+        public decimal TotalCartons { get; set; }
+        public decimal TotalSqauredMetres { get; set; }
+        public decimal TotalWeight { get; set; }
+        public decimal TotalCubicMeters { get; set; }
 
         /// <summary>
         /// Confirmed only when the confirmed quantity exactly equals the picked quantity and

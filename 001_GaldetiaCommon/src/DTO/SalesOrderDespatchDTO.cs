@@ -41,5 +41,9 @@ namespace Galdetia.Common.DTO
         private string _batchReference;
         public List<TransactionDTO> Transactions { get; set; }
         public List<SODespatchLineDTO> Lines { get; set; }
+        public decimal TotalCartons { get; set; }
+        public decimal TotalSqauredMetres { get; set; }
+        public decimal TotalWeight { get; set; }
+        public decimal TotalCubicMeters { get; set; }
     }
 }

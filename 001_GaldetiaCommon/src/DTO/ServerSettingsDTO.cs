@@ -59,6 +59,7 @@ namespace Galdetia.Common.DTO
 
         public bool UseSplitStickers { get; set; }
         public bool SortPickByBin { get; set; }
+        public bool SortDespatchByDocNo { get; set; }
         public bool PickQtyByBarcode { get; set; }
         public bool ShowDescriptionOnLists { get; set; }
         public bool ScanConfirmDespatch { get; set; }

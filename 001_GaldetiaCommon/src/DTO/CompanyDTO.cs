@@ -1,0 +1,9 @@
+namespace Galdetia.Common.DTO
+{
+    /// <summary>
+    /// A company the handheld can work in.
+    /// </summary>
+    public class CompanyDTO
+    {
+    }
+}

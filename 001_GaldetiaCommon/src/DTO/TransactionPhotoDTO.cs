@@ -1,0 +1,9 @@
+namespace Galdetia.Common.DTO
+{
+    /// <summary>
+    /// A photo taken with a transaction.
+    /// </summary>
+    public class TransactionPhotoDTO
+    {
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace DevExpress.XamarinAndroid.Grid {
+
+	// Wraps a Java object that implements com.devexpress.dxgrid.providers.GroupRowViewProviderBase.
+	[global::Android.Runtime.Register ("com/devexpress/dxgrid/providers/GroupRowViewProviderBase", DoNotGenerateAcw=true)]
+	internal partial class IGroupRowViewProviderBaseInvoker : global::Java.Lang.Object, global::DevExpress.XamarinAndroid.Grid.IGroupRowViewProviderBase {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/devexpress/dxgrid/providers/GroupRowViewProviderBase", typeof (IGroupRowViewProviderBaseInvoker));
+
+		static IntPtr java_class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		IntPtr class_ref;
+
+		public static global::DevExpress.XamarinAndroid.Grid.IGroupRowViewProviderBase GetObject (IntPtr handle, JniHandleOwnership transfer)
+		{
+			return global::Java.Lang.Object.GetObject<global::DevExpress.XamarinAndroid.Grid.IGroupRowViewProviderBase> (handle, transfer);
+		}
+
+		static IntPtr Validate (IntPtr handle)
+		{
+			if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
+				throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
+						JNIEnv.GetClassNameFromInstance (handle), "com.devexpress.dxgrid.providers.GroupRowViewProviderBase"));
+			return handle;
+		}
+
+		protected override void Dispose (bool disposing)
+		{
+			if (this.class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (this.class_ref);
+			this.class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
+
+		public IGroupRowViewProviderBaseInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
+		{
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
+			this.class_ref = JNIEnv.NewGlobalRef (local_ref);
+			JNIEnv.DeleteLocalRef (local_ref);
+		}
+
+		static Delegate cb_getView_Landroid_content_Context_I;
+#pragma warning disable 0169
+		static Delegate GetGetView_Landroid_content_Context_IHandler ()
+		{
+			if (cb_getView_Landroid_content_Context_I == null)
+				cb_getView_Landroid_content_Context_I = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPLI_L) n_GetView_Landroid_content_Context_I);
+			return cb_getView_Landroid_content_Context_I;
+		}
+
+		static IntPtr n_GetView_Landroid_content_Context_I (IntPtr jnienv, IntPtr native__this, IntPtr native_context, int rowIndex)
+		{
+			global::DevExpress.XamarinAndroid.Grid.IGroupRowViewProviderBase __this = global::Java.Lang.Object.GetObject<global::DevExpress.XamarinAndroid.Grid.IGroupRowViewProviderBase> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Android.Content.Context context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer);
+			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.GetView (context, rowIndex));
+			return __ret;
+		}
+#pragma warning restore 0169
+
+		IntPtr id_getView_Landroid_content_Context_I;
+		public unsafe global::Android.Views.View GetView (global::Android.Content.Context context, int rowIndex)
+		{
+			if (id_getView_Landroid_content_Context_I == IntPtr.Zero)
+				id_getView_Landroid_content_Context_I = JNIEnv.GetMethodID (class_ref, "getView", "(Landroid/content/Context;I)Landroid/view/View;");
+			JValue* __args = stackalloc JValue [2];
+			__args [0] = new JValue (context == null ? IntPtr.Zero : ((global::Java.Lang.Object) context).Handle);
+			__args [1] = new JValue (rowIndex);
+			global::Android.Views.View __ret = global::Java.Lang.Object.GetObject<global::Android.Views.View> (JNIEnv.CallObjectMethod (Handle, id_getView_Landroid_content_Context_I, __args), JniHandleOwnership.TransferLocalRef);
+			return __ret;
+		}
+
+		static Delegate cb_updateView_Landroid_content_Context_Landroid_view_View_I;
+#pragma warning disable 0169
+		static Delegate GetUpdateView_Landroid_content_Context_Landroid_view_View_IHandler ()
+		{
+			if (cb_updateView_Landroid_content_Context_Landroid_view_View_I == null)
+				cb_updateView_Landroid_content_Context_Landroid_view_View_I = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPLLI_V) n_UpdateView_Landroid_content_Context_Landroid_view_View_I);
+			return cb_updateView_Landroid_content_Context_Landroid_view_View_I;
+		}
+
+		static void n_UpdateView_Landroid_content_Context_Landroid_view_View_I (IntPtr jnienv, IntPtr native__this, IntPtr native_context, IntPtr native_view, int rowIndex)
+		{
+			global::DevExpress.XamarinAndroid.Grid.IGroupRowViewProviderBase __this = global::Java.Lang.Object.GetObject<global::DevExpress.XamarinAndroid.Grid.IGroupRowViewProviderBase> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Android.Content.Context context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer);
+			global::Android.Views.View view = global::Java.Lang.Object.GetObject<global::Android.Views.View> (native_view, JniHandleOwnership.DoNotTransfer);
+			__this.UpdateView (context, view, rowIndex);
+		}
+#pragma warning restore 0169
+
+		IntPtr id_updateView_Landroid_content_Context_Landroid_view_View_I;
+		public unsafe void UpdateView (global::Android.Content.Context context, global::Android.Views.View view, int rowIndex)
+		{
+			if (id_updateView_Landroid_content_Context_Landroid_view_View_I == IntPtr.Zero)
+				id_updateView_Landroid_content_Context_Landroid_view_View_I = JNIEnv.GetMethodID (class_ref, "updateView", "(Landroid/content/Context;Landroid/view/View;I)V");
+			JValue* __args = stackalloc JValue [3];
+			__args [0] = new JValue (context == null ? IntPtr.Zero : ((global::Java.Lang.Object) context).Handle);
+			__args [1] = new JValue (view == null ? IntPtr.Zero : ((global::Java.Lang.Object) view).Handle);
+			__args [2] = new JValue (rowIndex);
+			JNIEnv.CallVoidMethod (Handle, id_updateView_Landroid_content_Context_Landroid_view_View_I, __args);
+		}
+	}
+}

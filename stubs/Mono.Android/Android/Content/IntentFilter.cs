@@ -1,0 +1,58 @@
+// Stand-in for Mono.Android's Android.Content.IntentFilter and BroadcastReceiver: which broadcasts a
+// receiver takes, and the receiver.
+using System;
+using System.Collections.Generic;
+using Android.Runtime;
+
+namespace Android.Content
+{
+    [Register("android/content/IntentFilter", DoNotGenerateAcw = true)]
+    public class IntentFilter : Java.Lang.Object
+    {
+        readonly List<string> _actions = new List<string>();
+        readonly List<string> _categories = new List<string>();
+
+        public IntentFilter()
+        {
+        }
+
+        public IntentFilter(string action)
+        {
+            AddAction(action);
+        }
+
+        public void AddAction(string action)
+        {
+            _actions.Add(action);
+        }
+
+        public void AddCategory(string category)
+        {
+            _categories.Add(category);
+        }
+
+        /// <summary>
+        /// An intent matches when the filter names its action. (An intent's categories must also all
+        /// be in the filter; the intents here carry none.)
+        /// </summary>
+        internal bool Matches(Intent intent)
+        {
+            return intent.Action != null && _actions.Contains(intent.Action);
+        }
+    }
+
+    [Register("android/content/BroadcastReceiver", DoNotGenerateAcw = true)]
+    public abstract class BroadcastReceiver : Java.Lang.Object
+    {
+        public BroadcastReceiver()
+        {
+        }
+
+        protected BroadcastReceiver(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+
+        public abstract void OnReceive(Context context, Intent intent);
+    }
+}
