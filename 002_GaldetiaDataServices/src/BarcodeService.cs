@@ -33,7 +33,8 @@ namespace Galdetia.Data.Services
             {
                 string query = string.Empty;
                 // Placeholders {0}-{4} are filled in order: table name, mapping column, barcode
-                // column, item ID, GTIN.
+                // column, item ID, GTIN. The names from the settings row are formatted in; the item ID
+                // and GTIN stay parameters.
                 if (settings.BarcodeMappingType == (int)BarcodeExternalMappingType.Code)
                 {
                     query = "INSERT INTO {0} ({1}, {2}) VALUES ({3}, {4})";
@@ -45,10 +46,11 @@ namespace Galdetia.Data.Services
                     query = "INSERT INTO {0} ({1}, {2}) SELECT Code, {4} FROM StockItem WHERE ItemID = {3}";
                 }
 
-                await DataContext.Database.ExecuteSqlRawAsync(query,
+                await DataContext.Database.ExecuteSqlRawAsync(string.Format(query,
                     settings.BarcodeTableName,
                     settings.BarcodeMappingColumnName,
                     settings.BarcodeColumnName,
+                    "{0}", "{1}"),
                     @new.ItemId,
                     @new.GTIN);
 
@@ -110,10 +112,11 @@ namespace Galdetia.Data.Services
                 }
 
                 int result = await DataContext.Database.ExecuteSqlRawAsync(
-                    query,
+                    string.Format(query,
                     settings.BarcodeTableName,
                     settings.BarcodeMappingColumnName,
                     settings.BarcodeColumnName,
+                    "{0}", "{1}"),
                     updated.ItemId,
                     updated.GTIN);
 

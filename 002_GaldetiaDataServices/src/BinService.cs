@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper.QueryableExtensions;
-using Galdetia.Common;
+using Galdetia.Common.Constants;
 using Galdetia.Common.DTO;
 using Galdetia.Data.Models;
 using Microsoft.EntityFrameworkCore;
@@ -204,7 +204,7 @@ UNION Select 'BN' as Source, SUM(ConfirmedQtyInStock + UnconfirmedQtyInStock + Q
             var b = await DataContext.BSMBinItemVw.Where(x => x.BinName == binName && x.ItemID == itemId).CountAsync();
             // A name also counts as taken when a confirmed, error-free, undeleted and unposted
             // ChangePriority transaction for the item already plans to use it.
-            var b2 = await DataContext.BSMTransaction.Where(x => x.NewBin == binName && x.TransactionTypeID == (long)Constants.TransactionTypeEnum.ChangePriority &&
+            var b2 = await DataContext.BSMTransaction.Where(x => x.NewBin == binName && x.TransactionTypeID == (long)TransactionTypeEnum.ChangePriority &&
                                                                  x.Confirmed == true && x.HasError == false && x.Deleted == false && x.Posted == false && x.StockItemID == itemId).CountAsync();
             return (b + b2) > 0;
 
@@ -212,13 +212,13 @@ UNION Select 'BN' as Source, SUM(ConfirmedQtyInStock + UnconfirmedQtyInStock + Q
 
         public async Task<BinItemDTO> UpdateBinTransaction(BinItemDTO newBin)
         {
-           var tran = DataContext.BSMTransaction.Where(x => x.ID == newBin.TransactionID ).FirstOrDefault();
+           var tran = DataContext.BSMTransaction.Where(x => x.ID == newBin.TransactionID ).AsTracking().FirstOrDefault();
 
 
             if (tran!= null)
             {
-                tran.BinMaximumLevel = newBin.MaximumLevel;
-                tran.BinMinimumLevel = newBin.MinimumLevel;
+                tran.BinMaximumLevel = newBin.BinMaximumLevel;
+                tran.BinMinimumLevel = newBin.BinMinimumLevel;
                 tran.IsPickFace = newBin.IsPickFace;
                 tran.AllocationPriority = newBin.AllocationPriority;
 
@@ -243,7 +243,7 @@ UNION Select 'BN' as Source, SUM(ConfirmedQtyInStock + UnconfirmedQtyInStock + Q
 
             // The bin item IDs of confirmed but unposted stock-take transactions; every query
             // below leaves these bins out so a bin already being counted is not offered again.
-            var trans = DataContext.BSMTransaction.Where(tr => tr.TransactionTypeID == (long) Constants.TransactionTypeEnum.StockTake && tr.Confirmed == true && tr.Posted == false).Select(tr=>tr.BinItemID);
+            var trans = DataContext.BSMTransaction.Where(tr => tr.TransactionTypeID == (long) TransactionTypeEnum.StockTake && tr.Confirmed == true && tr.Posted == false).Select(tr=>tr.BinItemID);
 
             // Looks for an exact bin name match first.
             var f = await

@@ -78,7 +78,7 @@ namespace Galdetia.Data.Services
         {
             // Settings are treated as a single record: the first row found, in whatever order the
             // database returns it, is the one updated.
-            var extSetting = await this.DataContext.BSMExternal.FirstOrDefaultAsync();
+            var extSetting = await this.DataContext.BSMExternal.AsTracking().FirstOrDefaultAsync();
 
             // A null input changes nothing, and the save below then returns false.
             if (extSetting != null && extSettings != null)

@@ -63,9 +63,9 @@ namespace Galdetia.Data.Services
             }
             else
             {
-                // A document number was found, so the scanned number itself becomes the order ID.
-                // This holds for the allocation-line branch as well as the order-ID branch.
-                salesOrderId = scannedId;
+                // A document number was found. In the order-ID branch barcode still holds the scanned
+                // order ID; in the allocation-line branch it holds the order ID worked out above.
+                salesOrderId = long.Parse(barcode);
             }
             if (salesOrderId > 0)
             {

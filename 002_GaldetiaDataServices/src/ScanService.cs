@@ -1,7 +1,7 @@
 using Galdetia.Common.DTO;
 using Galdetia.Common.Helpers;
 using Galdetia.Data.Models;
-using static Galdetia.Common.Constants;
+using Galdetia.Common.Constants;
 using System;
 using System.Threading.Tasks;
 using System.Collections.Generic;

@@ -110,12 +110,12 @@ namespace Galdetia.Data.Services
         }
 
         /// <summary>
-        /// Matches on the row's own ID, not on BSMTransactionID, so at most one row is flagged.
+        /// Matches on BSMTransactionID, so every sticker row under that transaction is flagged.
         /// </summary>
         internal async Task<int> DeleteSplitStickerTransactionsByID(long id)
         {
             //first delete the split sticker transactions
-            var splitStickerTransactions = await DataContext.BSMTransactionSplitSticker.Where(t => t.ID == id).AsTracking().ToListAsync();
+            var splitStickerTransactions = await DataContext.BSMTransactionSplitSticker.Where(t => t.BSMTransactionID == id).AsTracking().ToListAsync();
             foreach (var splitStickerTransaction in splitStickerTransactions)
             {
                 splitStickerTransaction.Deleted = true;

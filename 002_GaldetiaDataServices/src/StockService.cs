@@ -264,10 +264,10 @@ public partial class StockService : BaseService
                 {
                     stockItem = Mapper.Map<StockItemDTO>(resultQuery);
 
-                    if (!_user.AllWarehouses)
+                    if (_user != null && !_user.AllWarehouses)
                     {
                         var warehouseId = resultQuery.WarehouseID;
-                        if (!(await _warehouseSvc.GetIdsAsync(_user.ID, true)).Contains(warehouseId))
+                        if (!(await _warehouseSvc.GetIdsAsync(_user.ID, false)).Contains(warehouseId))
                             return stockItem;
                     }
 
@@ -557,7 +557,7 @@ public partial class StockService : BaseService
         public Task<decimal?> GetPickedForStockTake(long binItemID, DateTime? stockTakeDate)
         {
             return DataContext.BSMTransaction.Where(tr => tr.BinItemID == (long?)binItemID &&
-                                tr.Deleted != false &&
+                                tr.Deleted == false &&
                                 tr.TransactionTypeID == (long?)10 &&
                                 tr.TransactionDate > stockTakeDate).Select(x => x.Quantity).SumAsync();
                                 

@@ -24,7 +24,7 @@ namespace Galdetia.Data.Services
             {
                 if(token == null || !token.IsActive)
                 { 
-                    return null;
+                    return Task.FromResult<BSMUserToken>(null);
                 }
 
                 return Task.FromResult(token);

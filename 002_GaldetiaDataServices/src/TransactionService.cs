@@ -1,5 +1,5 @@
 using AutoMapper.QueryableExtensions;
-using Galdetia.Common;
+using Galdetia.Common.Constants;
 using Galdetia.Common.DTO;
 using Galdetia.Common.Exceptions;
 using Galdetia.Data.Models;
@@ -34,7 +34,7 @@ namespace Galdetia.Data.Services {
         /// already deleted are matched again harmlessly.
         /// </summary>
         public async Task<int> DeleteUnconfirmedSalesOrderPicks(long salesOrdersId) {
-            var trans = await DataContext.BSMTransaction.Where(t => t.SalesOrderID == salesOrdersId && !t.Confirmed).ToListAsync();
+            var trans = await DataContext.BSMTransaction.AsTracking().Where(t => t.SalesOrderID == salesOrdersId && !t.Confirmed).ToListAsync();
             // Soft delete transactions
             trans.ForEach(x => x.Deleted = true);
             // Returns the number of rows EF reports as changed, which can be lower than the number
@@ -719,8 +719,8 @@ namespace Galdetia.Data.Services {
         #region Despatch Conclude Service
         /// <summary>
         /// Writes each despatch transaction and attaches its serial or lot traceables. A
-        /// split-sticker line that matches an existing transaction returns at once, skipping the
-        /// remaining transactions and traceables.
+        /// split-sticker line that matches an existing transaction is merged into it, without
+        /// traceables, and the remaining transactions follow.
         /// </summary>
         public async Task<DespatchTraceablesDTO> UpdateDespatchListWithTraceables(DespatchTraceablesDTO traceableTrans) {
             var inTransactions = traceableTrans.Transactions;
@@ -737,6 +737,7 @@ namespace Galdetia.Data.Services {
 
                         // Get existing split sticker transaction for given TID
                         var existingSplitStickerTransaction = await _splitStickerSvc.GetSplitStickerTransactionAsync(tran.BSMSplitStockStickerID.Value, tran.BatchReference);
+                        oldQty = existingSplitStickerTransaction?.Quantity ?? 0;
 
                         // if no match exists for TID and sticker, add new record
                         // else update existing record with the new quantity.
@@ -753,7 +754,7 @@ namespace Galdetia.Data.Services {
 
                         await UpdateTransactionQuantityAsync(transactionId.Value, newQty);
                         tranID = transactionId.Value;
-                        return traceableTrans;
+                        continue;
                     }
                 }
 

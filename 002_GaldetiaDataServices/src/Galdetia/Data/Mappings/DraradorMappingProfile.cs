@@ -95,6 +95,11 @@ namespace Galdetia.Data.Mappings
                .ReverseMap();
             CreateMap<BSMTransactionPhoto, TransactionPhotoDTO>()
                .ReverseMap();
+            CreateMap<TransactionStockItemDTO, TransactionStockItemDTO>();
+            CreateMap<TransactionActivityDTO, TransactionActivityDTO>();
+            // A bin change is sent back with the levels the transaction now holds.
+            CreateMap<BSMTransaction, BinItemDTO>()
+               .ForMember(d => d.TransactionID, opt => opt.MapFrom(src => src.ID));
 
             //Sales Order
             CreateMap<SalesOrderDTO, SalesOrderDespatchDTO>()
@@ -111,6 +116,7 @@ namespace Galdetia.Data.Mappings
 
             //Despatch Pallet
             CreateMap<BSMPalletContentVw, PalletDTO>()                
+                .ConstructUsing(src => new PalletDTO(src.BSMPalletID, src.StockItemID, null))
                 .ForMember(d => d.PalletStatus, opt => opt.MapFrom(src => src.BSMProductionTypeID))
                 .ReverseMap();
             // PalletStatus is filled from BSMProductionTypeID, the same way as in the PalletDTO
