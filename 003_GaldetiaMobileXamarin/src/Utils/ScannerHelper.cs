@@ -3,10 +3,8 @@ using System;
 using Galdetia.Common.Constants;
 using Galdetia.Common.DTO;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
-using Galdetia.Mobile.Xamarin.Settings;
 using Autofac;
 
-using Galdetia.Common.Entities;
 
 
 using Galdetia.Mobile.Xamarin.CrossPlatform;

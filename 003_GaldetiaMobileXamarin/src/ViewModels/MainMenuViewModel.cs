@@ -11,7 +11,6 @@ using Galdetia.Mobile.Xamarin.ViewModels.Adjustments;
 using Galdetia.Mobile.Xamarin.ViewModels.Enquiries;
 using Galdetia.Mobile.Xamarin.ViewModels.IssueReturn;
 using Galdetia.Mobile.Xamarin.Services.General.Contracts;
-using Galdetia.Mobile.Xamarin.Enums;
 using Galdetia.Mobile.Xamarin.ViewModels.Search;
 using Galdetia.Mobile.Xamarin.ViewModels.Modal;
 using Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders;

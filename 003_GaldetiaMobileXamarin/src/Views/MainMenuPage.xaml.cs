@@ -1,8 +1,4 @@
-using Galdetia.Common.Package.ViewModel;
-using Galdetia.Mobile.Xamarin.Enums;
-using Galdetia.Mobile.Xamarin.Interfaces;
 using Galdetia.Mobile.Xamarin.ViewModels;
-using Galdetia.Mobile.Xamarin.ViewModels.SoundSettingViewModels;
 using Galdetia.Mobile.Xamarin.Views.Base;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

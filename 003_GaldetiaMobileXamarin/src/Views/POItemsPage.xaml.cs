@@ -1,7 +1,6 @@
 using Galdetia.Common;
 using Galdetia.Mobile.Xamarin.Models;
 using Galdetia.Mobile.Xamarin.Views.Base;
-using Galdetia.Mobile.Xamarin.Views.Layout;
 using Xamarin.Forms;
 using Galdetia.Mobile.Xamarin.ViewModels;
 

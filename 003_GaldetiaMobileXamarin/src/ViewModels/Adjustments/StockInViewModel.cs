@@ -8,7 +8,6 @@ using Galdetia.Common.DTO;
 using Galdetia.Mobile.Xamarin.Bootstrap;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
 using Galdetia.Mobile.Xamarin.ViewModels.Base;
-using Galdetia.Mobile.Xamarin.ViewModels.Entities.StockControl;
 using Galdetia.Mobile.Xamarin.ViewModels.Modal;
 using System.Collections.Generic;
 
@@ -182,8 +181,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 // A lookup result is fed through the same path as a barcode scan, using the item
                 // ID as the scanned text, so both inputs share one handling routine.
                 await OnScanAsync(this, new ScanResult(
-                    gs1Barcode: null,
-                    scannedText: stockItem.ItemID.ToString(),
+                    source: null,
+                    data: stockItem.ItemID.ToString(),
                     inputType: ScanInputType.SearchResult));
             }
             else

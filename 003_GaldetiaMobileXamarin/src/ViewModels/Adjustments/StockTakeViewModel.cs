@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Autofac;
-using Galdetia.Common.Base;
 using Galdetia.Common.Constants;
 using Galdetia.Common.DTO;
 using Galdetia.Mobile.Xamarin.Bootstrap;
@@ -299,14 +298,14 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                             {
                                 var batchData = new BatchDataDTO
                                 {
-                                    batchRef = _batchReference,
-                                    binItemId = StockItem.BinItemId,
-                                    updated = false
+                                    BatchRef = _batchReference,
+                                    BinItemId = StockItem.BinItemId,
+                                    Updated = false
                                 };
 
                                 var result = await _stockService.DeleteOtherBatchCounts(batchData);
 
-                                if (result.updated)
+                                if (result.Updated)
                                 {
                                     DialogService.ShowToast("Other counts deleted");
                                 }

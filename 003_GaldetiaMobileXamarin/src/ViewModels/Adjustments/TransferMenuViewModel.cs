@@ -11,7 +11,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
     public class TransferMenuViewModel : ViewModelBase
     {
         public TransferMenuViewModel()
-        : base(screenView: false)
+        : base(scannerEnabled: false)
         {
             Title = "Transfer Menu";
         }

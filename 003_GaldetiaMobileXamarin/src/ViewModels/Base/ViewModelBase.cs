@@ -18,7 +18,6 @@ using Galdetia.Common.DTO;
 using Galdetia.Mobile.Xamarin.CrossPlatform;
 using Galdetia.Mobile.Xamarin.ViewModels.Search;
 using Galdetia.Mobile.Xamarin.ViewModels.Modal;
-using Galdetia.Mobile.Xamarin.Helpers;
 using Galdetia.Common.Attributes;
 
 namespace Galdetia.Mobile.Xamarin.ViewModels.Base
@@ -535,6 +534,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     var vm = AppContainer.Resolve<LoginViewModel>();
                     await NavigationService.NavigateToModalAsync<LoginViewModel>(vm);
+                    // Shown as a modal but answering like a popup: the login completes GetValue
+                    // instead of navigating on.
+                    vm.PageNavigationMode = PageNavigationMode.Popup;
 
                     IsBusy = false;
 

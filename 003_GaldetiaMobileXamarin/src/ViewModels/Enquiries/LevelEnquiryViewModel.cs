@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Galdetia.Common.Constants;
 using Galdetia.Common.DTO;
-using Galdetia.Common.Model;
 using Galdetia.Mobile.Xamarin.Extensions;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
 using Galdetia.Mobile.Xamarin.ViewModels.Base;

@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using Galdetia.Common.Constants;
 using Galdetia.Mobile.Xamarin.Bootstrap;
-using Galdetia.Mobile.Xamarin.Extensions.Navigation;
 using Galdetia.Mobile.Xamarin.ViewModels.Base;
 using Xamarin.Forms;
 

@@ -39,7 +39,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
 
         public string AdditionalReference { get; private set; }
 
-        public string Title
+        public override string Title
         {
             get
             {
@@ -87,7 +87,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
             get => _internalArea;
             set
             {
-                SetProperty(ref _internalArea, value, () => _isDirty = true);
+                SetProperty(ref _internalArea, value, onChanged: () => _isDirty = true);
             }
         }
 
@@ -107,7 +107,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
             get => _analysis;
             set
             {
-                SetProperty(ref _analysis, value, () => _isDirty = true);
+                SetProperty(ref _analysis, value, onChanged: () => _isDirty = true);
             }
         }
 
@@ -127,7 +127,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
             get => _warehouse;
             set
             {
-                SetProperty(ref _warehouse, value, () => _isDirty = true);
+                SetProperty(ref _warehouse, value, onChanged: () => _isDirty = true);
             }
         }
 
@@ -145,7 +145,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
             get => _issueDate;
             set
             {
-                SetProperty(ref _issueDate, value, () => _isDirty = true);
+                SetProperty(ref _issueDate, value, onChanged: () => _isDirty = true);
             }
         }
 

@@ -149,7 +149,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
         /// IssueDate is a non-nullable DateTime, so only InternalArea being null yields an empty
         /// title.
         /// </summary>
-        public string Title => InternalArea != null && IssueDate != null ? InternalArea.InternalAreaName + " " + IssueDate.ToShortDateString() : string.Empty;
+        public override string Title => InternalArea != null && IssueDate != null ? InternalArea.InternalAreaName + " " + IssueDate.ToShortDateString() : string.Empty;
 
         public Color PickCountColor
         {
@@ -396,7 +396,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
                 // reported here and not rethrown, so the caller still navigates back.
                 if (_noOfLines > 0)
                 {
-                    await _transactionSvc.UpdateBatchAsync(_batchReference);
+                    await _transactionSvc.UpdateBatchAsync(_batchReference, true);
                 }
                 _noOfLines = 0;
             }
@@ -554,7 +554,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
             }
             else
             {
-                BinItem = await SelectBestBinIdAsync(StockItem, Warehouse, PageColor);
+                BinItem = await SelectBestBinIdAsync(StockItem, Warehouse, PageColor, PageMode != IssueReturnPageMode.Issue, false);
             }
         }
 

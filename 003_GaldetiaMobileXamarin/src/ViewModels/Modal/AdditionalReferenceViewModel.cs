@@ -1,12 +1,10 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Galdetia.Mobile.Xamarin.Extensions.Navigation;
 using Galdetia.Mobile.Xamarin.ViewModels.Base;
 using Galdetia.Mobile.Xamarin.Validation;
 using Plugin.Connectivity;
 using Galdetia.Common.DTO;
 using Xamarin.Forms;
-using Galdetia.Mobile.Xamarin.Controls;
 
 namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
 {

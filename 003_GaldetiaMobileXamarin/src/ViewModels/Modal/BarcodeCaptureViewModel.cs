@@ -10,7 +10,6 @@ using Galdetia.Mobile.Xamarin.ViewModels.Base;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
 using System.Collections.ObjectModel;
 using Galdetia.Common.Helpers;
-using Galdetia.Mobile.Xamarin.Services.Common.Contracts;
 using Xamarin.Forms;
 
 namespace Galdetia.Mobile.Xamarin.ViewModels.Modal

@@ -9,7 +9,6 @@ using Galdetia.Mobile.Xamarin.ViewModels.Base;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
 using System.Linq;
 using Galdetia.Mobile.Xamarin.Extensions;
-using Galdetia.Mobile.Xamarin.Extensions.Navigation;
 using Xamarin.Forms;
 using Galdetia.Common.Helpers;
 

@@ -6,7 +6,6 @@ using Galdetia.Common.DTO;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
 using Galdetia.Mobile.Xamarin.Extensions;
 using System.Collections.ObjectModel;
-using Galdetia.Mobile.Xamarin.Helpers;
 using Galdetia.Mobile.Xamarin.ViewModels.Base;
 using Galdetia.Common.Helpers;
 using Xamarin.Forms;

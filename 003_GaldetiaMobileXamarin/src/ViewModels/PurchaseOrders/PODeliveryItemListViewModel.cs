@@ -10,7 +10,6 @@ using Galdetia.Mobile.Xamarin.ViewModels.Base;
 using Xamarin.Forms;
 using Galdetia.Mobile.Xamarin.ViewModels.Search;
 using Newtonsoft.Json;
-using Galdetia.Mobile.Xamarin.ViewModels.Maintenance;
 
 namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
 {

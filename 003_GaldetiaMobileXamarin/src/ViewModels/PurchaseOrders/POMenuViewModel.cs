@@ -1,11 +1,7 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Galdetia.Mobile.Xamarin.Extensions.Navigation;
 using Galdetia.Mobile.Xamarin.ViewModels.Base;
-using Galdetia.Mobile.Xamarin.ViewModels.Details;
 using Galdetia.Mobile.Xamarin.ViewModels.Search;
-using Galdetia.Mobile.Xamarin.Views.DataCollection.Common;
-using Galdetia.Mobile.Xamarin.Views.DataCollection.Scanning;
 using Xamarin.Forms;
 
 namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders

@@ -44,7 +44,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         public SOCollectionListViewModel(
             ISalesOrdersService salesOrdersService
-        ) : base(requiresLogin: false)
+        ) : base(scannerEnabled: false)
         {
             _salesOrdersSvc = salesOrdersService;
             _collections = new ObservableCollection<CollectionDTO>();

@@ -14,7 +14,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
     {
         #region Constructor
 
-        public SOCollectionMenuViewModel() : base(requiresLogin: false)
+        public SOCollectionMenuViewModel() : base(scannerEnabled: false)
         {
             this.Title = "Collection Menu";
 

@@ -65,7 +65,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         public SOCollectionSignatureViewModel(
             ISalesOrdersService salesOrdersService
-        ) : base(requiresLogin: false)
+        ) : base(scannerEnabled: false)
         {
             _salesOrdersSvc = salesOrdersService;
             Title = "Please Sign";

@@ -66,7 +66,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 var display = new List<SODespatchLineDTO>();
                 switch (DisplayMode)
                 {
-                    case DespatchLineStatus.Picked:
+                    case DespatchLineStatus.ToDespatch:
                         display = _lines.Where(l => l.PickedQuantity > 0).ToList();
                         break;
 
@@ -74,7 +74,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         display = _lines.Where(x => x.AllocatedQuantity > x.PickedQuantity).ToList();
                         break;
 
-                    case DespatchLineStatus.ToDespatch:
+                    case DespatchLineStatus.NotAllocated:
                         // ToDespatch shows allocated lines that have nothing picked yet.
                         display = _lines.Where(x => x.PickedQuantity == 0 && x.AllocatedQuantity > 0).ToList();
                         break;
@@ -134,12 +134,12 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             {
                 switch (DisplayMode)
                 {
-                    case DespatchLineStatus.Picked:
+                    case DespatchLineStatus.ToDespatch:
                     case DespatchLineStatus.Confirmed:
                         return ConfirmDespatch ? "Picked" : "To Despatch";
 
                     case DespatchLineStatus.ToPick:
-                    case DespatchLineStatus.ToDespatch:
+                    case DespatchLineStatus.NotAllocated:
                         return "Ordered";
 
                     case DespatchLineStatus.Ordered:
@@ -166,7 +166,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             {
                 switch (DisplayMode)
                 {
-                    case DespatchLineStatus.Picked:
+                    case DespatchLineStatus.ToDespatch:
                     case DespatchLineStatus.Confirmed:
                         return ConfirmDespatch ? "PickedQuantity" : "LineQuantity";
 
@@ -221,7 +221,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
             // Initialize mode
             ConfirmDespatch = AppSettings.ServerSettings.ScanConfirmDespatch;
-            DisplayMode = ConfirmDespatch ? DespatchLineStatus.ToConfirm : DespatchLineStatus.Picked;
+            DisplayMode = ConfirmDespatch ? DespatchLineStatus.ToConfirm : DespatchLineStatus.ToDespatch;
 
             BackNavigationEnabled = false;
         }
@@ -260,7 +260,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             }
         }
 
-        public string Title
+        public override string Title
         {
             get
             {
@@ -277,7 +277,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             var newMode = (int)DisplayMode + 1;
             if (!ConfirmDespatch)
             {
-                if (newMode > (int)DespatchLineStatus.ToDespatch)
+                if (newMode > (int)DespatchLineStatus.NotAllocated)
                 {
                     newMode = (int)DespatchLineStatus.Ordered;
                 }
@@ -286,7 +286,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             {
                 if (newMode > (int)DespatchLineStatus.ToConfirm)
                 {
-                    newMode = (int)DespatchLineStatus.ToDespatch;
+                    newMode = (int)DespatchLineStatus.NotAllocated;
                 }
             }
 

@@ -182,7 +182,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 return !ConfirmDespatch ? "Confirm" : "Save";
             }
         }
-        public string Title
+        public override string Title
         {
             get => SelectedOrder?.DocumentNumber == null ? "SO Despatch" : 
                 $"SO #{SelectedOrder.DocumentNumber} ({DisplayModeName})"; 
@@ -267,7 +267,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 var trans = await _transactionSvc.InsertListAsync(transList);
                 var insertResult = trans.Any();
                 var updateResult =
-                    await _transactionSvc.UpdateBatchAsync(SelectedOrder.BatchReference) > 0;
+                    await _transactionSvc.UpdateBatchAsync(SelectedOrder.BatchReference, true) > 0;
                 // Success requires both a non-empty insert result and at least one batch row
                 // updated; otherwise nothing is signalled and the page stays loaded.
                 if (insertResult && updateResult)
@@ -279,7 +279,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                     _diagResult.SetResult(true);
                 }
 
-            }, defaultErrorMessage: "Error confirming despatch.");
+            }, errorMsg: "Error confirming despatch.");
         }
         
         protected override async Task OnBack()

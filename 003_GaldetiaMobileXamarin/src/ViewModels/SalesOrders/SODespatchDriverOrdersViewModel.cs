@@ -8,9 +8,7 @@ using System;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
-using Galdetia.Mobile.Xamarin.AppSettings;
 using Galdetia.Common.DTO;
-using Galdetia.Mobile.Xamarin.Sets;
 using Galdetia.Common.Constants;
 using Galdetia.Common.Extensions;
 using Galdetia.Mobile.Xamarin.Bootstrap;
@@ -83,7 +81,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         /// Despatch-all is offered only when orders are not scan-confirmed, because each order then
         /// needs its items confirmed one by one.
         /// </summary>
-        public bool DespatchAllEnabled => SalesOrders != null && SalesOrders.Any() && !ServerSettings.ScanConfirmDespatch;
+        public bool DespatchAllEnabled => SalesOrders != null && SalesOrders.Any() && !AppSettings.ServerSettings.ScanConfirmDespatch;
         public bool ViewOrderEnabled => SalesOrders != null && SalesOrders.Any() && SelectedOrder != null;
         #endregion
 
@@ -104,8 +102,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
             // Settings are read once when the view model is built. Later changes to the server
             // settings do not affect this instance.
-            ConfirmDespatch = ServerSettings.ScanConfirmDespatch;
-            AllowPartialDespatch = ServerSettings.AllowPartialDespatch;
+            ConfirmDespatch = AppSettings.ServerSettings.ScanConfirmDespatch;
+            AllowPartialDespatch = AppSettings.ServerSettings.AllowPartialDespatch;
             Title = "Despatch Orders";
         }
         #endregion
@@ -163,7 +161,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
             return RunAsBusyAsync(async () =>
             {                
-                var dtos = await _salesOrdersSvc.GetSOReadyForDespatchByDriverIdAsync(Driver.ID, DeviceUser.DefaultWarehouseId);
+                var dtos = await _salesOrdersSvc.GetSOReadyForDespatchByDriverIdAsync(Driver.ID, AppSettings.DeviceUser.DefaultWarehouseId);
                 // Replaces the whole list rather than filling the old one, so bindings see a new
                 // SalesOrders instance.
                 SalesOrders = new BindingList<SalesOrderDespatchDTO>(dtos);
@@ -428,7 +426,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                                        SODespatchLineDTO line,
                                        DateTime currentDateTime) => new TransactionDTO
                                        {
-                                           UserID = DeviceUser.Id,
+                                           UserID = AppSettings.DeviceUser.Id,
                                            AnalysisID = 0,
                                            BatchReference = so.BatchReference,
                                            StockItemID = line.ItemID,

@@ -6,7 +6,6 @@ using Galdetia.Mobile.Xamarin.Extensions;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
 using Galdetia.Mobile.Xamarin.ViewModels.Base;
 using Galdetia.Mobile.Xamarin.Views.SalesOrders;
-using DevExpress.XamarinForms.DataControls;
 using DevExpress.XamarinForms.DataGrid;
 using System;
 using System.Collections.Generic;

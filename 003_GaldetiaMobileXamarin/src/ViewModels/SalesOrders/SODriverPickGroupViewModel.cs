@@ -157,7 +157,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         /// instead.
         /// </summary>
         public bool CanConfirmAll => LineGroups != null && LineGroups.Any() && LineGroups.All(g => g.PickSaved || g.PickSavedPartial);
-        public string Title => SelectedLineGroup?.ItemCode == null ? "Pick" : $"Pick {SelectedLineGroup.ItemCode}";
+        public override string Title => SelectedLineGroup?.ItemCode == null ? "Pick" : $"Pick {SelectedLineGroup.ItemCode}";
 
         public SODriverPickGroupViewModel(
             ISalesOrdersService salesOrdersService,
@@ -514,7 +514,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
                     // Groups are marked confirmed only when the batch update touched at least one
                     // row. The collection bay is stored only if every group ended up confirmed.
-                    int resultUpdateBatch = await _transactionSvc.UpdateBatchAsync(_batchReference, failIfNoRows: true);
+                    int resultUpdateBatch = await _transactionSvc.UpdateBatchAsync(_batchReference, confirmed: true);
                     bool batchUpdated = resultUpdateBatch > 0;
                     LineGroups.ForEach(g => g.PickConfirmed = batchUpdated);
 
@@ -523,9 +523,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         if (LineGroups.All(g => g.PickConfirmed))
                         {
                             await _salesOrdersSvc.UpsertOrdersCollectionBayAsync(
-                                soIds: LineGroups.SelectMany(g => g.SOIdList).ToList(),
-                                bayId: bay.ID,
-                                deviceUser: AppSettings.DeviceUser.UserName);
+                                orderIds: LineGroups.SelectMany(g => g.SOIdList).ToList(),
+                                collectionBayId: bay.ID,
+                                userName: AppSettings.DeviceUser.UserName);
                         }
                     }
 

@@ -237,7 +237,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
                     // A positive count from the batch update counts as success; zero marks every
                     // group unconfirmed.
-                    bool confSucceeded = await _transactionSvc.UpdateBatchAsync(_batchReference, confirmFlag: true) > 0;
+                    bool confSucceeded = await _transactionSvc.UpdateBatchAsync(_batchReference, confirmed: true) > 0;
 
                     foreach (SOLineGroup lg in LineGroups)
                     {
@@ -302,7 +302,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                                                             ? (Color)Application.Current.Resources["AppAmber"]
                                                             : Color.Default;
                         eventArgs.FontColor = Color.White;
-                        eventArgs.FontAttributes = FontAttributes.Bold;
+                        eventArgs.FontAttributes = global::Xamarin.Forms.FontAttributes.Bold;
                     }
                 }
             }

@@ -38,7 +38,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         private decimal _remainingQuantity;
 
-        public string Title =>
+        public override string Title =>
             string.IsNullOrWhiteSpace(this.ItemCode)
             ? "Quantity spread"
             : $"{this.ItemCode} quantity spread";
@@ -98,7 +98,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         #endregion
 
         public SODriverPickQtySpreadViewModel()
-            : base(useConfirmationPage: false)
+            : base(scannerEnabled: false)
         {
             this._lines = new BindingList<SOPickQuantityDTO>();
             BackNavigationEnabled = false;

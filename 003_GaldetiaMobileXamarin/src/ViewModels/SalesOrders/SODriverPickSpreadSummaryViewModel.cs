@@ -30,7 +30,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         private string _itemDescription;
 
-        public string Title =>
+        public override string Title =>
             string.IsNullOrWhiteSpace(this.ItemCode)
             ? "Quantity Summary"
             : $"{this.ItemCode} Quantity Summary";
@@ -62,7 +62,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         #endregion
 
         public SODriverPickSpreadSummaryViewModel()
-            : base(useConfirmationPage: false)
+            : base(scannerEnabled: false)
         {
             this._lines = new BindingList<SOPickQuantityDTO>();
             BackNavigationEnabled = false;

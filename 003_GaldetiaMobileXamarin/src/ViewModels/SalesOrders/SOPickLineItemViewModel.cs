@@ -124,7 +124,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 return false;
             }
         }
-        public string Title => SelectedLine?.ItemCode == null ? "Pick" : "Pick " + SelectedLine.ItemCode;
+        public override string Title => SelectedLine?.ItemCode == null ? "Pick" : "Pick " + SelectedLine.ItemCode;
 
         #endregion
         public SOPickLineItemViewModel(ISalesOrdersService salesOrdersService, IStockService stockService, IBinService binService,

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Galdetia.Common.DTO;
-using Galdetia.Common.Utils;
-using Galdetia.Mobile.Xamarin.Common;
 using Galdetia.Mobile.Xamarin.Extensions;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
 using Galdetia.Mobile.Xamarin.ViewModels.Base;

@@ -1,6 +1,4 @@
-using Galdetia.Mobile.Xamarin.ViewModels.Workflows.Adjustments;
 using Galdetia.Mobile.Xamarin.Views.Base;
-using DevExpress.XamarinForms.Grid;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;

@@ -1,13 +1,7 @@
 using Galdetia.Common;
-using Galdetia.Common.Response.Config;
-using Galdetia.Common.Response.Create;
 using Galdetia.Mobile.Xamarin.Models;
-using Galdetia.Mobile.Xamarin.ViewModels.Lookups;
 using Galdetia.Mobile.Xamarin.Views.Base;
-using Galdetia.Common.Response.Enums;
-using Galdetia.Common.Response.Get;
 using Galdetia.Mobile.Xamarin.Services;
-using Galdetia.Mobile.Xamarin.ViewModels.Master;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

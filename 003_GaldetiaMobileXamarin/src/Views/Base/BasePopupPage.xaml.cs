@@ -1,6 +1,5 @@
 using System;
 
-using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DevExpress.XamarinForms.DataGrid;

@@ -1,4 +1,3 @@
-using Galdetia.Mobile.Xamarin.Models.Response;
 using Galdetia.Mobile.Xamarin.Views.Base;
 using DevExpress.XamarinForms.DataGrid;
 using Xamarin.Forms.Xaml;

@@ -1,6 +1,5 @@
 using Galdetia.Mobile.Xamarin.ViewModels;
 using Galdetia.Common;
-using Galdetia.Common.Models;
 using Galdetia.Mobile.Xamarin.Views.Base;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

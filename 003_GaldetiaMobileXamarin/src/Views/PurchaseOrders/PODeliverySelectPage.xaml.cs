@@ -1,6 +1,3 @@
-using Galdetia.Common.Logging;
-using Galdetia.Common.Services;
-using Galdetia.Mobile.Xamarin.Constants;
 using Galdetia.Mobile.Xamarin.Models;
 using Galdetia.Mobile.Xamarin.Services;
 using Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders;

@@ -1,6 +1,4 @@
 using Autofac.Features.AttributeFilters;
-using Galdetia.Mobile.Xamarin.Consumables.Services.Dialogs;
-using Galdetia.Mobile.Xamarin.Consumables.Services.Navigation;
 using Galdetia.Mobile.Xamarin.Views.Base;
 using TransactionsResources = Galdetia.Mobile.Xamarin.Resources.Transactions.Resource;
 using Xamarin.Forms;

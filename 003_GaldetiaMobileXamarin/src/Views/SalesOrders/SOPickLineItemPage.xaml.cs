@@ -1,4 +1,3 @@
-using Galdetia.Common.Application;
 using Galdetia.Mobile.Xamarin.Behaviors;
 using Galdetia.Mobile.Xamarin.Views.Base;
 using Xamarin.Forms;

@@ -1,7 +1,5 @@
 using System.Reactive.Linq;
 using Autofac;
-using Galdetia.Common.Interfaces.Services;
-using Galdetia.Common.ViewModels.Search;
 using Galdetia.Mobile.Xamarin.Views.Base;
 using DevExpress.XamarinForms.DataGrid;
 using Xamarin.Forms;

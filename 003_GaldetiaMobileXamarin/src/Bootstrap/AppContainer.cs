@@ -1,0 +1,52 @@
+using System.Reflection;
+using Autofac;
+using Galdetia.Mobile.Xamarin.Services.Data;
+using Galdetia.Mobile.Xamarin.Services.Data.Base;
+using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
+using Galdetia.Mobile.Xamarin.Services.General;
+using Galdetia.Mobile.Xamarin.Services.General.Contracts;
+using Galdetia.Mobile.Xamarin.ViewModels.Base;
+
+namespace Galdetia.Mobile.Xamarin.Bootstrap
+{
+    /// <summary>
+    /// The app's container: the settings, navigation, dialog and connection services, the REST
+    /// services and every view model (a new one on each resolve).
+    /// </summary>
+    public static class AppContainer
+    {
+        private static IContainer _container;
+
+        public static void RegisterDependencies()
+        {
+            var builder = new ContainerBuilder();
+
+            builder.RegisterType<AppSettings>().As<IAppSettings>().As<ISettingsService>().SingleInstance();
+            builder.RegisterType<NavigationService>().As<INavigationService>().SingleInstance();
+            builder.RegisterType<DialogService>().As<IDialogService>().SingleInstance();
+            builder.RegisterType<ConnectionService>().As<IConnectionService>().SingleInstance();
+            builder.RegisterType<GenericRepository>().As<IGenericRepository>().SingleInstance();
+
+            // REST services, one line each. Still to come, each as a line like these: InternalAreas,
+            // PurchaseOrders, SalesOrders, ServerSettings, Stock, Supplier, Transaction, Warehouse.
+            builder.RegisterType<AnalysisService>().As<IAnalysisService>();
+            builder.RegisterType<AuthenticationService>().As<IAuthenticationService>();
+            builder.RegisterType<AvailabilityService>().As<IAvailabilityService>();
+            builder.RegisterType<BarcodeService>().As<IBarcodeService>();
+            builder.RegisterType<BinService>().As<IBinService>();
+            builder.RegisterType<CompanyService>().As<ICompanyService>();
+            builder.RegisterType<CustomerService>().As<ICustomerService>();
+            builder.RegisterType<DriverService>().As<IDriverService>();
+
+            builder.RegisterAssemblyTypes(typeof(AppContainer).GetTypeInfo().Assembly)
+                .Where(t => t.IsSubclassOf(typeof(ViewModelBase)) && !t.IsAbstract);
+
+            _container = builder.Build();
+        }
+
+        public static T Resolve<T>()
+        {
+            return _container.Resolve<T>();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Galdetia.Mobile.Xamarin.CrossPlatform
+{
+    public interface ICloseAppService
+    {
+        void Close();
+    }
+}
