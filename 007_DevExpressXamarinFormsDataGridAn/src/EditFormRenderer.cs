@@ -1,4 +1,3 @@
-using Com.Devexpress.Dxgrid.Api;
 using Com.Devexpress.Dxgrid.Editform;
 using DevExpress.XamarinAndroid.Grid;
 using DevExpress.XamarinForms.DataGrid.Android.Internal;

@@ -7,11 +7,11 @@ using Com.Devexpress.Dxgrid.Editform;
 using DevExpress.XamarinAndroid.Grid;
 using DevExpress.XamarinForms.DataGrid.Android.Internal;
 using DevExpress.XamarinForms.DataGrid.Android.NativeBridge;
-using DevExpress.XamarinForms.DataGrid.Android.ViewProviders;
 using DevExpress.XamarinForms.DataGrid.Internal;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using GridLength = DevExpress.XamarinAndroid.Grid.GridLength;
+using LineBreakMode = Xamarin.Forms.LineBreakMode;
 
 namespace DevExpress.XamarinForms.DataGrid.Android {
     /// <summary>
@@ -29,7 +29,7 @@ namespace DevExpress.XamarinForms.DataGrid.Android {
                 GridColumn column = formsGrid.VisibleColumns[i];
                 // An empty EditFormCaption counts as unset and falls back to ActualCaption.
                 string header = !string.IsNullOrEmpty(column.EditFormCaption) ? column.EditFormCaption : column.ActualCaption;
-                models.Add(new GridEditFormViewInfo(column: columns[i], header: header, isReadOnly: column.ActualIsReadOnly));
+                models.Add(new GridEditFormViewInfo(columnModel: columns[i], fieldCaption: header, isReadonly: column.ActualIsReadOnly));
             }
             return models;
         }
@@ -40,7 +40,7 @@ namespace DevExpress.XamarinForms.DataGrid.Android {
             SwipeButtonModel[] swipeButtonModels = SwipeHelper.CreateSwipeButtonModels(formsGrid, context);
             GridColumnModel[] gridColumnModels = GetGridColumnModels(context, formsGrid, formsGrid);
             var result = new GridControlModel(dataProvider: new DataProvider(context, formsGrid), columns: gridColumnModels, swipeButtons: swipeButtonModels,
-                headerCellAppearance: FormsToNativeConverter.ToNativeCellAppearanceBase(context, formsGrid, formsGrid.GetActualHeaderStyle()), footerCellAppearance: FormsToNativeConverter.ToNativeCellAppearanceBase(context, formsGrid, formsGrid.GetActualTotalSummaryStyle()),
+                headerAppearance: FormsToNativeConverter.ToNativeCellAppearanceBase(context, formsGrid, formsGrid.GetActualHeaderStyle()), totalSummaryAppearance: FormsToNativeConverter.ToNativeCellAppearanceBase(context, formsGrid, formsGrid.GetActualTotalSummaryStyle()),
                 groupRowAppearance: FormsToNativeConverter.ToNativeAppearanceBase(context, formsGrid.GetActualGroupRowStyle())) {
                     BorderThickness = FormsToNativeConverter.ToRect(context, formsGrid.BorderThickness),
                     BorderColor = formsGrid.BorderColor.ToNative(),
@@ -187,41 +187,41 @@ namespace DevExpress.XamarinForms.DataGrid.Android {
                                                             );
                     }
                     model = new TemplateColumnModel(formsColumn.FieldName, formsColumn.ActualCaption,
-                        width: nativeWidth,
-                        sortOrder: formsColumn.SortOrder.ToColumnSortOrder(),
+                        gridColumnWidth: nativeWidth,
+                        columnSortOrder: formsColumn.SortOrder.ToColumnSortOrder(),
                         fixedStyle: formsColumn.FixedStyle.ToFixedStyle(),
                         viewProvider: templateColumn.DisplayTemplate != null ? provider : null,
                         editViewProvider: provider
                     );
                 } else if(formsColumn is CheckBoxColumn) {
                     model = new SwitchColumnModel(formsColumn.FieldName, formsColumn.ActualCaption,
-                        width: nativeWidth,
+                        gridColumnWidth: nativeWidth,
                         sortOrder: formsColumn.SortOrder.ToColumnSortOrder(),
                         fixedStyle: formsColumn.FixedStyle.ToFixedStyle()
                     );
                 } else if(formsColumn is ImageColumn) {
                     model = new ImageColumnModel(formsColumn.FieldName, formsColumn.ActualCaption,
-                        width: nativeWidth,
+                        gridColumnWidth: nativeWidth,
                         sortOrder: formsColumn.SortOrder.ToColumnSortOrder(),
                         fixedStyle: formsColumn.FixedStyle.ToFixedStyle()
                     );
                 } else if(formsColumn is NumberColumn numberColumn) {
                     model = new NumberColumnModel(formsColumn.FieldName, formsColumn.ActualCaption,
-                        width: nativeWidth,
+                        gridColumnWidth: nativeWidth,
                         sortOrder: formsColumn.SortOrder.ToColumnSortOrder(),
                         fixedStyle: formsColumn.FixedStyle.ToFixedStyle(),
                         lineBreakMode: numberColumn.LineBreakMode.ToNativeLineBreakMode()
                     );
                 } else if(formsColumn is DateColumn dateColumn) {
                     model = new DateColumnModel(formsColumn.FieldName, formsColumn.ActualCaption,
-                        width: nativeWidth,
+                        gridColumnWidth: nativeWidth,
                         sortOrder: formsColumn.SortOrder.ToColumnSortOrder(),
                         fixedStyle: formsColumn.FixedStyle.ToFixedStyle(),
                         lineBreakMode: dateColumn.LineBreakMode.ToNativeLineBreakMode()
                     );
                 } else if(formsColumn is PickerColumn pickerColumn) {
                     model = new PickerColumnModel(formsColumn.FieldName, formsColumn.ActualCaption,
-                        width: nativeWidth,
+                        gridColumnWidth: nativeWidth,
                         sortOrder: formsColumn.SortOrder.ToColumnSortOrder(),
                         fixedStyle: formsColumn.FixedStyle.ToFixedStyle(),
                         pickerDataProvider: new PickerDataProvider(context, pickerColumn, dataProvider),
@@ -229,7 +229,7 @@ namespace DevExpress.XamarinForms.DataGrid.Android {
                     );
                 } else if(formsColumn is TextColumn textColumn) {
                     model = new TextColumnModel(formsColumn.FieldName, formsColumn.ActualCaption,
-                        width: nativeWidth,
+                        gridColumnWidth: nativeWidth,
                         sortOrder: formsColumn.SortOrder.ToColumnSortOrder(),
                         fixedStyle: formsColumn.FixedStyle.ToFixedStyle(),
                         lineBreakMode: textColumn.LineBreakMode.ToNativeLineBreakMode()
@@ -239,7 +239,7 @@ namespace DevExpress.XamarinForms.DataGrid.Android {
                     // mode of TextColumn.
                     LineBreakMode defaultValue = (LineBreakMode)TextColumn.LineBreakModeProperty.DefaultValue;
                     model = new TextColumnModel(formsColumn.FieldName, formsColumn.ActualCaption,
-                        width: nativeWidth,
+                        gridColumnWidth: nativeWidth,
                         sortOrder: formsColumn.SortOrder.ToColumnSortOrder(),
                         fixedStyle: formsColumn.FixedStyle.ToFixedStyle(),
                         lineBreakMode: defaultValue.ToNativeLineBreakMode()

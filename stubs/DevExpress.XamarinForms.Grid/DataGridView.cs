@@ -15,7 +15,7 @@ using Xamarin.Forms;
 namespace DevExpress.XamarinForms.DataGrid
 {
     [ContentProperty(nameof(Columns))]
-    public class DataGridView : View
+    public partial class DataGridView : View
     {
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(object), typeof(DataGridView));
@@ -105,6 +105,14 @@ namespace DevExpress.XamarinForms.DataGrid
                 return string.Join(" ", texts);
             }
 
+            return FormatDisplayText(column, value);
+        }
+
+        /// <summary>
+        /// The value in the column's DisplayFormat, passed through CustomizeCellDisplayText.
+        /// </summary>
+        private string FormatDisplayText(GridColumn column, object value)
+        {
             string text = value is IFormattable formattable && !string.IsNullOrEmpty(column.DisplayFormat)
                 ? formattable.ToString(column.DisplayFormat, CultureInfo.CurrentCulture)
                 : Convert.ToString(value, CultureInfo.CurrentCulture) ?? string.Empty;
@@ -125,7 +133,7 @@ namespace DevExpress.XamarinForms.DataGrid
                 return null;
             }
 
-            var args = new CustomCellStyleEventArgs(GetRowItem(rowIndex), column.FieldName);
+            var args = new CustomCellStyleEventArgs(GetRowItem(rowIndex), column.FieldName) { FontSize = GetActualCellStyle(column).FontSize };
             CustomCellStyle(this, args);
             return args;
         }
@@ -169,8 +177,10 @@ namespace DevExpress.XamarinForms.DataGrid
             object item = GetRowItem(rowIndex);
             var args = new DataGridValidationEventArgs(item, fieldName, newValue);
             ValidateCell?.Invoke(this, args);
+            _cellErrors.Remove((rowIndex, fieldName));
             if (!string.IsNullOrEmpty(args.ErrorContent))
             {
+                _cellErrors[(rowIndex, fieldName)] = args.ErrorContent;
                 ValidationError?.Invoke(this, new ValidationErrorEventArgs(args.ErrorContent));
                 return false;
             }

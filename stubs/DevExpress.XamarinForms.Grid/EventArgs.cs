@@ -103,6 +103,12 @@ namespace DevExpress.XamarinForms.DataGrid
         public Color FontColor { get; set; } = Color.Default;
 
         public FontAttributes FontAttributes { get; set; }
+
+        public string FontFamily { get; set; }
+
+        public double FontSize { get; set; }
+
+        public TextDecorations TextDecorations { get; set; }
     }
 
     /// <summary>
@@ -110,14 +116,45 @@ namespace DevExpress.XamarinForms.DataGrid
     /// </summary>
     public class CellData
     {
+        private object _value;
+
         public CellData(object item, object value)
         {
             Item = item;
-            Value = value;
+            _value = value;
         }
 
-        public object Item { get; }
+        public object Item { get; private set; }
 
-        public object Value { get; }
+        /// <summary>
+        /// Set by an edit template: the cell's value then counts as changed.
+        /// </summary>
+        public object Value
+        {
+            get => _value;
+            set
+            {
+                _value = value;
+                IsValueChanged = true;
+            }
+        }
+
+        public bool IsValueChanged { get; private set; }
+
+        /// <summary>
+        /// Whether the cell's row is the grid's selected row.
+        /// </summary>
+        public bool IsSelected { get; set; }
+
+        /// <summary>
+        /// Shows another row's cell (a recycled cell): its item and value, unchanged.
+        /// </summary>
+        internal CellData Update(object item, object value)
+        {
+            Item = item;
+            _value = value;
+            IsValueChanged = false;
+            return this;
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XamarinForms.DataGrid.SwipeItem: a button shown when a grid row is
-// swiped; tapping it raises Tap with the row's item.
+// swiped, with a caption, an image or a template of its own; tapping it raises Tap with the row's item.
 using System;
 using Xamarin.Forms;
 
@@ -26,6 +26,20 @@ namespace DevExpress.XamarinForms.DataGrid
             get => (Color)GetValue(BackgroundColorProperty);
             set => SetValue(BackgroundColorProperty, value);
         }
+
+        public ImageSource Image { get; set; }
+
+        /// <summary>
+        /// Unset, the item shows its caption and image.
+        /// </summary>
+        public DataTemplate Template { get; set; }
+
+        public SwipeButtonLocation Location { get; internal set; } = SwipeButtonLocation.Start;
+
+        /// <summary>
+        /// Run with the row's index when the item is tapped on a swiped row; set by the grid the item is in.
+        /// </summary>
+        public Action<int> Handler { get; internal set; }
 
         internal void RaiseTap(object item)
         {

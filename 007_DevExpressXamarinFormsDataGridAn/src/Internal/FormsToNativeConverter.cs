@@ -4,13 +4,14 @@ using DevExpress.XamarinAndroid.Grid;
 using DevExpress.XamarinForms.DataGrid.Android.NativeBridge;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using Rect = Android.Graphics.Rect;
 namespace DevExpress.XamarinForms.DataGrid.Android.Internal {
     /// <summary>
     /// Converts Forms styles and sizes into the native grid's appearance objects. Sizes go from
     /// device-independent units to whole pixels by truncation.
     /// </summary>
     static class FormsToNativeConverter {
-        public static DevExpress.XamarinAndroid.Grid.ContentAlignment ToContentAlignment(TextAlignment contentAlignment) {
+        public static DevExpress.XamarinAndroid.Grid.ContentAlignment ToContentAlignment(this TextAlignment contentAlignment) {
             if(contentAlignment == TextAlignment.Start)
                 return DevExpress.XamarinAndroid.Grid.ContentAlignment.Start;
             if(contentAlignment == TextAlignment.Center)
@@ -87,14 +88,14 @@ namespace DevExpress.XamarinForms.DataGrid.Android.Internal {
         public static int ToPixels(double formsSize, Context context) {
             return (int)context.ToPixels(formsSize);
         }
-        public static DevExpress.XamarinAndroid.Grid.GridLength ToGridLength(GridColumn gridColumn, global::Android.Content.Context context) {
+        public static DevExpress.XamarinAndroid.Grid.GridLength ToGridLength(this GridColumn gridColumn, global::Android.Content.Context context) {
             // Star widths keep their weight unscaled; fixed widths are converted to pixels. Min
             // and max are always converted.
             double measure = gridColumn.Width.IsStar ? gridColumn.Width.Value : context.ToPixels(gridColumn.Width.Value);
             return new DevExpress.XamarinAndroid.Grid.GridLength(measure, (int)context.ToPixels(gridColumn.MinWidth), (int)context.ToPixels(gridColumn.MaxWidth), gridColumn.Width.IsStar);
         }
 
-        public static DevExpress.XamarinAndroid.Grid.LineBreakMode ToNativeLineBreakMode(Xamarin.Forms.LineBreakMode lineBreakMode) {
+        public static DevExpress.XamarinAndroid.Grid.LineBreakMode ToNativeLineBreakMode(this Xamarin.Forms.LineBreakMode lineBreakMode) {
             switch(lineBreakMode) {
                 case Xamarin.Forms.LineBreakMode.CharacterWrap: return DevExpress.XamarinAndroid.Grid.LineBreakMode.CharacterWrap;
                 case Xamarin.Forms.LineBreakMode.HeadTruncation: return DevExpress.XamarinAndroid.Grid.LineBreakMode.HeadTruncation;
@@ -105,7 +106,7 @@ namespace DevExpress.XamarinForms.DataGrid.Android.Internal {
             // WordWrap is the fallback for any mode not listed.
             return DevExpress.XamarinAndroid.Grid.LineBreakMode.WordWrap;
         }
-        public static DevExpress.XamarinAndroid.Grid.ColumnSortOrder ToColumnSortOrder(DevExpress.Data.ColumnSortOrder columnSortOrder) {
+        public static DevExpress.XamarinAndroid.Grid.ColumnSortOrder ToColumnSortOrder(this DevExpress.Data.ColumnSortOrder columnSortOrder) {
             switch(columnSortOrder) {
                 case DevExpress.Data.ColumnSortOrder.Ascending: return DevExpress.XamarinAndroid.Grid.ColumnSortOrder.Ascending;
                 case DevExpress.Data.ColumnSortOrder.Descending: return DevExpress.XamarinAndroid.Grid.ColumnSortOrder.Descending;
@@ -113,7 +114,7 @@ namespace DevExpress.XamarinForms.DataGrid.Android.Internal {
             // Values other than Ascending and Descending map to None.
             return DevExpress.XamarinAndroid.Grid.ColumnSortOrder.None;
         }
-        public static DevExpress.XamarinAndroid.Grid.FixedStyle ToFixedStyle(DevExpress.XamarinForms.DataGrid.FixedStyle fixedStyle) {
+        public static DevExpress.XamarinAndroid.Grid.FixedStyle ToFixedStyle(this DevExpress.XamarinForms.DataGrid.FixedStyle fixedStyle) {
             switch(fixedStyle) {
                 case DevExpress.XamarinForms.DataGrid.FixedStyle.Start: return DevExpress.XamarinAndroid.Grid.FixedStyle.Start;
                 case DevExpress.XamarinForms.DataGrid.FixedStyle.End: return DevExpress.XamarinAndroid.Grid.FixedStyle.End;

@@ -1,6 +1,5 @@
 using System;
 using Android.Content;
-using Com.Devexpress.Dxgrid.Api;
 using DevExpress.XamarinAndroid.Grid;
 using DevExpress.XamarinForms.DataGrid.Internal;
 using Xamarin.Forms;

@@ -2,8 +2,6 @@ using System;
 using AValue = Android.Runtime.JavaPrimitiveArray<byte>;
 using Android.Content;
 using DevExpress.XamarinForms.DataGrid.Android.NativeBridge;
-using Com.Devexpress.Dxgrid.Api;
-using DevExpress.XamarinForms.Core;
 using DevExpress.XamarinAndroid.Grid;
 using IDataProvider = DevExpress.XamarinAndroid.Grid.IDataProvider;
 using DevExpress.XamarinForms.DataGrid.Internal;

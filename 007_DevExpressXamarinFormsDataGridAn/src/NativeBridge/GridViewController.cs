@@ -1,5 +1,4 @@
 using System;
-using Com.Devexpress.Dxgrid.Api;
 using Java.Lang;
 using DevExpress.Utils;
 using DevExpress.XamarinForms.DataGrid.Android.Internal;

@@ -42,7 +42,7 @@ namespace DevExpress.XamarinForms.DataGrid.Android.NativeBridge {
 			return pickerColumn.GetActualDisplayText(value);
 		}
 
-		public string SetItemIndex(int index, int rowIndex) {
+		public string SetItemIndex(int rowIndex, int index) {
 			return dataProvider.SetValue(pickerColumn.FieldName, rowIndex, GetValue(index));
 		}
 	}

@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XamarinAndroid.Grid;
-using Com.Devexpress.Dxgrid.Api;
 namespace DevExpress.XamarinForms.DataGrid.Android.NativeBridge {
 	/// <summary>
 	/// Wraps a swipe item so the native swipe button tap calls its handler; nothing happens when

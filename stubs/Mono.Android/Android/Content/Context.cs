@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Content.Context: broadcasts and the package name. The receivers
+// Stand-in for Mono.Android's Android.Content.Context: broadcasts, resources and the package name. The receivers
 // registered on any context of the process are kept here, as the system keeps them on a device, and a
 // broadcast reaches each one whose filter matches, at once on the sender's thread.
 using System;
@@ -21,6 +21,11 @@ namespace Android.Content
             : base(javaReference, transfer)
         {
         }
+
+        /// <summary>
+        /// Every context of the app has the device's resources.
+        /// </summary>
+        public virtual Res.Resources Resources => Res.Resources.Device;
 
         /// <summary>
         /// Every context of an app has the app's package name.

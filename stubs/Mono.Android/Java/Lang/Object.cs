@@ -76,6 +76,24 @@ namespace Java.Lang
             return (T)activation?.Invoke(new object[] { handle, transfer });
         }
 
+        /// <summary>
+        /// A managed value handed to Java is boxed as its Java object.
+        /// </summary>
+        public static implicit operator Object(bool value)
+        {
+            return new Boolean(value);
+        }
+
+        public static implicit operator Object(int value)
+        {
+            return new Integer(value);
+        }
+
+        public static implicit operator Object(string value)
+        {
+            return value == null ? null : new String(value);
+        }
+
         public void Dispose()
         {
             Dispose(true);
