@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
@@ -21,12 +22,26 @@ namespace Galdetia.Api.Tests
     /// warehouse item 10 and bin 1000 "A1" (7 in stock, 1 allocated, priority 1), barcode
     /// 5012345678900 packing 6. There is no settings row.
     /// </summary>
-    public sealed class ApiServer : WebApplicationFactory<Program>
+    public class ApiServer : WebApplicationFactory<Program>
     {
         private readonly string _file = Path.Combine(Path.GetTempPath(), "galdetia-api-" + Guid.NewGuid().ToString("N") + ".db");
 
-        public ApiServer()
+        public ApiServer() : this(false)
         {
+        }
+
+        /// <summary>
+        /// With kestrel the server listens on a free port of 127.0.0.1 (BaseAddress), for clients
+        /// that send through their own HttpClient.
+        /// </summary>
+        protected ApiServer(bool kestrel)
+        {
+            if (kestrel)
+            {
+                UseKestrel(options => options.Listen(IPAddress.Loopback, 0));
+                StartServer();
+            }
+
             using (var scope = Services.CreateScope())
             {
                 var context = scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>();

@@ -28,7 +28,7 @@ namespace Galdetia.Mobile.Xamarin.Bootstrap
             builder.RegisterType<GenericRepository>().As<IGenericRepository>().SingleInstance();
 
             // REST services, one line each. Still to come, each as a line like these: InternalAreas,
-            // PurchaseOrders, SalesOrders, ServerSettings, Stock, Supplier, Transaction, Warehouse.
+            // PurchaseOrders, SalesOrders, Stock, Supplier, Transaction.
             builder.RegisterType<AnalysisService>().As<IAnalysisService>();
             builder.RegisterType<AuthenticationService>().As<IAuthenticationService>();
             builder.RegisterType<AvailabilityService>().As<IAvailabilityService>();
@@ -37,6 +37,8 @@ namespace Galdetia.Mobile.Xamarin.Bootstrap
             builder.RegisterType<CompanyService>().As<ICompanyService>();
             builder.RegisterType<CustomerService>().As<ICustomerService>();
             builder.RegisterType<DriverService>().As<IDriverService>();
+            builder.RegisterType<ServerSettingsService>().As<IServerSettingsService>();
+            builder.RegisterType<WarehouseService>().As<IWarehouseService>();
 
             builder.RegisterAssemblyTypes(typeof(AppContainer).GetTypeInfo().Assembly)
                 .Where(t => t.IsSubclassOf(typeof(ViewModelBase)) && !t.IsAbstract);
