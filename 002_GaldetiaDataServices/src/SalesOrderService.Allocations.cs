@@ -13,13 +13,13 @@ namespace Galdetia.Data.Services
         /// <summary>
         /// The allocation lines to pick for the given orders, one per allocation line.
         /// </summary>
-        private Task<List<SOLineDTO>> GetAllocationLinesForSalesOrderIdsAsync(long[] orderIds)
+        public Task<List<SOLineDTO>> GetAllocationLinesForSalesOrderIdsAsync(long[] orderIds)
         {
             return DataContext.BSMSOPAllocationVw.Where(a => orderIds.Contains(a.SOPOrderReturnID))
                 .ProjectTo<SOLineDTO>(Mapper.ConfigurationProvider).ToListAsync();
         }
 
-        private Task<List<SOLineDTO>> GetAllocationLinesByLineIdBinItemIdAsync(long soLineId, long binItemId)
+        public Task<List<SOLineDTO>> GetAllocationLinesByLineIdBinItemIdAsync(long soLineId, long binItemId)
         {
             return DataContext.BSMSOPAllocationVw.Where(a => a.SOPOrderReturnLineID == soLineId && a.BinItemID == binItemId)
                 .ProjectTo<SOLineDTO>(Mapper.ConfigurationProvider).ToListAsync();
@@ -29,6 +29,22 @@ namespace Galdetia.Data.Services
         {
             return DataContext.BSMSOPAllocationVw.Where(a => a.SOPOrderReturnLineID == soLineId)
                 .ProjectTo<SOLineDTO>(Mapper.ConfigurationProvider).ToListAsync();
+        }
+
+        /// <summary>
+        /// The orders holding the item: one row per order with the quantity allocated to it.
+        /// </summary>
+        public Task<List<AllocationDTO>> GetAllocationLevelsByItemIdAsync(long itemId)
+        {
+            return DataContext.BSMSOPAllocationVw.Where(a => a.ItemID == itemId)
+                .GroupBy(a => new { a.DocumentNumber, a.CustomerAccount })
+                .Select(g => new AllocationDTO
+                {
+                    DocumentNo = g.Key.DocumentNumber,
+                    CustomerAccountNumber = g.Key.CustomerAccount,
+                    AllocatedQuantity = g.Sum(a => a.AllocatedQty)
+                })
+                .ToListAsync();
         }
 
         /// <summary>

@@ -660,7 +660,7 @@ namespace Galdetia.Data.Services
                 .ProjectTo<SODespatchLineDTO>(Mapper.ConfigurationProvider).ToListAsync();
         }
 
-        private Task<List<TraceableLineDTO>> GetSOTraceableLinesForOrderIdsAsync(long[] ids)
+        public Task<List<TraceableLineDTO>> GetSOTraceableLinesForOrderIdsAsync(long[] ids)
         {
             return DataContext.BSMSalesOrderTraceableLineVw.Where(l => ids.Contains(l.SOPOrderReturnID))
                 .ProjectTo<TraceableLineDTO>(Mapper.ConfigurationProvider).ToListAsync();

@@ -456,6 +456,26 @@ public partial class StockService : BaseService
                 .ProjectTo<StockItemDTO>(Mapper.ConfigurationProvider).ToListAsync();
         }
 
+        /// <summary>
+        /// A page of 20 stock items whose code (or, in description mode, name) contains the filter,
+        /// in that order, and whether another page follows.
+        /// </summary>
+        public async Task<PagedList<StockItemDTO>> GetStockItemsAsync(StockQueryParams queryParams)
+        {
+            const int pageSize = 20;
+            var filter = queryParams.FilterString ?? string.Empty;
+            var pageNumber = Math.Max(queryParams.PageNumber, 1);
+            var query = queryParams.SearchMode == StockSearchMode.Description
+                ? DataContext.BSMStockListVw.Where(s => EF.Functions.Like(s.Name, "%" + filter + "%")).OrderBy(s => s.Name)
+                : DataContext.BSMStockListVw.Where(s => EF.Functions.Like(s.Code, "%" + filter + "%")).OrderBy(s => s.Code);
+
+            // One row past the page tells whether a next page exists.
+            var items = await query.Skip((pageNumber - 1) * pageSize).Take(pageSize + 1)
+                .ProjectTo<StockItemDTO>(Mapper.ConfigurationProvider).ToListAsync();
+
+            return new PagedList<StockItemDTO> { Items = items.Take(pageSize).ToList(), CurrentPage = pageNumber, HasNext = items.Count > pageSize };
+        }
+
         public async Task<List<StockItemOpenPoDTO>> GetStockItemOpenPOs(long itemId, long warehouseId)
         {
             if (warehouseId != 0)

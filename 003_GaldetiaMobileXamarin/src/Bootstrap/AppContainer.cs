@@ -27,8 +27,7 @@ namespace Galdetia.Mobile.Xamarin.Bootstrap
             builder.RegisterType<ConnectionService>().As<IConnectionService>().SingleInstance();
             builder.RegisterType<GenericRepository>().As<IGenericRepository>().SingleInstance();
 
-            // REST services, one line each. Still to come, each as a line like these: InternalAreas,
-            // PurchaseOrders, SalesOrders, Stock, Supplier, Transaction.
+            // REST services, one line each.
             builder.RegisterType<AnalysisService>().As<IAnalysisService>();
             builder.RegisterType<AuthenticationService>().As<IAuthenticationService>();
             builder.RegisterType<AvailabilityService>().As<IAvailabilityService>();
@@ -39,6 +38,12 @@ namespace Galdetia.Mobile.Xamarin.Bootstrap
             builder.RegisterType<DriverService>().As<IDriverService>();
             builder.RegisterType<ServerSettingsService>().As<IServerSettingsService>();
             builder.RegisterType<WarehouseService>().As<IWarehouseService>();
+            builder.RegisterType<StockService>().As<IStockService>();
+            builder.RegisterType<TransactionService>().As<ITransactionService>();
+            builder.RegisterType<SalesOrdersService>().As<ISalesOrdersService>();
+            builder.RegisterType<PurchaseOrdersService>().As<IPurchaseOrdersService>();
+            builder.RegisterType<SupplierService>().As<ISupplierService>();
+            builder.RegisterType<InternalAreasService>().As<IInternalAreasService>();
 
             builder.RegisterAssemblyTypes(typeof(AppContainer).GetTypeInfo().Assembly)
                 .Where(t => t.IsSubclassOf(typeof(ViewModelBase)) && !t.IsAbstract);
