@@ -119,7 +119,7 @@ namespace Galdetia.Api.Tests
             Assert.Equal(("0000000050", "ACME01", 6m), (allocation.DocumentNo, allocation.CustomerAccountNumber, allocation.AllocatedQuantity));
             var group = Assert.Single(await service.GetAllocatedLineGroupsBySalesOrderIdsAsync(new List<long> { 50 }));
             Assert.Equal((6m, 2), (group.AllocatedQty, group.SOLines.Count));
-            Assert.Equal(1, Assert.Single(await service.GetAllocationLinesByLineIdAndBinItemAsync(502, 1000)).SOPAllocationLineID - 51);
+            Assert.Equal(52, Assert.Single(await service.GetAllocationLinesByLineIdAndBinItemAsync(502, 1000)).SOPAllocationLineID);
             Assert.Equal(1, await service.GetAllocationsDespatchedQuantityAsync(new List<long> { 501, 502 }, 1000));
             Assert.Equal("Bay 5", (await service.GetCollectionBayByIdAsync(5)).Description);
         }
