@@ -8,6 +8,8 @@ using System;
 using System.Collections.Generic;
 using Xamarin.Essentials;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Galdetia.Mobile.Xamarin.Droid.Opticon.DataWedgeHandler))]
+
 namespace Galdetia.Mobile.Xamarin.Droid.Opticon
 {
     /// <summary>
@@ -59,7 +61,7 @@ namespace Galdetia.Mobile.Xamarin.Droid.Opticon
             intentFilter.AddAction("com.symbol.datawedge.api.NOTIFICATION_ACTION");
             intentFilter.AddAction("com.symbol.datawedge.api.RESULT_ACTION");
             intentFilter.AddCategory(Intent.CategoryDefault);
-            intentFilter.AddAction("com.welvivel.drarador.xamarin.ACTION");
+            intentFilter.AddAction(DataWedgeConstants.INTENT_FILTER_ACTION);
             intentFilter.AddAction("com.welvivel.drarador.xamarin.service.ACTION");
             intentFilter.AddAction("com.symbol.datawedge.api.ACTION");
 
@@ -135,7 +137,7 @@ namespace Galdetia.Mobile.Xamarin.Droid.Opticon
             intentProps.PutString("intent_output_enabled", "true");
             // This action has to match an action added in RegisterReceivers, or scan broadcasts
             // never reach _broadcastReceiver.
-            intentProps.PutString("intent_action", "com.welvivel.drarador.xamarin.ACTION");
+            intentProps.PutString("intent_action", DataWedgeConstants.INTENT_FILTER_ACTION);
             intentProps.PutString("intent_delivery", "2");
             ResultB.PutBundle("PARAM_LIST", intentProps);
             // This overwrites the PLUGIN_CONFIG key, so each send below carries exactly one

@@ -36,6 +36,26 @@ namespace Com.Extbcr.Scannersdk {
 		protected BarcodeData (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
+
+		// The text read.
+		public virtual unsafe string Text {
+			[global::Android.Runtime.Register ("getText", "()Ljava/lang/String;", "")]
+			get {
+				const string __id = "getText.()Ljava/lang/String;";
+				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
+				return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
+
+		// The symbology's name, e.g. "Code 128".
+		public virtual unsafe string CodeName {
+			[global::Android.Runtime.Register ("getCodeName", "()Ljava/lang/String;", "")]
+			get {
+				const string __id = "getCodeName.()Ljava/lang/String;";
+				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
+				return JNIEnv.GetString (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			}
+		}
 	}
 }
 

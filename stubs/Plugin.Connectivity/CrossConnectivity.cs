@@ -1,5 +1,8 @@
-// Stand-in for Plugin.Connectivity.CrossConnectivity: whether this machine has a network up, and a
-// change event raised when that changes.
+// Stand-in for Plugin.Connectivity.CrossConnectivity: whether the device is on a network, and a change
+// event raised when this machine's network comes or goes. Off a device the device's network is a setting,
+// the DEVICE_CONNECTED environment variable: "false" is not connected, anything else (or unset) is
+// connected, as the server may be on this very machine, which a machine with no network up still reaches.
+using System;
 using System.Net.NetworkInformation;
 using Plugin.Connectivity.Abstractions;
 
@@ -13,7 +16,7 @@ namespace Plugin.Connectivity
         {
             private ConnectivityChangedEventHandler _connectivityChanged;
 
-            public bool IsConnected => NetworkInterface.GetIsNetworkAvailable();
+            public bool IsConnected => !string.Equals(Environment.GetEnvironmentVariable("DEVICE_CONNECTED"), "false", StringComparison.OrdinalIgnoreCase);
 
             public event ConnectivityChangedEventHandler ConnectivityChanged
             {

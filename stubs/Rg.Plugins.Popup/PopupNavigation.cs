@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Contracts;
 using Rg.Plugins.Popup.Pages;
+using Xamarin.Forms;
 
 namespace Rg.Plugins.Popup.Contracts
 {
@@ -34,6 +35,9 @@ namespace Rg.Plugins.Popup.Services
             public Task PushAsync(PopupPage page, bool animate = true)
             {
                 _popupStack.Add(page);
+                // As the platform does, the popup belongs to the application while it is shown, so the
+                // activity enables it (its alerts are sent) as it appears.
+                page.Parent = Application.Current;
                 page.SendAppearing();
                 return Task.CompletedTask;
             }
@@ -48,6 +52,7 @@ namespace Rg.Plugins.Popup.Services
                 PopupPage page = _popupStack[_popupStack.Count - 1];
                 _popupStack.RemoveAt(_popupStack.Count - 1);
                 page.SendDisappearing();
+                page.Parent = null;
                 return Task.CompletedTask;
             }
         }

@@ -33,5 +33,13 @@ namespace Rg.Plugins.Popup.Pages
             get => (ScaleAnimation)GetValue(AnimationProperty);
             set => SetValue(AnimationProperty, value);
         }
+
+        /// <summary>
+        /// A popup does not take back itself: Popup.SendBackPressed pops it.
+        /// </summary>
+        protected override bool OnBackButtonPressed()
+        {
+            return false;
+        }
     }
 }

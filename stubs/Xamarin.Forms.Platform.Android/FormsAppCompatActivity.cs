@@ -80,6 +80,20 @@ namespace Xamarin.Forms.Platform.Android
             UpdateShownPages();
         }
 
+        /// <summary>
+        /// The back key closes an open flyout (as its renderer does), else goes to the page on top (the top
+        /// modal, else the main page); when no page handles it, the activity finishes, as on Android.
+        /// </summary>
+        public override void OnBackPressed()
+        {
+            Page mainPage = FormsApplication?.MainPage;
+            Page page = mainPage?.Navigation.ModalStack.LastOrDefault() ?? mainPage;
+            if (page is FlyoutPage flyoutPage && flyoutPage.IsPresented)
+                flyoutPage.IsPresented = false;
+            else if (page == null || !page.SendBackButtonPressed())
+                base.OnBackPressed();
+        }
+
         protected override void OnPause()
         {
             _resumed = false;

@@ -19,8 +19,34 @@ namespace Android.App
         {
         }
 
+        /// <summary>
+        /// Set once the activity is asked to finish; the system then stops it (a host ends the app).
+        /// </summary>
+        public bool IsFinishing { get; private set; }
+
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
+        }
+
+        /// <summary>
+        /// The back key: an activity that does not handle it finishes.
+        /// </summary>
+        public virtual void OnBackPressed()
+        {
+            Finish();
+        }
+
+        public virtual void Finish()
+        {
+            IsFinishing = true;
+        }
+
+        /// <summary>
+        /// Finishes this activity and those below it in the task; this app has only the one.
+        /// </summary>
+        public void FinishAffinity()
+        {
+            Finish();
         }
 
         protected virtual void OnStart()

@@ -96,6 +96,19 @@ namespace Android.Runtime
             return false;
         }
 
+        public static IntPtr FindClass(string classname)
+        {
+            return new JniType(classname).PeerReference.Handle;
+        }
+
+        /// <summary>
+        /// A new Java object of the class: a new handle, as there is no Java side to run its constructor.
+        /// </summary>
+        public static IntPtr NewObject(IntPtr jclass, IntPtr jmethod, params JValue[] parms)
+        {
+            return JniHandleTable.NewHandle();
+        }
+
         public static IntPtr GetMethodID(IntPtr kls, string name, string signature)
         {
             return JniHandleTable.Named("method " + kls + "." + name + signature);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Galdetia.Common.DTO;
 using Galdetia.Data.Models;
 using Microsoft.EntityFrameworkCore;
@@ -110,6 +111,13 @@ namespace Galdetia.Data.Context
             })
             {
                 modelBuilder.Entity(keyless).HasNoKey();
+            }
+
+            // The settings row's columns that can't be null default to 0 (off), so one line makes a
+            // working row: INSERT INTO BSMSetting (ID) VALUES (1).
+            foreach (var property in modelBuilder.Entity<BSMSetting>().Metadata.GetProperties().Where(p => !p.IsNullable && !p.IsPrimaryKey()))
+            {
+                property.SetDefaultValue(Activator.CreateInstance(property.ClrType));
             }
 
             modelBuilder.Entity<StockItem>().HasKey(s => s.ItemID);
