@@ -32,6 +32,8 @@ namespace DeviceHost
         private readonly List<Dialog> _dialogs = new List<Dialog>();
         private readonly List<string> _notices = new List<string>();
         private readonly string _packageName;
+        private readonly DataWedge _dataWedge;
+        private bool _stopped;
 
         /// <summary>
         /// Starts the app as the device's launcher does. A setting left null keeps its stand-in's own
@@ -44,7 +46,7 @@ namespace DeviceHost
             Xamarin.Essentials.DeviceInfo.Manufacturer = manufacturer;
             Preferences.FilePath = preferencesFile;
             Android.App.Application.Context = new Android.App.Application(_packageName);
-            DataWedge = DataWedge.Start(Android.App.Application.Context);
+            _dataWedge = DataWedge.Start(Android.App.Application.Context);
 
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => OnDialog(new Dialog(alert)));
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, sheet) => OnDialog(new Dialog(sheet)));
@@ -62,8 +64,6 @@ namespace DeviceHost
 
         public MainActivity Activity { get; }
 
-        public DataWedge DataWedge { get; }
-
         public bool IsClosed => Activity.IsFinishing;
 
         /// <summary>
@@ -71,28 +71,14 @@ namespace DeviceHost
         /// </summary>
         public Page PageOnTop => MainLooper.Invoke(() => PopupNavigation.Instance.PopupStack.LastOrDefault() ?? OpenMenu ?? Activity.CurrentPage);
 
-        /// <summary>
-        /// The alerts, questions and action sheets waiting for an answer, the top one last.
-        /// </summary>
-        public IReadOnlyList<string> Dialogs
-        {
-            get
-            {
-                lock (_dialogs)
-                {
-                    return _dialogs.Select(dialog => dialog.ToString()).ToList();
-                }
-            }
-        }
-
         private FlyoutPage RootPage => FormsApplication.Current?.MainPage is FlyoutPage root && root.Navigation.ModalStack.Count == 0 ? root : null;
 
         private Page OpenMenu => RootPage is FlyoutPage root && root.IsPresented ? root.Flyout : null;
 
         /// <summary>
-        /// Runs one command (see Program) and answers the screen. A command that can't be done here
-        /// (no such button, an alert in the way) throws InvalidOperationException; so does a crash of the
-        /// app, with its exception inside.
+        /// Runs one command (see Program) and answers the screen. A command that can't be done (no such
+        /// button, an alert in the way) throws InvalidOperationException; an exception that escaped the
+        /// app (a crash on a device) is thrown as it is.
         /// </summary>
         public string Execute(string command)
         {
@@ -124,8 +110,9 @@ namespace DeviceHost
             }
 
             Settle();
-            if (IsClosed)
+            if (IsClosed && !_stopped)
             {
+                _stopped = true;
                 MainLooper.Invoke(() =>
                 {
                     _instrumentation.CallActivityOnPause(Activity);
@@ -256,7 +243,7 @@ namespace DeviceHost
                     listener.OnReadData(new ReadBarcode(code));
                     return null;
                 }
-                return DataWedge.Scan(Android.App.Application.Context, _packageName, code);
+                return _dataWedge.Scan(Android.App.Application.Context, _packageName, code);
             });
             if (notRead != null)
             {

@@ -44,10 +44,15 @@ namespace Galdetia.Mobile.Xamarin.Services.General
 
             var navigationPage = CurrentNavigationPage;
 
-            // The root page's view model again (the menu's Home) goes back to that page.
+            // The root page's view model again (the menu's Home) goes back to that page, and the
+            // menu closes.
             if (navigationPage?.RootPage?.BindingContext is TViewModel && !(viewModel is LoginViewModel))
             {
                 await navigationPage.PopToRootAsync();
+                if (Application.Current.MainPage is MasterDetailPage root)
+                {
+                    root.IsPresented = false;
+                }
                 return;
             }
 
