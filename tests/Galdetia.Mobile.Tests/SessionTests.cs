@@ -1,5 +1,6 @@
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
+using System.Threading.Tasks;
 using Galdetia.Common.DTO;
 using Galdetia.Mobile.Tests.Harness;
 using Galdetia.Mobile.Xamarin.Services.General;
@@ -13,7 +14,7 @@ namespace Galdetia.Mobile.Tests
     public class SessionTests
     {
         [Fact]
-        public void ActionRefusedForAnEndedSessionRunsAgainAfterSigningInOnThePageOverIt()
+        public async Task ActionRefusedForAnEndedSessionRunsAgainAfterSigningInOnThePageOverIt()
         {
             using var server = new GaldetiaServer();
             server.SeedUser();
@@ -23,7 +24,7 @@ namespace Galdetia.Mobile.Tests
             string token = device.Setting(AppSettings.AccessTokenKey);
             var client = server.CreateClient();
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            client.PutAsJsonAsync("api/token/deactivate", new TokenDTO { Token = token }).Result.EnsureSuccessStatusCode();
+            (await client.PutAsJsonAsync("api/token/deactivate", new TokenDTO { Token = token })).EnsureSuccessStatusCode();
 
             string screen = device.Do("tap Refresh");
 
