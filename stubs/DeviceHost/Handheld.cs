@@ -13,6 +13,7 @@ using Android.Media;
 using Com.Extbcr.Scannersdk;
 using Galdetia.Mobile.Xamarin.Droid;
 using Rg.Plugins.Popup.Services;
+using SignaturePad.Forms;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -182,6 +183,10 @@ namespace DeviceHost
                         {
                             throw new InvalidOperationException("Entry " + parts[0] + " is disabled.");
                         }
+                        if (entry.IsReadOnly)
+                        {
+                            throw new InvalidOperationException("Entry " + parts[0] + " is read-only.");
+                        }
                         entry.Text = text;
                         (entry as Entry)?.SendCompleted();
                         (entry as Editor)?.SendCompleted();
@@ -208,6 +213,9 @@ namespace DeviceHost
                     case "row":
                         Pick(screen.Rows, parts, "row").Tap();
                         break;
+                    case "swipe" when parts.Length > 0 && parts[0].Equals("pad", StringComparison.OrdinalIgnoreCase):
+                        Draw(screen.Pads, text);
+                        break;
                     case "swipe":
                         var row = Pick(screen.Rows, parts, "row");
                         if (row.Grid == null || !row.Grid.TapSwipeItem(row.Index, text))
@@ -228,6 +236,34 @@ namespace DeviceHost
                 throw new InvalidOperationException("There is no " + what + " " + (parts.Length > 0 ? parts[0] : string.Empty) + " on the screen.");
             }
             return items[number - 1];
+        }
+
+        /// <summary>
+        /// A finger drawn across the signature pad through the points given ("X,Y X,Y ...", in the
+        /// pad's units): one stroke.
+        /// </summary>
+        private static void Draw(List<SignaturePadView> pads, string points)
+        {
+            if (pads.Count == 0)
+            {
+                throw new InvalidOperationException("There is no signature pad on the screen.");
+            }
+            var stroke = new List<Point>();
+            foreach (string point in points.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] xy = point.Split(',');
+                if (xy.Length != 2 || !double.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double x)
+                    || !double.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double y))
+                {
+                    throw new InvalidOperationException("\"" + point + "\" is not a point X,Y.");
+                }
+                stroke.Add(new Point(x, y));
+            }
+            if (stroke.Count == 0)
+            {
+                throw new InvalidOperationException("Give the stroke's points: swipe pad X,Y X,Y ...");
+            }
+            pads[0].DrawStroke(stroke);
         }
 
         /// <summary>

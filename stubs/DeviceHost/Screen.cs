@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XamarinForms.DataGrid;
+using SignaturePad.Forms;
 using Xamarin.Forms;
 
 namespace DeviceHost
@@ -47,6 +48,8 @@ namespace DeviceHost
         public List<(Action Tap, DataGridView Grid, int Index)> Rows { get; } = new List<(Action, DataGridView, int)>();
 
         public List<(string Text, bool Enabled, Action Tap)> Tappables { get; } = new List<(string, bool, Action)>();
+
+        public List<SignaturePadView> Pads { get; } = new List<SignaturePadView>();
 
         private void Walk(Element element)
         {
@@ -92,6 +95,9 @@ namespace DeviceHost
                     return;
                 case ListView list:
                     AddList(list);
+                    return;
+                case SignaturePadView pad:
+                    AddPad(pad);
                     return;
                 case ActivityIndicator indicator:
                     if (indicator.IsRunning)
@@ -175,6 +181,21 @@ namespace DeviceHost
             {
                 _lines.Add("  swipe: " + string.Join(" | ", grid.StartSwipeItems.Select(item => item.Caption)));
             }
+        }
+
+        /// <summary>
+        /// A signature pad shows its strokes' count; once drawn on, it offers its clear action.
+        /// </summary>
+        private void AddPad(SignaturePadView pad)
+        {
+            Pads.Add(pad);
+            if (pad.IsBlank)
+            {
+                _lines.Add("pad: blank");
+                return;
+            }
+            Tappables.Add(("Clear pad", pad.IsEnabled, pad.Clear));
+            _lines.Add("pad: " + pad.Strokes.Count + (pad.Strokes.Count == 1 ? " stroke" : " strokes") + " {Clear pad}");
         }
 
         private void AddList(ListView list)

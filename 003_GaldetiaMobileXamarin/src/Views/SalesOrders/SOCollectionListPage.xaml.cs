@@ -1,4 +1,3 @@
-using Galdetia.Mobile.Xamarin.ViewModels.SO;
 using Galdetia.Mobile.Xamarin.Views.Base;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
