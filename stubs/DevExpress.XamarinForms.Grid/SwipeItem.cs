@@ -1,6 +1,8 @@
 // Stand-in for DevExpress.XamarinForms.DataGrid.SwipeItem: a button shown when a grid row is
-// swiped, with a caption, an image or a template of its own; tapping it raises Tap with the row's item.
+// swiped, with a caption, an image or a template of its own; tapping it raises Tap and runs Command
+// with the row's item.
 using System;
+using System.Windows.Input;
 using Xamarin.Forms;
 
 namespace DevExpress.XamarinForms.DataGrid
@@ -13,7 +15,19 @@ namespace DevExpress.XamarinForms.DataGrid
         public static readonly BindableProperty BackgroundColorProperty =
             BindableProperty.Create(nameof(BackgroundColor), typeof(Color), typeof(SwipeItem), Color.Default);
 
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(SwipeItem));
+
         public event EventHandler<DataGridGestureEventArgs> Tap;
+
+        /// <summary>
+        /// Run with the swiped row's item as its parameter.
+        /// </summary>
+        public ICommand Command
+        {
+            get => (ICommand)GetValue(CommandProperty);
+            set => SetValue(CommandProperty, value);
+        }
 
         public string Caption
         {
@@ -44,6 +58,7 @@ namespace DevExpress.XamarinForms.DataGrid
         internal void RaiseTap(object item)
         {
             Tap?.Invoke(this, new DataGridGestureEventArgs(item));
+            Command?.Execute(item);
         }
     }
 }

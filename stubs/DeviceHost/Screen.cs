@@ -157,6 +157,11 @@ namespace DeviceHost
         {
             Entries.Add(entry);
             string placeholder = entry is Entry e ? e.Placeholder : ((Editor)entry).Placeholder;
+            if (entry.InputTransparent && entry.Parent is View parent && parent.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            {
+                // A field that lets taps through to its layout: tapping it by its placeholder taps the layout.
+                AddTappable(parent, placeholder, shown => placeholder = shown);
+            }
             string text = string.IsNullOrEmpty(entry.Text) ? "_" : isPassword ? new string('*', entry.Text.Length) : entry.Text;
             _lines.Add("[" + Entries.Count + "] " + placeholder + ": " + text + (entry.IsEnabled ? string.Empty : " (disabled)"));
         }

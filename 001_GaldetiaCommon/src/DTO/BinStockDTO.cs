@@ -6,6 +6,7 @@ namespace Galdetia.Common.DTO
     public class BinStockDTO
     {
         public long BinItemId { get; set; }
+        public string Code { get; set; }
         public string BinName { get; set; }
         public long WarehouseId { get; set; }
         public string WarehouseName { get; set; }

@@ -182,9 +182,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
                     StockItem = await _stockService.GetStockItemByIdAsync(_itemId);
                     if (StockItem != null)
                     {
-                        var conversions = await _stockService.GetStockUnitOfMeasureByItemIdAsync(_itemId);
+                        var conversions = await _stockService.GetStockUnitOfMeasureByItemIdAsync(StockItem.ItemID);
                         UOMList = conversions.ToObservableCollection();
-                        DefaultUOM = await _stockService.GetDefaultStockUnitFromItemAsync(_itemId);
+                        DefaultUOM = await _stockService.GetDefaultStockUnitFromItemAsync(StockItem.ItemID);
                         // Each load resets the multiplier to 1, one scanned unit per default unit,
                         // until the user changes it.
                         Multiplier = 1;
