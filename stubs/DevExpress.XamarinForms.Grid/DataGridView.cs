@@ -211,6 +211,18 @@ namespace DevExpress.XamarinForms.DataGrid
 
         #endregion
 
+        /// <summary>
+        /// The swipe items bind to the grid's binding context (the page's view model).
+        /// </summary>
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+            foreach (SwipeItem swipeItem in StartSwipeItems)
+            {
+                SetInheritedBindingContext(swipeItem, BindingContext);
+            }
+        }
+
         private IList<object> Rows => (ItemsSource as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
 
         private object SelectRow(int rowIndex)

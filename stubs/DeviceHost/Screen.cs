@@ -13,6 +13,11 @@ namespace DeviceHost
     {
         private readonly List<string> _lines = new List<string>();
 
+        /// <summary>
+        /// The layout with a tap gesture that the walk is in (a frame round a read-only entry).
+        /// </summary>
+        private Layout _tappedLayout;
+
         public Screen(Page page, IEnumerable<(string Text, Action Tap)> extraToolbar)
         {
             if (!string.IsNullOrEmpty(page.Title))
@@ -99,6 +104,14 @@ namespace DeviceHost
                         _lines.Add("(busy)");
                     }
                     return;
+                case Layout layout when _tappedLayout == null && layout.GestureRecognizers.OfType<TapGestureRecognizer>().Any():
+                    _tappedLayout = layout;
+                    foreach (Element child in ((IElementController)layout).LogicalChildren)
+                    {
+                        Walk(child);
+                    }
+                    _tappedLayout = null;
+                    return;
                 case Image image:
                     if (image.Source is FileImageSource file)
                     {
@@ -157,6 +170,14 @@ namespace DeviceHost
         {
             Entries.Add(entry);
             string placeholder = entry is Entry e ? e.Placeholder : ((Editor)entry).Placeholder;
+            if (_tappedLayout != null && !string.IsNullOrEmpty(placeholder))
+            {
+                // Tapping the entry taps the layout round it, by the entry's placeholder.
+                List<TapGestureRecognizer> taps = _tappedLayout.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+                View layout = _tappedLayout;
+                Tappables.Add((placeholder, layout.IsEnabled, () => taps.ForEach(tap => tap.SendTapped(layout))));
+                placeholder = "{" + placeholder + "}";
+            }
             string text = string.IsNullOrEmpty(entry.Text) ? "_" : isPassword ? new string('*', entry.Text.Length) : entry.Text;
             _lines.Add("[" + Entries.Count + "] " + placeholder + ": " + text + (entry.IsEnabled ? string.Empty : " (disabled)"));
         }

@@ -19,7 +19,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
     public class SupplierSearchViewModel : ViewModelBase
     {
         /// <summary>
-        /// Only completed on back, with null; select navigates on instead of setting a result.
+        /// Completed on back with null, or by select with the chosen supplier when the page is
+        /// shown modally; otherwise select navigates on.
         /// </summary>
         private TaskCompletionSource<SupplierDTO> _diagResult = new TaskCompletionSource<SupplierDTO>();
         private readonly ISupplierService _supplierSvc;
@@ -49,9 +50,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
         }
 
         /// <summary>
-        /// Select is disabled when the page is shown modally, and needs a supplier with an ID.
+        /// Select needs a supplier with an ID.
         /// </summary>
-        public bool SelectEnabled => PageNavigationMode != PageNavigationMode.Modal && SelectedSupplier?.ID != null;
+        public bool SelectEnabled => SelectedSupplier?.ID != null;
 
         public SupplierSearchViewModel(ISupplierService supplierService)
             :base(false)
@@ -68,7 +69,11 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
         {
             try
             {
-                if (SelectedSupplier != null)
+                if (SelectedSupplier != null && PageNavigationMode == PageNavigationMode.Modal)
+                {
+                    _diagResult.SetResult(SelectedSupplier);
+                }
+                else if (SelectedSupplier != null)
                 {
                     await NavigationService.NavigateToModalAsync<POItemsViewModel>(SelectedSupplier, true);
                 }
