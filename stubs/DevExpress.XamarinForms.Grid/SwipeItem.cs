@@ -1,6 +1,8 @@
 // Stand-in for DevExpress.XamarinForms.DataGrid.SwipeItem: a button shown when a grid row is
-// swiped, with a caption, an image or a template of its own; tapping it raises Tap with the row's item.
+// swiped, with a caption, an image or a template of its own; tapping it raises Tap and runs Command
+// with the row's item.
 using System;
+using System.Windows.Input;
 using Xamarin.Forms;
 
 namespace DevExpress.XamarinForms.DataGrid
@@ -12,6 +14,9 @@ namespace DevExpress.XamarinForms.DataGrid
 
         public static readonly BindableProperty BackgroundColorProperty =
             BindableProperty.Create(nameof(BackgroundColor), typeof(Color), typeof(SwipeItem), Color.Default);
+
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(SwipeItem));
 
         public event EventHandler<DataGridGestureEventArgs> Tap;
 
@@ -25,6 +30,15 @@ namespace DevExpress.XamarinForms.DataGrid
         {
             get => (Color)GetValue(BackgroundColorProperty);
             set => SetValue(BackgroundColorProperty, value);
+        }
+
+        /// <summary>
+        /// Run with the swiped row's item as its parameter.
+        /// </summary>
+        public ICommand Command
+        {
+            get => (ICommand)GetValue(CommandProperty);
+            set => SetValue(CommandProperty, value);
         }
 
         public ImageSource Image { get; set; }
@@ -44,6 +58,10 @@ namespace DevExpress.XamarinForms.DataGrid
         internal void RaiseTap(object item)
         {
             Tap?.Invoke(this, new DataGridGestureEventArgs(item));
+            if (Command != null && Command.CanExecute(item))
+            {
+                Command.Execute(item);
+            }
         }
     }
 }

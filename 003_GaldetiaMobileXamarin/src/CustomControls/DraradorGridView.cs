@@ -12,6 +12,20 @@ namespace Galdetia.Mobile.Xamarin.CustomControls
     public class DraradorGridView : DataGridView
     {
         /// <summary>
+        /// Bound to the view model's ColumnDefinitions, so the columns are made again each time it
+        /// announces them (a new list each read).
+        /// </summary>
+        public static readonly BindableProperty ColumnDefinitionsProperty =
+            BindableProperty.Create(nameof(ColumnDefinitions), typeof(object), typeof(DraradorGridView),
+                propertyChanged: (bindable, oldValue, newValue) => ((DraradorGridView)bindable).SetupGridColumns());
+
+        public object ColumnDefinitions
+        {
+            get => GetValue(ColumnDefinitionsProperty);
+            set => SetValue(ColumnDefinitionsProperty, value);
+        }
+
+        /// <summary>
         /// Replaces the columns: one per definition, of the type ColumnTypeMapper gives (a text
         /// column when it gives none), with the definition's width as its share of the grid.
         /// </summary>
