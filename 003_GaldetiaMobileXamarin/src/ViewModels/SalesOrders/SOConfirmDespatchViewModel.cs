@@ -75,7 +75,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         break;
 
                     case DespatchLineStatus.NotAllocated:
-                        // ToDespatch shows allocated lines that have nothing picked yet.
+                        // NotAllocated shows allocated lines that have nothing picked yet.
                         display = _lines.Where(x => x.PickedQuantity == 0 && x.AllocatedQuantity > 0).ToList();
                         break;
 
@@ -158,7 +158,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         }
 
         /// <summary>
-        /// The ToPick and ToDespatch modes fall to the default and show LineQuantity.
+        /// The ToPick and NotAllocated modes fall to the default and show LineQuantity.
         /// </summary>
         private string OrderedDataField
         {
@@ -272,8 +272,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         {
             // Cycles the filter by the integer order of DespatchLineStatus, so reordering that
             // enum changes the cycle. Without confirm, the mode wraps back to Ordered after
-            // ToDespatch. With confirm, it wraps to ToDespatch after ToConfirm, so the modes
-            // before ToDespatch are skipped from then on.
+            // NotAllocated. With confirm, it wraps to NotAllocated after ToConfirm, so the modes
+            // before NotAllocated are skipped from then on.
             var newMode = (int)DisplayMode + 1;
             if (!ConfirmDespatch)
             {
