@@ -31,6 +31,7 @@ namespace DevExpress.XamarinForms.DataGrid
                 foreach (SwipeItem item in StartSwipeItems)
                 {
                     item.Handler = rowIndex => item.RaiseTap(GetRowItem(rowIndex));
+                    SetInheritedBindingContext(item, BindingContext);
                 }
             };
         }
@@ -72,7 +73,14 @@ namespace DevExpress.XamarinForms.DataGrid
 
         public ICommand PullToRefreshCommand { get; set; }
 
-        public ICommand LoadMoreCommand { get; set; }
+        public static readonly BindableProperty LoadMoreCommandProperty =
+            BindableProperty.Create(nameof(LoadMoreCommand), typeof(ICommand), typeof(DataGridView));
+
+        public ICommand LoadMoreCommand
+        {
+            get => (ICommand)GetValue(LoadMoreCommandProperty);
+            set => SetValue(LoadMoreCommandProperty, value);
+        }
 
         public bool AllowCascadeUpdate { get; set; }
 
@@ -382,6 +390,18 @@ namespace DevExpress.XamarinForms.DataGrid
                 object item = list[sourceRowIndex];
                 list.RemoveAt(sourceRowIndex);
                 list.Insert(targetRowIndex, item);
+            }
+        }
+
+        /// <summary>
+        /// Swipe items bind against the grid's binding context, as its children do.
+        /// </summary>
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+            foreach (SwipeItem item in StartSwipeItems)
+            {
+                SetInheritedBindingContext(item, BindingContext);
             }
         }
 

@@ -78,18 +78,6 @@ namespace DevExpress.XamarinForms.DataGrid
 
         public ObservableCollection<SwipeItem> StartSwipeItems { get; } = new ObservableCollection<SwipeItem>();
 
-        /// <summary>
-        /// The swipe items bind to the grid's binding context.
-        /// </summary>
-        protected override void OnBindingContextChanged()
-        {
-            base.OnBindingContextChanged();
-            foreach (SwipeItem item in StartSwipeItems)
-            {
-                SetInheritedBindingContext(item, BindingContext);
-            }
-        }
-
         #region Rows, as a host shows them
 
         public int RowCount => Rows.Count;

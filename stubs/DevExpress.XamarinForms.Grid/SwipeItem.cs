@@ -20,6 +20,15 @@ namespace DevExpress.XamarinForms.DataGrid
 
         public event EventHandler<DataGridGestureEventArgs> Tap;
 
+        /// <summary>
+        /// Run with the swiped row's item as its parameter.
+        /// </summary>
+        public ICommand Command
+        {
+            get => (ICommand)GetValue(CommandProperty);
+            set => SetValue(CommandProperty, value);
+        }
+
         public string Caption
         {
             get => (string)GetValue(CaptionProperty);
@@ -30,15 +39,6 @@ namespace DevExpress.XamarinForms.DataGrid
         {
             get => (Color)GetValue(BackgroundColorProperty);
             set => SetValue(BackgroundColorProperty, value);
-        }
-
-        /// <summary>
-        /// Run with the swiped row's item as its parameter.
-        /// </summary>
-        public ICommand Command
-        {
-            get => (ICommand)GetValue(CommandProperty);
-            set => SetValue(CommandProperty, value);
         }
 
         public ImageSource Image { get; set; }
@@ -58,10 +58,7 @@ namespace DevExpress.XamarinForms.DataGrid
         internal void RaiseTap(object item)
         {
             Tap?.Invoke(this, new DataGridGestureEventArgs(item));
-            if (Command != null && Command.CanExecute(item))
-            {
-                Command.Execute(item);
-            }
+            Command?.Execute(item);
         }
     }
 }
