@@ -22,7 +22,8 @@ namespace DevExpress.XamarinForms.DataGrid
         private IGridView _gridView;
 
         /// <summary>
-        /// A swipe item tapped on a swiped row raises its Tap with that row's item.
+        /// A swipe item tapped on a swiped row raises its Tap with that row's item. Swipe items bind
+        /// to the grid's binding context.
         /// </summary>
         public DataGridView()
         {
@@ -31,8 +32,18 @@ namespace DevExpress.XamarinForms.DataGrid
                 foreach (SwipeItem item in StartSwipeItems)
                 {
                     item.Handler = rowIndex => item.RaiseTap(GetRowItem(rowIndex));
+                    SetInheritedBindingContext(item, BindingContext);
                 }
             };
+        }
+
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+            foreach (SwipeItem item in StartSwipeItems)
+            {
+                SetInheritedBindingContext(item, BindingContext);
+            }
         }
 
         public event EventHandler<DataGridGestureEventArgs> TapConfirmed;

@@ -1,6 +1,8 @@
 // Stand-in for DevExpress.XamarinForms.DataGrid.SwipeItem: a button shown when a grid row is
-// swiped, with a caption, an image or a template of its own; tapping it raises Tap with the row's item.
+// swiped, with a caption, an image or a template of its own; tapping it raises Tap with the row's item
+// and runs its Command with the item.
 using System;
+using System.Windows.Input;
 using Xamarin.Forms;
 
 namespace DevExpress.XamarinForms.DataGrid
@@ -13,7 +15,16 @@ namespace DevExpress.XamarinForms.DataGrid
         public static readonly BindableProperty BackgroundColorProperty =
             BindableProperty.Create(nameof(BackgroundColor), typeof(Color), typeof(SwipeItem), Color.Default);
 
+        public static readonly BindableProperty CommandProperty =
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(SwipeItem));
+
         public event EventHandler<DataGridGestureEventArgs> Tap;
+
+        public ICommand Command
+        {
+            get => (ICommand)GetValue(CommandProperty);
+            set => SetValue(CommandProperty, value);
+        }
 
         public string Caption
         {
@@ -44,6 +55,10 @@ namespace DevExpress.XamarinForms.DataGrid
         internal void RaiseTap(object item)
         {
             Tap?.Invoke(this, new DataGridGestureEventArgs(item));
+            if (Command != null && Command.CanExecute(item))
+            {
+                Command.Execute(item);
+            }
         }
     }
 }

@@ -208,6 +208,14 @@ namespace DeviceHost
                     case "row":
                         Pick(screen.Rows, parts, "row").Tap();
                         break;
+                    case "double":
+                        var tapped = Pick(screen.Rows, parts, "row");
+                        if (tapped.Grid == null)
+                        {
+                            throw new InvalidOperationException("Row " + parts[0] + " is not a grid row.");
+                        }
+                        tapped.Grid.DoubleTapRow(tapped.Index);
+                        break;
                     case "swipe":
                         var row = Pick(screen.Rows, parts, "row");
                         if (row.Grid == null || !row.Grid.TapSwipeItem(row.Index, text))
@@ -329,11 +337,20 @@ namespace DeviceHost
         {
             DateTime deadline = DateTime.UtcNow + SettleTimeout;
             int quiet = 0;
+            bool requested = false;
             while (quiet < 3 && DateTime.UtcNow < deadline)
             {
                 if (MainLooper.WaitIdle(TimeSpan.FromMilliseconds(20)))
                 {
-                    return;
+                    // Work a command starts and drops (a task, not an async void method) shows only in its
+                    // requests; once they are done, its answer comes back to the main thread shortly after.
+                    if (_requests.InFlight == 0 && !requested)
+                    {
+                        return;
+                    }
+                    requested = _requests.InFlight > 0;
+                    Thread.Sleep(20);
+                    continue;
                 }
                 MainLooper.Invoke(() => { });
                 quiet = _requests.InFlight == 0 ? quiet + 1 : 0;

@@ -21,7 +21,7 @@ for (int i = 0; i + 1 < args.Length; i += 2)
 }
 
 bool echo = Console.IsInputRedirected;
-Console.WriteLine("Commands: tap TEXT | type N TEXT | pick N ITEM | date N YYYY-MM-DD | check N | row N | swipe N TEXT");
+Console.WriteLine("Commands: tap TEXT | type N TEXT | pick N ITEM | date N YYYY-MM-DD | check N | row N | double N | swipe N TEXT");
 Console.WriteLine("          scan CODE | answer TEXT | back | screen | quit");
 using (var handheld = new Handheld(packageName, manufacturer, preferences))
 {

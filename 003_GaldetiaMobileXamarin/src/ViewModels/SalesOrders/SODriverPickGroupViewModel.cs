@@ -523,7 +523,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         if (LineGroups.All(g => g.PickConfirmed))
                         {
                             await _salesOrdersSvc.UpsertOrdersCollectionBayAsync(
-                                orderIds: LineGroups.SelectMany(g => g.SOIdList).ToList(),
+                                orderIds: LineGroups.SelectMany(g => g.SOIdList).Distinct().ToList(),
                                 collectionBayId: bay.ID,
                                 userName: AppSettings.DeviceUser.UserName);
                         }

@@ -253,7 +253,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         if (shallUpsert)
                         {
                             await _salesOrdersSvc.UpsertOrdersCollectionBayAsync(
-                                                                                LineGroups.SelectMany(g => g.SOIdList).ToList(),
+                                                                                LineGroups.SelectMany(g => g.SOIdList).Distinct().ToList(),
                                                                                 bay.ID,
                                                                                 AppSettings.DeviceUser.UserName);
                         }

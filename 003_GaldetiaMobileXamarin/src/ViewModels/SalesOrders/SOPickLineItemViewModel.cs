@@ -579,7 +579,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 transaction.Confirmed = false;
                 transaction.LotNumber = string.Empty;
                 transaction.Reference = line.DocumentNumber;
-                transaction.TranDescription = TransactionType.OrderPick.ToString().ToSpaceDelimitedPascal();
+                transaction.TranDescription = nameof(TransactionType.OrderPick).ToSpaceDelimitedPascal();
                 transaction.SOPAllocationLineID = line.SOPAllocationLineID;
                 // This type ID is paired with the OrderPick description.
                 transaction.TransactionTypeID = 10;

@@ -485,7 +485,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 transaction.Confirmed = false;
                 transaction.LotNumber = String.Empty;
                 transaction.Reference = this._salesOrder.DocumentNumber;
-                transaction.TranDescription = TransactionType.SOPicked.ToString().ToSpaceDelimitedPascal();
+                transaction.TranDescription = nameof(TransactionType.SOPicked).ToSpaceDelimitedPascal();
                 transaction.SOPAllocationLineID = sopAllocationLineId;
                 transaction.TransactionTypeID = (long)TransactionType.SOPicked;
                 transaction.SupplierID = 0;

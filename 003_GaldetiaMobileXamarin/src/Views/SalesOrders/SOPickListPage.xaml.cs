@@ -1,10 +1,7 @@
 using Galdetia.Mobile.Xamarin.ViewModels.SalesOrders;
 using Galdetia.Mobile.Xamarin.Views.Base;
-using Galdetia.Mobile.Xamarin.Views.Handlers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Galdetia.Mobile.Xamarin.Resources.Styles;
-using Galdetia.Mobile.Xamarin.Views.Pop;
 
 namespace Galdetia.Mobile.Xamarin.Views.SalesOrders
 {
