@@ -10,8 +10,7 @@ namespace Galdetia.Mobile.Xamarin.Views.SalesOrders
     {
         public SOPickListPage()
         {
-            // Named controls such as dataSource and itemsGrid stay null until this call builds the
-            // XAML tree.
+            // The named grid stays null until this call builds the XAML tree.
             InitializeComponent();
         }
     }
