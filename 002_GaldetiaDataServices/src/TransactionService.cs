@@ -692,7 +692,7 @@ namespace Galdetia.Data.Services {
         /// <param name="batchData">batch data</param>
         /// <returns>BatchDataDTO</returns>
         public async Task<BatchDataDTO> DeleteOtherBatchCounts(BatchDataDTO batchData) {
-            // Soft-deletes unposted receipts of the same bin item from other batches, so only the
+            // Soft-deletes unposted counts of the same bin item from other batches, so only the
             // given batch's count remains active for that item.
             var records = await DataContext.BSMTransaction.AsTracking().Where(t =>
                 t.BatchReference != batchData.BatchRef

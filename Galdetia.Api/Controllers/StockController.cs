@@ -78,7 +78,13 @@ namespace Galdetia.Api.Controllers
         [HttpGet("binsByName")]
         public async Task<List<BinItemDTO>> GetBinsByNameAsync(long itemId, string binName, long warehouseId)
         {
-            return (await GetStockBinsAsync(itemId, warehouseId)).Where(b => b.BinName == binName).ToList();
+            var bins = (await GetStockBinsAsync(itemId, warehouseId)).Where(b => b.BinName == binName).ToList();
+            // The move screen checks a single match's confirmed stock.
+            foreach (var bin in bins)
+            {
+                bin.ConfirmedQtyInStock = (await new BinService(Services).GetBinItemByIdAsync(bin.BinItemID)).ConfirmedQtyInStock;
+            }
+            return bins;
         }
 
         [HttpGet("onOrder")]

@@ -159,14 +159,14 @@ namespace Galdetia.Data.Tests
                 new BSMTransaction { BatchReference = "ST0", StockItemID = 100, BinItemID = 1000, Quantity = 4, TransactionTypeID = counted },
                 new BSMTransaction { BatchReference = "P", BinItemID = 1000, Quantity = 2, TransactionTypeID = 10, TransactionDate = new DateTime(2024, 2, 1) },
                 new BSMTransaction { BatchReference = "P", BinItemID = 1000, Quantity = 5, TransactionTypeID = 10, TransactionDate = new DateTime(2024, 2, 1), Deleted = true },
-                new BSMTransaction { BatchReference = "GRN", BinItemID = 1000, Quantity = 1, TransactionTypeID = (long)TransactionType.Receipt });
+                new BSMTransaction { BatchReference = "GRN", BinItemID = 1000, Quantity = 1, TransactionTypeID = (long)TransactionType.POReceipt });
             var stock = new StockService(db.Services);
 
             Assert.Equal(5, await stock.GetCountedAlreadyAsync("ST1", 100, 1000));
             Assert.Equal(4, await stock.GetCountedAlreadyOtherBatches("ST1", 100, 1000));
             Assert.Equal(2, await stock.GetPickedForStockTake(1000, new DateTime(2024, 1, 1)));
             Assert.True((await new TransactionService(db.Services).DeleteOtherBatchCounts(new BatchDataDTO { BatchRef = "ST1", BinItemId = 1000 })).Updated);
-            Assert.True(db.Context.BSMTransaction.Single(t => t.BatchReference == "GRN").Deleted);
+            Assert.Equal(new[] { "ST0" }, db.Context.BSMTransaction.Where(t => t.Deleted && t.BatchReference != "ST1").Select(t => t.BatchReference).ToArray());
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Galdetia.Common.Constants
         DisassembleBillOfMaterial =29,
         PackLabelPrint =36,
         // The same types under the names the services and the app use
-        Receipt = POReceipt,
+        Receipt = StockCount,
         SalesOrderAllocation = SalesOrder,
         Synchronisation = SalesOrderPick,
         OrderPick = SalesOrderPick,

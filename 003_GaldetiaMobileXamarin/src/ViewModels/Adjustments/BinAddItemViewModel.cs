@@ -234,9 +234,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 var txId = await _tranService.InsertAsync(tran);
                 if (txId != null)
                 {
-                    // The new ID is read from the DTO after the insert, so the service is expected
-                    // to fill tran.ID.
-                    transactionId = tran.ID;
+                    // The new ID is read from the DTO the insert returns.
+                    transactionId = txId.ID;
                     tran = null;
                     if (!_isBinAssign)
                     {
@@ -311,9 +310,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     await DialogService.ShowDialog("Bin name must be 20 characters or less", "Error", "OK");
                     return;
                 }
-                // Sets the field, not the BinName property, so no change notification is raised
-                // and a bound entry does not show the scanned name.
-                _binName = result.Data;
+                BinName = result.Data;
             }
             catch (Exception e)
             {

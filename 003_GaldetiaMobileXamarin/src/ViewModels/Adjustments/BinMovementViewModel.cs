@@ -150,6 +150,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             StockCount = string.Empty;
             AllocatedCount = string.Empty;
             StockCode = string.Empty;
+            // The next scan is an item again.
+            _itemId = 0;
+            _binItemId = 0;
+            _binItemIdTo = 0;
             EnableScanner();
         }
 
@@ -387,7 +391,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 if (binItems.Count() == 1)
                 {
                     _binItemId = binItems.FirstOrDefault().BinItemID;
-                    _fromBinName = binItems.FirstOrDefault().BinName;
+                    FromBinname = binItems.FirstOrDefault().BinName;
                     FromBinname = _fromBinName;
                     prelimStockCount = binItems.FirstOrDefault().ConfirmedQtyInStock;
                     StockCount = Convert.ToString(await _warehouseService.GetBinStockLevelFromBinItemID(_binItemId));
@@ -409,7 +413,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     if (selectedBinItem != null)
                     {
                         _binItemId = selectedBinItem.BinItemID;
-                        _fromBinName = selectedBinItem.BinName;
+                        FromBinname = selectedBinItem.BinName;
                         FromBinname = _fromBinName;
                         StockCount = Convert.ToString(await _warehouseService.GetBinStockLevelFromBinItemID(_binItemId));
                         AllocatedCount = Convert.ToString(await _warehouseService.GetBinStockAllocatedLevelFromBinItemID(_binItemId));

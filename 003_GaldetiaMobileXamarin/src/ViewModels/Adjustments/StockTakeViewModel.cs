@@ -502,8 +502,11 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 var binItems =
                     await _binService.GetStockBins(StockItem.ItemId, StockItem.WarehouseItemId);
 
-                // With a single bin nothing is chosen, so several stock-take rows may remain and
-                // the flow falls to the else branch below.
+                // With a single bin that bin's row is the one counted.
+                if (binItems.Count == 1)
+                {
+                    stockItems = GetExact(stockItems, binItems[0].BinItemID);
+                }
                 if (binItems.Count > 1)
                 {
                     var pageData = new BinSelectPageDataDTO();
@@ -534,7 +537,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
 
                     Allocated = $"{await _binService.GetBinItemAllocatedQuantityFromBinItemID(StockItem.BinItemId)}";
                     PickedQuantity = await _stockService.GetPickedForStockTake(StockItem.BinItemId,
-                    StockItem.DateTimeCreated.ToString("dd-MMM-yyyy hh:mm:ss"));
+                    StockItem.DateTimeCreated.ToString("dd-MMM-yyyy HH:mm:ss"));
                     BinName = await _binService.GetBinNameFromBinItemID(StockItem.BinItemId);
                 }
                 catch (Exception ex)

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Galdetia.Mobile.Xamarin.Views.Search
 {
-    [XamlFilePath("Views\\Search\\BinStockSearchPage.xaml")]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BinStockSearchPage : BaseContentPage
     {
