@@ -324,9 +324,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 if (_itemId != 0 && _binItemId != 0)
                 {
                     var binItems = await _stockService.GetStockBinsByItemIdAndNameAsync(_itemId, result.Data, Warehouse.WarehouseID);
-                    // If no bin item matches the scanned name, _binItemIdTo keeps its earlier
-                    // value while ToBinName changes, so a stale destination id can be paired with
-                    // a new name.
+                    // A name no bin item has is a new bin.
+                    _binItemIdTo = 0;
                     if (binItems.Count() >= 1)
                     {
                         _binItemIdTo = binItems.FirstOrDefault().BinItemID;
