@@ -82,7 +82,7 @@ namespace Galdetia.Api.Controllers
             // The move screen checks a single match's confirmed stock.
             foreach (var bin in bins)
             {
-                bin.ConfirmedQtyInStock = (await new BinService(Services).GetBinItemByIdAsync(bin.BinItemID)).ConfirmedQtyInStock;
+                bin.ConfirmedQtyInStock = (await new BinService(Services).GetBinItemByIdAsync(bin.BinItemID))?.ConfirmedQtyInStock ?? 0;
             }
             return bins;
         }

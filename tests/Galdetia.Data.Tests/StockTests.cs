@@ -166,7 +166,8 @@ namespace Galdetia.Data.Tests
             Assert.Equal(4, await stock.GetCountedAlreadyOtherBatches("ST1", 100, 1000));
             Assert.Equal(2, await stock.GetPickedForStockTake(1000, new DateTime(2024, 1, 1)));
             Assert.True((await new TransactionService(db.Services).DeleteOtherBatchCounts(new BatchDataDTO { BatchRef = "ST1", BinItemId = 1000 })).Updated);
-            Assert.Equal(new[] { "ST0" }, db.Context.BSMTransaction.Where(t => t.Deleted && t.BatchReference != "ST1").Select(t => t.BatchReference).ToArray());
+            Assert.True(db.Context.BSMTransaction.Single(t => t.BatchReference == "ST0").Deleted);
+            Assert.False(db.Context.BSMTransaction.Single(t => t.BatchReference == "GRN").Deleted);
         }
     }
 }
