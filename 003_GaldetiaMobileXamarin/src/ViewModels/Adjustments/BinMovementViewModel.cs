@@ -150,6 +150,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             StockCount = string.Empty;
             AllocatedCount = string.Empty;
             StockCode = string.Empty;
+            // The next scan is an item again.
+            _itemId = 0;
+            _binItemId = 0;
+            _binItemIdTo = 0;
             EnableScanner();
         }
 
@@ -320,9 +324,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 if (_itemId != 0 && _binItemId != 0)
                 {
                     var binItems = await _stockService.GetStockBinsByItemIdAndNameAsync(_itemId, result.Data, Warehouse.WarehouseID);
-                    // If no bin item matches the scanned name, _binItemIdTo keeps its earlier
-                    // value while ToBinName changes, so a stale destination id can be paired with
-                    // a new name.
+                    // A name no bin item has is a new bin.
+                    _binItemIdTo = 0;
                     if (binItems.Count() >= 1)
                     {
                         _binItemIdTo = binItems.FirstOrDefault().BinItemID;
@@ -387,7 +390,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 if (binItems.Count() == 1)
                 {
                     _binItemId = binItems.FirstOrDefault().BinItemID;
-                    _fromBinName = binItems.FirstOrDefault().BinName;
+                    FromBinname = binItems.FirstOrDefault().BinName;
                     FromBinname = _fromBinName;
                     prelimStockCount = binItems.FirstOrDefault().ConfirmedQtyInStock;
                     StockCount = Convert.ToString(await _warehouseService.GetBinStockLevelFromBinItemID(_binItemId));
@@ -409,7 +412,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     if (selectedBinItem != null)
                     {
                         _binItemId = selectedBinItem.BinItemID;
-                        _fromBinName = selectedBinItem.BinName;
+                        FromBinname = selectedBinItem.BinName;
                         FromBinname = _fromBinName;
                         StockCount = Convert.ToString(await _warehouseService.GetBinStockLevelFromBinItemID(_binItemId));
                         AllocatedCount = Convert.ToString(await _warehouseService.GetBinStockAllocatedLevelFromBinItemID(_binItemId));
