@@ -27,7 +27,7 @@ namespace DeviceHost
         public const string DefaultPackageName = "com.welvivel.galdetia";
 
         private static readonly TimeSpan SettleTimeout = TimeSpan.FromSeconds(60);
-        private static readonly HttpRequests _requests = new HttpRequests();
+        private static readonly Waits _waits = new Waits();
 
         private readonly Instrumentation _instrumentation = new Instrumentation();
         private readonly List<Dialog> _dialogs = new List<Dialog>();
@@ -367,7 +367,7 @@ namespace DeviceHost
 
         /// <summary>
         /// Waits until the app has done its work: its main thread is idle, or (when it waits on the
-        /// user, an alert or a page's answer) nothing is queued on it and no HTTP request is out.
+        /// user, an alert or a page's answer) nothing is queued on it and no HTTP request or delay is out.
         /// </summary>
         private void Settle()
         {
@@ -380,16 +380,16 @@ namespace DeviceHost
                 {
                     // Work a command starts and drops (a task, not an async void method) shows only in its
                     // requests; once they are done, its answer comes back to the main thread shortly after.
-                    if (_requests.InFlight == 0 && !requested)
+                    if (_waits.InFlight == 0 && !requested)
                     {
                         return;
                     }
-                    requested = _requests.InFlight > 0;
+                    requested = _waits.InFlight > 0;
                     Thread.Sleep(20);
                     continue;
                 }
                 MainLooper.Invoke(() => { });
-                quiet = _requests.InFlight == 0 ? quiet + 1 : 0;
+                quiet = _waits.InFlight == 0 ? quiet + 1 : 0;
             }
         }
 
@@ -473,10 +473,13 @@ namespace DeviceHost
         }
 
         /// <summary>
-        /// Counts the HTTP requests out, from the HTTP client's own events (from request to response read).
+        /// Counts what the app waits on as a user would: the HTTP requests out, from the HTTP client's own
+        /// events (from request to response read), and the delays begun on its main thread (Task.Delay, from
+        /// the task library's events of async operations, from start to end).
         /// </summary>
-        private sealed class HttpRequests : EventListener
+        private sealed class Waits : EventListener
         {
+            private readonly HashSet<int> _delays = new HashSet<int>();
             private int _inFlight;
 
             public int InFlight => Volatile.Read(ref _inFlight);
@@ -486,6 +489,11 @@ namespace DeviceHost
                 if (eventSource.Name == "System.Net.Http")
                 {
                     EnableEvents(eventSource, EventLevel.Informational);
+                }
+                else if (eventSource.Name == "System.Threading.Tasks.TplEventSource")
+                {
+                    // The AsyncCausalityOperation keyword: TraceOperationBegin (TaskID, OperationName) and End.
+                    EnableEvents(eventSource, EventLevel.Informational, (EventKeywords)8);
                 }
             }
 
@@ -498,6 +506,24 @@ namespace DeviceHost
                 else if (eventData.EventName == "RequestStop")
                 {
                     Interlocked.Decrement(ref _inFlight);
+                }
+                else if (eventData.EventName == "TraceOperationBegin" && (string)eventData.Payload[1] == "Task.Delay" && MainLooper.IsMainThread)
+                {
+                    lock (_delays)
+                    {
+                        _delays.Add((int)eventData.Payload[0]);
+                        Interlocked.Increment(ref _inFlight);
+                    }
+                }
+                else if (eventData.EventName == "TraceOperationEnd")
+                {
+                    lock (_delays)
+                    {
+                        if (_delays.Remove((int)eventData.Payload[0]))
+                        {
+                            Interlocked.Decrement(ref _inFlight);
+                        }
+                    }
                 }
             }
         }

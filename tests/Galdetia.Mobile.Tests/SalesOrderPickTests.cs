@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Tests.Harness;
@@ -59,13 +58,11 @@ namespace Galdetia.Mobile.Tests
         }
 
         /// <summary>
-        /// The pick list opens the line page 200 ms after Select, on a timer the device does not wait for.
+        /// The pick list opens the line page 200 ms after Select; the device waits for it, as a user would.
         /// </summary>
         private static string OpenLine(TestDevice device, int row)
         {
-            device.Do("row " + row, "tap Select");
-            Thread.Sleep(500);
-            return device.Do("screen");
+            return device.Do("row " + row, "tap Select");
         }
 
         private static TestDevice DriverOrders(GaldetiaServer server)
