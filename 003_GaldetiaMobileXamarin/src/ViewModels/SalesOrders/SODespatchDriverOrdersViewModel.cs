@@ -486,9 +486,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 // The instance taken is the one from that list, so the picker can match it.
                 if (driver != null && Drivers.Any(d => d.ID == driver.ID))
                 {
-                    // Sets the backing field directly, so neither the property-changed event nor
-                    // DriverChangedCommand fires and the driver's orders are not reloaded.
-                    // RefreshPage below raises only the Driver notification.
+                    // Sets the backing field directly. RefreshPage below raises the Driver
+                    // notification; the picker follows it, and its SelectedIndexChanged runs
+                    // DriverChangedCommand, which loads the driver's orders.
                     _driver = Drivers.First(a => a.ID == driver.ID);
                     isDriver = true;
                 }
