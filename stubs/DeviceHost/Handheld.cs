@@ -32,7 +32,6 @@ namespace DeviceHost
         private readonly Instrumentation _instrumentation = new Instrumentation();
         private readonly List<Dialog> _dialogs = new List<Dialog>();
         private readonly List<string> _notices = new List<string>();
-        private readonly string _packageName;
         private readonly DataWedge _dataWedge;
         private bool _stopped;
 
@@ -42,11 +41,9 @@ namespace DeviceHost
         /// </summary>
         public Handheld(string packageName = null, string manufacturer = null, string preferencesFile = null)
         {
-            _packageName = packageName ?? Environment.GetEnvironmentVariable("APP_PACKAGE_NAME") ?? DefaultPackageName;
-            AppInfo.PackageName = _packageName;
             Xamarin.Essentials.DeviceInfo.Manufacturer = manufacturer;
             Preferences.FilePath = preferencesFile;
-            Android.App.Application.Context = new Android.App.Application(_packageName);
+            Android.App.Application.Context = new Android.App.Application(packageName ?? Environment.GetEnvironmentVariable("APP_PACKAGE_NAME") ?? DefaultPackageName);
             _dataWedge = DataWedge.Start(Android.App.Application.Context);
 
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => OnDialog(new Dialog(alert)));
@@ -66,11 +63,6 @@ namespace DeviceHost
         public MainActivity Activity { get; }
 
         public bool IsClosed => Activity.IsFinishing;
-
-        /// <summary>
-        /// The page the user sees: the top popup, else the open side menu, else the page on top.
-        /// </summary>
-        public Page PageOnTop => MainLooper.Invoke(() => PopupNavigation.Instance.PopupStack.LastOrDefault() ?? OpenMenu ?? Activity.CurrentPage);
 
         private FlyoutPage RootPage => FormsApplication.Current?.MainPage is FlyoutPage root && root.Navigation.ModalStack.Count == 0 ? root : null;
 
@@ -200,15 +192,8 @@ namespace DeviceHost
                         Pick(screen.DatePickers, parts, "date picker").Date = DateTime.ParseExact(text, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                         break;
                     case "check":
-                        View check = Pick(screen.Checks, parts, "switch or check box");
-                        if (check is Switch toggle)
-                        {
-                            toggle.IsToggled = !toggle.IsToggled;
-                        }
-                        else
-                        {
-                            ((CheckBox)check).IsChecked = !((CheckBox)check).IsChecked;
-                        }
+                        CheckBox check = Pick(screen.Checks, parts, "check box");
+                        check.IsChecked = !check.IsChecked;
                         break;
                     case "row":
                         Pick(screen.Rows, parts, "row").Tap();
@@ -287,7 +272,7 @@ namespace DeviceHost
                     listener.OnReadData(new ReadBarcode(code));
                     return null;
                 }
-                return _dataWedge.Scan(Android.App.Application.Context, _packageName, code);
+                return _dataWedge.Scan(Android.App.Application.Context, AppInfo.PackageName, code);
             });
             if (notRead != null)
             {

@@ -1,7 +1,6 @@
 // Part of the device stand-in: what the screen shows of one page (or popup), as lines of text, and the
 // things on it a user can act on, numbered as listed. Read on the app's main thread.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XamarinForms.DataGrid;
@@ -36,7 +35,7 @@ namespace DeviceHost
 
         public List<InputView> Entries { get; } = new List<InputView>();
 
-        public List<View> Checks { get; } = new List<View>();
+        public List<CheckBox> Checks { get; } = new List<CheckBox>();
 
         public List<Picker> Pickers { get; } = new List<Picker>();
 
@@ -68,14 +67,10 @@ namespace DeviceHost
                     _lines.Add("(" + button.Text + (button.IsEnabled ? ")" : ", disabled)"));
                     return;
                 case Entry entry:
-                    AddEntry(entry, entry.IsPassword, entry.SendCompleted);
+                    AddEntry(entry, entry.IsPassword);
                     return;
                 case Editor editor:
-                    AddEntry(editor, false, editor.SendCompleted);
-                    return;
-                case Switch toggle:
-                    Checks.Add(toggle);
-                    _lines.Add("<" + Checks.Count + "> switch " + (toggle.IsToggled ? "on" : "off"));
+                    AddEntry(editor, false);
                     return;
                 case CheckBox checkBox:
                     Checks.Add(checkBox);
@@ -159,10 +154,10 @@ namespace DeviceHost
             show("{" + text + "}");
         }
 
-        private void AddEntry(InputView entry, bool isPassword, Action sendCompleted)
+        private void AddEntry(InputView entry, bool isPassword)
         {
             Entries.Add(entry);
-            string placeholder = entry is Entry e ? e.Placeholder : ((Editor)entry).Placeholder;
+            string placeholder = entry.Placeholder;
             if (entry.InputTransparent && entry.Parent is View parent && parent.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
             {
                 // A field that lets taps through to its layout: tapping it by its placeholder taps the layout.
@@ -210,22 +205,9 @@ namespace DeviceHost
             {
                 int row = index;
                 Rows.Add((() => list.NotifyRowTapped(row, null), null, row));
-                _lines.Add("  row " + Rows.Count + ": " + CellText(cells[index]));
-            }
-        }
-
-        private static string CellText(Cell cell)
-        {
-            switch (cell)
-            {
-                case TextCell textCell:
-                    return string.Join(" ", new[] { textCell.Text, textCell.Detail }.Where(text => !string.IsNullOrEmpty(text)));
-                case ViewCell viewCell:
-                    var texts = new List<string>();
-                    CollectTexts(viewCell.View, texts);
-                    return string.Join(" ", texts);
-                default:
-                    return Convert.ToString(cell.BindingContext);
+                var texts = new List<string>();
+                CollectTexts(((ViewCell)cells[index]).View, texts);
+                _lines.Add("  row " + Rows.Count + ": " + string.Join(" ", texts));
             }
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.Essentials.Launcher: opens a URI in whatever app takes its scheme. This
-// machine's apps are listed in Schemes (a browser: http and https); opening one raises Opened,
-// which a device host shows.
+// machine's apps are listed in _schemes (a browser: http and https); opening one is logged, as logcat
+// would show the system starting that app.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -9,23 +9,21 @@ namespace Xamarin.Essentials
 {
     public static class Launcher
     {
-        public static ISet<string> Schemes { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "http", "https" };
-
-        public static event EventHandler<Uri> Opened;
+        private static readonly ISet<string> _schemes = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "http", "https" };
 
         public static Task<bool> CanOpenAsync(string uri)
         {
-            return Task.FromResult(Schemes.Contains(new Uri(uri).Scheme));
+            return Task.FromResult(_schemes.Contains(new Uri(uri).Scheme));
         }
 
         public static Task<bool> TryOpenAsync(Uri uri)
         {
-            if (!Schemes.Contains(uri.Scheme))
+            if (!_schemes.Contains(uri.Scheme))
             {
                 return Task.FromResult(false);
             }
 
-            Opened?.Invoke(null, uri);
+            Console.Error.WriteLine("I/ActivityManager: START u0 {act=android.intent.action.VIEW dat=" + uri + "}");
             return Task.FromResult(true);
         }
     }
