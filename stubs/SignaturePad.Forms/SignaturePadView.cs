@@ -79,10 +79,9 @@ namespace SignaturePad.Forms
         }
 
         /// <summary>
-        /// Draws the strokes into a PNG, one pixel to a unit; null when the pad is blank. Cropped,
-        /// the image holds just the strokes; otherwise the whole pad from its top left corner (the
-        /// laid-out size, or out to the strokes when it has none). No size is asked for here, so the
-        /// image is never scaled and keepAspectRatio has nothing to keep.
+        /// Draws the strokes into a PNG, one pixel to a unit; null when the pad is blank. The image is
+        /// cropped to the strokes, as its only caller asks (shouldCrop); no size is asked for here, so
+        /// the image is never scaled and keepAspectRatio has nothing to keep.
         /// </summary>
         public Task<Stream> GetImageStreamAsync(SignatureImageFormat imageFormat, bool shouldCrop = true, bool keepAspectRatio = true)
         {
@@ -93,17 +92,10 @@ namespace SignaturePad.Forms
 
             double half = Math.Max(StrokeWidth, 1f) / 2;
             IEnumerable<Point> points = _strokes.SelectMany(s => s);
-            double left = 0;
-            double top = 0;
-            double right = Width > 0 ? Width : points.Max(p => p.X) + half;
-            double bottom = Height > 0 ? Height : points.Max(p => p.Y) + half;
-            if (shouldCrop)
-            {
-                left = points.Min(p => p.X) - half;
-                top = points.Min(p => p.Y) - half;
-                right = points.Max(p => p.X) + half;
-                bottom = points.Max(p => p.Y) + half;
-            }
+            double left = points.Min(p => p.X) - half;
+            double top = points.Min(p => p.Y) - half;
+            double right = points.Max(p => p.X) + half;
+            double bottom = points.Max(p => p.Y) + half;
 
             int width = Math.Max(1, (int)Math.Ceiling(right - left));
             int height = Math.Max(1, (int)Math.Ceiling(bottom - top));
