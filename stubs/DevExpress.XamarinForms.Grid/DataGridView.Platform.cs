@@ -8,6 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using DevExpress.XamarinForms.DataGrid.Internal;
@@ -30,15 +31,11 @@ namespace DevExpress.XamarinForms.DataGrid
             {
                 foreach (SwipeItem item in StartSwipeItems)
                 {
-                    item.Handler = rowIndex => item.RaiseTap(GetRowItem(rowIndex));
+                    item.Handler = rowIndex => item.RaiseTap(GetRow(rowIndex));
                     SetInheritedBindingContext(item, BindingContext);
                 }
             };
         }
-
-        public event EventHandler<DataGridGestureEventArgs> TapConfirmed;
-
-        public event EventHandler<DataGridGestureEventArgs> LongPress;
 
         #region Layout and look
 
@@ -207,14 +204,26 @@ namespace DevExpress.XamarinForms.DataGrid
         /// </summary>
         public CellData UpdateOrCreateCellData(int rowIndex, string fieldName, object bindingContext)
         {
-            object item = GetRowItem(rowIndex);
+            object item = GetRow(rowIndex);
             object value = GetFieldValue(item, fieldName);
             return bindingContext is CellData cellData ? cellData.Update(item, value) : new CellData(item, value);
         }
 
+        /// <summary>
+        /// Raises CustomCellStyle for one cell; null when nothing handles it, so the cell keeps the
+        /// default look.
+        /// </summary>
         public CustomCellStyleEventArgs RaiseCustomCellStyle(int rowIndex, int columnIndex)
         {
-            return GetCellStyle(rowIndex, VisibleColumns[columnIndex]);
+            GridColumn column = VisibleColumns[columnIndex];
+            if (CustomCellStyle == null)
+            {
+                return null;
+            }
+
+            var args = new CustomCellStyleEventArgs(GetRow(rowIndex), column.FieldName) { FontSize = GetActualCellStyle(column).FontSize };
+            CustomCellStyle(this, args);
+            return args;
         }
 
         /// <summary>
@@ -242,13 +251,13 @@ namespace DevExpress.XamarinForms.DataGrid
 
         object IGridDataProvider.GetCellValue(string fieldName, int rowIndex)
         {
-            return GetFieldValue(GetRowItem(rowIndex), fieldName);
+            return GetFieldValue(GetRow(rowIndex), fieldName);
         }
 
         string IGridDataProvider.GetCellDisplayText(string fieldName, int rowIndex)
         {
             GridColumn column = Columns.FirstOrDefault(c => c.FieldName == fieldName);
-            return column == null ? GetDisplayText(fieldName, GetFieldValue(GetRowItem(rowIndex), fieldName)) : GetCellDisplayText(rowIndex, column);
+            return column == null ? GetDisplayText(fieldName, GetFieldValue(GetRow(rowIndex), fieldName)) : GetCellDisplayText(rowIndex, column);
         }
 
         string IGridDataProvider.GetDisplayText(object value, string fieldName, int rowIndex)
@@ -262,12 +271,35 @@ namespace DevExpress.XamarinForms.DataGrid
         }
 
         /// <summary>
-        /// Edits the cell as a user does (EditCell) and answers the error that refused the value, or null.
+        /// Enters a value into a cell as a user does: ValidateCell is raised first; when a handler sets
+        /// ErrorContent, ValidationError is raised, the item is left as it is and the error is answered.
+        /// Otherwise the value is written to the item's property when it converts to the property's type,
+        /// and null is answered. A read-only grid or column takes no edit and answers the cell's error.
         /// </summary>
         string IGridDataProvider.SetCellValue(string fieldName, int rowIndex, object value)
         {
-            EditCell(rowIndex, fieldName, value);
-            return ((IGridDataProvider)this).GetCellErrorText(fieldName, rowIndex);
+            GridColumn column = Columns.FirstOrDefault(c => c.FieldName == fieldName);
+            if (IsReadOnly || (column != null && column.IsReadOnly))
+            {
+                return ((IGridDataProvider)this).GetCellErrorText(fieldName, rowIndex);
+            }
+
+            object item = GetRow(rowIndex);
+            string error = Validate(item, fieldName, value);
+            _cellErrors.Remove((rowIndex, fieldName));
+            if (error != null)
+            {
+                _cellErrors[(rowIndex, fieldName)] = error;
+                ValidationError?.Invoke(this, new ValidationErrorEventArgs(error));
+                return error;
+            }
+
+            PropertyInfo property = item.GetType().GetProperty(fieldName);
+            if (property != null && property.CanWrite && TryConvert(value, property.PropertyType, out object converted))
+            {
+                property.SetValue(item, converted);
+            }
+            return null;
         }
 
         /// <summary>
@@ -334,20 +366,15 @@ namespace DevExpress.XamarinForms.DataGrid
             }
         }
 
+        /// <summary>
+        /// No page listens for a confirmed tap or a long press.
+        /// </summary>
         public void ElementTapConfirmed(int rowIndex, int columnIndex, DataGridElement element)
         {
-            if (element == DataGridElement.Row)
-            {
-                TapConfirmed?.Invoke(this, new DataGridGestureEventArgs(GetRowItem(rowIndex)));
-            }
         }
 
         public void ElementLongPress(int rowIndex, int columnIndex, DataGridElement element)
         {
-            if (element == DataGridElement.Row)
-            {
-                LongPress?.Invoke(this, new DataGridGestureEventArgs(GetRowItem(rowIndex)));
-            }
         }
 
         public bool CanPullToRefreshExecute()

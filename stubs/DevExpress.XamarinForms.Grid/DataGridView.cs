@@ -1,15 +1,14 @@
 // Stand-in for DevExpress.XamarinForms.DataGrid.DataGridView: a Forms view that holds its rows
 // (ItemsSource), the selected row, its columns and swipe items, and raises the grid's events.
-// There is no native grid here: a device host or a test acts as the user through the public
-// methods below (tap or double-tap a row, edit a cell, tap a swipe item) and reads the rows
-// through RowCount, GetRowItem, GetCellDisplayText and GetCellStyle.
+// There is no native grid here: a device host acts as the user through the public methods below
+// (tap or double-tap a row, tap a swipe item) and reads the rows through RowCount and
+// GetCellDisplayText.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using Xamarin.Forms;
 
 namespace DevExpress.XamarinForms.DataGrid
@@ -82,18 +81,13 @@ namespace DevExpress.XamarinForms.DataGrid
 
         public int RowCount => Rows.Count;
 
-        public object GetRowItem(int rowIndex)
-        {
-            return Rows[rowIndex];
-        }
-
         /// <summary>
         /// The text of one cell: a template column's labels joined, or the item's property value in
         /// the column's DisplayFormat, passed through CustomizeCellDisplayText.
         /// </summary>
         public string GetCellDisplayText(int rowIndex, GridColumn column)
         {
-            object item = GetRowItem(rowIndex);
+            object item = GetRow(rowIndex);
             object value = GetFieldValue(item, column.FieldName);
 
             if (column is TemplateColumn templateColumn && templateColumn.DisplayTemplate != null)
@@ -122,22 +116,6 @@ namespace DevExpress.XamarinForms.DataGrid
             return args.DisplayText;
         }
 
-        /// <summary>
-        /// Raises CustomCellStyle for one cell; null when nothing handles it, so the cell keeps the
-        /// default look.
-        /// </summary>
-        public CustomCellStyleEventArgs GetCellStyle(int rowIndex, GridColumn column)
-        {
-            if (CustomCellStyle == null)
-            {
-                return null;
-            }
-
-            var args = new CustomCellStyleEventArgs(GetRowItem(rowIndex), column.FieldName) { FontSize = GetActualCellStyle(column).FontSize };
-            CustomCellStyle(this, args);
-            return args;
-        }
-
         #endregion
 
         #region What a user does
@@ -161,39 +139,6 @@ namespace DevExpress.XamarinForms.DataGrid
         }
 
         /// <summary>
-        /// Enters a value into a cell: ValidateCell is raised first; when a handler sets
-        /// ErrorContent, ValidationError is raised and the item is left as it is. Otherwise the value
-        /// is written to the item's property when it converts to the property's type. Returns
-        /// whether the value was accepted; a read-only grid or column takes no edit.
-        /// </summary>
-        public bool EditCell(int rowIndex, string fieldName, object newValue)
-        {
-            GridColumn column = Columns.FirstOrDefault(c => c.FieldName == fieldName);
-            if (IsReadOnly || (column != null && column.IsReadOnly))
-            {
-                return false;
-            }
-
-            object item = GetRowItem(rowIndex);
-            var args = new DataGridValidationEventArgs(item, fieldName, newValue);
-            ValidateCell?.Invoke(this, args);
-            _cellErrors.Remove((rowIndex, fieldName));
-            if (!string.IsNullOrEmpty(args.ErrorContent))
-            {
-                _cellErrors[(rowIndex, fieldName)] = args.ErrorContent;
-                ValidationError?.Invoke(this, new ValidationErrorEventArgs(args.ErrorContent));
-                return false;
-            }
-
-            PropertyInfo property = item.GetType().GetProperty(fieldName);
-            if (property != null && property.CanWrite && TryConvert(newValue, property.PropertyType, out object converted))
-            {
-                property.SetValue(item, converted);
-            }
-            return true;
-        }
-
-        /// <summary>
         /// Swipes row N and taps its start swipe item with the given caption; false when there is
         /// no such item.
         /// </summary>
@@ -205,7 +150,7 @@ namespace DevExpress.XamarinForms.DataGrid
                 return false;
             }
 
-            swipeItem.RaiseTap(GetRowItem(rowIndex));
+            swipeItem.RaiseTap(GetRow(rowIndex));
             return true;
         }
 
@@ -215,7 +160,7 @@ namespace DevExpress.XamarinForms.DataGrid
 
         private object SelectRow(int rowIndex)
         {
-            object item = GetRowItem(rowIndex);
+            object item = GetRow(rowIndex);
             if (SelectionMode != SelectionMode.None)
             {
                 SelectedItem = item;

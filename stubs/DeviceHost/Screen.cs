@@ -171,7 +171,8 @@ namespace DeviceHost
         {
             var columns = grid.Columns.Where(column => column.IsVisible).ToList();
             _lines.Add("grid: " + string.Join(" | ", columns.Select(column => column.Caption ?? column.FieldName)));
-            for (int index = 0; index < grid.RowCount; index++)
+            int rowCount = grid.RowCount;
+            for (int index = 0; index < rowCount; index++)
             {
                 int row = index;
                 Rows.Add((() => grid.TapRow(row), grid, row));
