@@ -19,11 +19,8 @@ namespace Xamarin.Forms
     {
         public static bool IsInitialized { get; private set; }
 
-        public static Context Context { get; private set; }
-
         public static void Init(Context activity, Bundle bundle)
         {
-            Context = activity;
             if (IsInitialized)
                 return;
             LoadAppAssemblies();

@@ -21,10 +21,6 @@ namespace Xamarin.Forms.Platform.Android
         bool _resumed;
         bool _updatePosted;
 
-        public FormsAppCompatActivity()
-        {
-        }
-
         /// <summary>
         /// The application this activity loaded.
         /// </summary>

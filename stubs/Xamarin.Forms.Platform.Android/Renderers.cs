@@ -1,9 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android's renderer types: IVisualElementRenderer,
-// VisualElementRenderer<TElement>, ViewRenderer<TView, TNativeView>, ElementChangedEventArgs<TElement>,
-// VisualElementChangedEventArgs and Platform (a renderer made for an element, and kept on it). A renderer is
-// an Android view that shows one Forms element; nothing is drawn on the stand-in device.
+// VisualElementRenderer<TElement>, ViewRenderer<TView, TNativeView>, ElementChangedEventArgs<TElement> and
+// Platform (a renderer made for an element, and kept on it). A renderer is an Android view that shows one
+// Forms element; nothing is drawn on the stand-in device.
 using System;
-using System.ComponentModel;
 using Android.Content;
 using Xamarin.Forms.Internals;
 using AView = Android.Views.View;
@@ -36,14 +35,6 @@ namespace Xamarin.Forms.Platform.Android
         public TElement NewElement { get; }
     }
 
-    public class VisualElementChangedEventArgs : ElementChangedEventArgs<VisualElement>
-    {
-        public VisualElementChangedEventArgs(VisualElement oldElement, VisualElement newElement)
-            : base(oldElement, newElement)
-        {
-        }
-    }
-
     public abstract class VisualElementRenderer<TElement> : AViewGroup, IVisualElementRenderer
         where TElement : VisualElement
     {
@@ -58,21 +49,11 @@ namespace Xamarin.Forms.Platform.Android
 
         public AView View => this;
 
-        public event EventHandler<VisualElementChangedEventArgs> ElementChanged;
-
-        /// <summary>
-        /// The renderer follows the element's property changes until another element replaces it.
-        /// </summary>
         public void SetElement(TElement element)
         {
             TElement oldElement = Element;
-            if (oldElement != null)
-                oldElement.PropertyChanged -= OnElementPropertyChanged;
             Element = element;
-            if (element != null)
-                element.PropertyChanged += OnElementPropertyChanged;
             OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
-            ElementChanged?.Invoke(this, new VisualElementChangedEventArgs(oldElement, element));
         }
 
         void IVisualElementRenderer.SetElement(VisualElement element)
@@ -95,10 +76,6 @@ namespace Xamarin.Forms.Platform.Android
         {
         }
 
-        protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-        }
-
         /// <summary>
         /// Each child fills the renderer.
         /// </summary>
@@ -112,7 +89,6 @@ namespace Xamarin.Forms.Platform.Android
         {
             if (disposing && Element != null)
             {
-                Element.PropertyChanged -= OnElementPropertyChanged;
                 if (Platform.GetRenderer(Element) == this)
                     Platform.SetRenderer(Element, null);
                 Element = null;
