@@ -1,5 +1,4 @@
 using System;
-using AValue = Android.Runtime.JavaPrimitiveArray<byte>;
 using Android.Content;
 using DevExpress.XamarinForms.DataGrid.Android.NativeBridge;
 using Xamarin.Forms;

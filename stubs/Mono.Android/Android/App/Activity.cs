@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android's Android.App.Activity and Instrumentation: an activity's lifecycle
 // callbacks, and the public calls through which the system (here the host) drives them.
-using System;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -11,11 +10,6 @@ namespace Android.App
     public class Activity : Context
     {
         public Activity()
-        {
-        }
-
-        protected Activity(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
         {
         }
 

@@ -1,7 +1,6 @@
 // Stand-in for Mono.Android's Android.App.Application: the app's context. On a device the system makes
 // it from the manifest; here the host makes it with the app's package name (from its settings) and sets
 // Application.Context before it starts the activity.
-using System;
 using Android.Content;
 using Android.Runtime;
 
@@ -12,18 +11,9 @@ namespace Android.App
     {
         readonly string _packageName;
 
-        public Application()
-        {
-        }
-
         public Application(string packageName)
         {
             _packageName = packageName;
-        }
-
-        protected Application(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
         }
 
         public static Context Context { get; set; }

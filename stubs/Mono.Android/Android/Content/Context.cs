@@ -17,11 +17,6 @@ namespace Android.Content
         {
         }
 
-        protected Context(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         /// <summary>
         /// Every context of the app has the device's resources.
         /// </summary>

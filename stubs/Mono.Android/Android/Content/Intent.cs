@@ -1,5 +1,4 @@
 // Stand-in for Mono.Android's Android.Content.Intent: an action with its extras.
-using System;
 using Android.OS;
 using Android.Runtime;
 

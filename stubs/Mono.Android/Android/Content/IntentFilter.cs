@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android's Android.Content.IntentFilter and BroadcastReceiver: which broadcasts a
 // receiver takes, and the receiver.
-using System;
 using System.Collections.Generic;
 using Android.Runtime;
 
@@ -10,7 +9,6 @@ namespace Android.Content
     public class IntentFilter : Java.Lang.Object
     {
         readonly List<string> _actions = new List<string>();
-        readonly List<string> _categories = new List<string>();
 
         public IntentFilter()
         {
@@ -26,9 +24,11 @@ namespace Android.Content
             _actions.Add(action);
         }
 
+        /// <summary>
+        /// Categories are not matched (see Matches), so none is kept.
+        /// </summary>
         public void AddCategory(string category)
         {
-            _categories.Add(category);
         }
 
         /// <summary>
@@ -44,15 +44,6 @@ namespace Android.Content
     [Register("android/content/BroadcastReceiver", DoNotGenerateAcw = true)]
     public abstract class BroadcastReceiver : Java.Lang.Object
     {
-        public BroadcastReceiver()
-        {
-        }
-
-        protected BroadcastReceiver(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
-
         public abstract void OnReceive(Context context, Intent intent);
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for Mono.Android's Android.Graphics.Color, Bitmap, BitmapFactory and Drawables.BitmapDrawable:
 // an ARGB colour, an image, the decoding of an image from a file or stream, and an image to draw. The
-// stand-in decodes no pixels: a bitmap keeps the image's encoded bytes.
-using System;
+// stand-in decodes no pixels and draws nothing: a bitmap is an image that was read, and keeps nothing of it.
 using System.IO;
 using Android.Content.Res;
 using Android.Runtime;
@@ -26,12 +25,9 @@ namespace Android.Graphics
     [Register("android/graphics/Bitmap", DoNotGenerateAcw = true)]
     public sealed class Bitmap : Java.Lang.Object
     {
-        internal Bitmap(byte[] data)
+        internal Bitmap()
         {
-            Data = data;
         }
-
-        internal byte[] Data { get; }
     }
 
     [Register("android/graphics/BitmapFactory", DoNotGenerateAcw = true)]
@@ -56,7 +52,7 @@ namespace Android.Graphics
 
         static Bitmap FromBytes(byte[] data)
         {
-            return data.Length == 0 ? null : new Bitmap(data);
+            return data.Length == 0 ? null : new Bitmap();
         }
     }
 }
@@ -68,9 +64,6 @@ namespace Android.Graphics.Drawables
     {
         public BitmapDrawable(Resources res, Bitmap bitmap)
         {
-            Bitmap = bitmap;
         }
-
-        public Bitmap Bitmap { get; }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Android.Graphics.Rect, Typeface, TypefaceStyle and Drawables.Drawable: a
-// rectangle (used for paddings and bounds), a font of a family in a style, and something that can be drawn.
+// rectangle (used for paddings and bounds), a font, and something that can be drawn. Nothing is drawn, so a
+// font keeps neither its family nor its style.
 using System;
 using Android.Runtime;
 
@@ -48,33 +49,13 @@ namespace Android.Graphics
     [Register("android/graphics/Typeface", DoNotGenerateAcw = true)]
     public class Typeface : Java.Lang.Object
     {
-        readonly string _familyName;
-        readonly TypefaceStyle _style;
-
-        Typeface(string familyName, TypefaceStyle style)
-        {
-            _familyName = familyName;
-            _style = style;
-        }
-
-        protected Typeface(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
+        Typeface()
         {
         }
 
-        public virtual TypefaceStyle Style => _style;
-
-        /// <summary>
-        /// A null family name gives the default family ("sans-serif") in that style.
-        /// </summary>
         public static Typeface Create(string familyName, TypefaceStyle style)
         {
-            return new Typeface(familyName ?? "sans-serif", style);
-        }
-
-        public override string ToString()
-        {
-            return _familyName + " " + _style;
+            return new Typeface();
         }
     }
 }
@@ -84,13 +65,5 @@ namespace Android.Graphics.Drawables
     [Register("android/graphics/drawable/Drawable", DoNotGenerateAcw = true)]
     public abstract class Drawable : Java.Lang.Object
     {
-        protected Drawable()
-        {
-        }
-
-        protected Drawable(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
-        {
-        }
     }
 }

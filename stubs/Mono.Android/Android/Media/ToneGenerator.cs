@@ -8,17 +8,14 @@ namespace Android.Media
     [Register("android/media/ToneGenerator", DoNotGenerateAcw = true)]
     public class ToneGenerator : Java.Lang.Object
     {
+        /// <summary>
+        /// With no speaker, the stream and volume are not kept.
+        /// </summary>
         public ToneGenerator(Stream streamType, int volume)
         {
-            StreamType = streamType;
-            Volume = volume;
         }
 
         public static event EventHandler<Tone> ToneStarted;
-
-        public Stream StreamType { get; }
-
-        public int Volume { get; }
 
         public virtual bool StartTone(Tone toneType, int durationMs)
         {

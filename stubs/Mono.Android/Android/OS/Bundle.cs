@@ -53,11 +53,6 @@ namespace Android.OS
             return Get(key) as Bundle;
         }
 
-        public string[] GetStringArray(string key)
-        {
-            return Get(key) as string[];
-        }
-
         public IParcelable[] GetParcelableArray(string key)
         {
             return Get(key) as IParcelable[];

@@ -7,8 +7,8 @@ using Java.Interop;
 namespace Android.Runtime
 {
     /// <summary>
-    /// Names the Java class, method or field a managed member binds, with its JNI signature and the
-    /// connector that hands Java a callback into managed code.
+    /// Names the Java class, method or field a managed member binds. Its JNI signature and the connector
+    /// that hands Java a callback into managed code are not kept: there is no Java side to register with.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Field | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property, AllowMultiple = false)]
     public sealed class RegisterAttribute : Attribute
@@ -21,15 +21,9 @@ namespace Android.Runtime
         public RegisterAttribute(string name, string signature, string connector)
             : this(name)
         {
-            Signature = signature;
-            Connector = connector;
         }
 
         public string Name { get; }
-
-        public string Signature { get; set; }
-
-        public string Connector { get; set; }
 
         public bool DoNotGenerateAcw { get; set; }
     }

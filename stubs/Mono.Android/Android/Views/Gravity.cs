@@ -9,10 +9,7 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
-        NoGravity = 0,
         CenterHorizontal = 1,
-        Left = 3,
-        Right = 5,
         CenterVertical = 16,
         Top = 48,
         Bottom = 80,
@@ -22,13 +19,7 @@ namespace Android.Views
 
     public enum TextAlignment
     {
-        Inherit = 0,
-        Gravity = 1,
-        TextStart = 2,
-        TextEnd = 3,
-        Center = 4,
-        ViewStart = 5,
-        ViewEnd = 6
+        Gravity = 1
     }
 
     [Register("android/view/Gravity", DoNotGenerateAcw = true)]

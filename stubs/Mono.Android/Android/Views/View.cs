@@ -34,14 +34,6 @@ namespace Android.Views
 
         public int MeasuredHeight { get; private set; }
 
-        public int PaddingLeft { get; private set; }
-
-        public int PaddingTop { get; private set; }
-
-        public int PaddingRight { get; private set; }
-
-        public int PaddingBottom { get; private set; }
-
         public virtual TextAlignment TextAlignment { get; set; }
 
         public void Measure(int widthMeasureSpec, int heightMeasureSpec)
@@ -59,12 +51,11 @@ namespace Android.Views
             OnLayout(changed, l, t, r, b);
         }
 
+        /// <summary>
+        /// No content is drawn inside a view, so its padding is not kept.
+        /// </summary>
         public virtual void SetPadding(int left, int top, int right, int bottom)
         {
-            PaddingLeft = left;
-            PaddingTop = top;
-            PaddingRight = right;
-            PaddingBottom = bottom;
         }
 
         /// <summary>
@@ -126,8 +117,7 @@ namespace Android.Views
     public enum MeasureSpecMode
     {
         Unspecified = 0,
-        Exactly = 1073741824,
-        AtMost = -2147483648
+        Exactly = 1073741824
     }
 
     [Register("android/view/ViewGroup", DoNotGenerateAcw = true)]

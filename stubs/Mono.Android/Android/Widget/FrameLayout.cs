@@ -28,11 +28,6 @@ namespace Android.Widget
     [Register("android/widget/ScrollView", DoNotGenerateAcw = true)]
     public class ScrollView : FrameLayout
     {
-        public ScrollView(Context context)
-            : base(context)
-        {
-        }
-
         protected ScrollView(IntPtr javaReference, JniHandleOwnership transfer)
             : base(javaReference, transfer)
         {

@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android's Android.Widget.TextView: a view that shows text, placed within its bounds by
 // its gravity.
-using System;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
@@ -12,11 +11,6 @@ namespace Android.Widget
     {
         public TextView(Context context)
             : base(context)
-        {
-        }
-
-        protected TextView(IntPtr javaReference, JniHandleOwnership transfer)
-            : base(javaReference, transfer)
         {
         }
 

@@ -1,21 +1,14 @@
-// Stand-in for Mono.Android's Java.Interop.TypeManager: the tables that map Java class names to managed
-// type names, registered by each binding's __TypeRegistrations.
+// Stand-in for Mono.Android's Java.Interop.TypeManager: the package registration of each binding's
+// __TypeRegistrations, and the lookup of a Java class name in its type mappings. Nothing looks a
+// registered package up: the handle table knows each Java object's managed peer.
 using System;
-using System.Collections.Generic;
 
 namespace Java.Interop
 {
     public static class TypeManager
     {
-        static readonly Dictionary<string, Converter<string, Type>> _packageLookups = new Dictionary<string, Converter<string, Type>>();
-
         public static void RegisterPackages(string[] packages, Converter<string, Type>[] lookups)
         {
-            lock (_packageLookups)
-            {
-                for (int i = 0; i < packages.Length; i++)
-                    _packageLookups[packages[i]] = lookups[i];
-            }
         }
 
         /// <summary>

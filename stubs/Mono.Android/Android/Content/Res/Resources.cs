@@ -1,7 +1,6 @@
 // Stand-in for Mono.Android's Android.Content.Res.Resources and Android.Util.DisplayMetrics: an app's
 // resources and the screen they are for. The stand-in device has one screen: 720 x 1280 pixels at density
 // 2 (xhdpi), as a warehouse handheld has.
-using System;
 using Android.Runtime;
 using Android.Util;
 
