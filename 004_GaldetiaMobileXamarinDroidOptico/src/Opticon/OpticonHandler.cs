@@ -20,6 +20,8 @@ namespace Galdetia.Mobile.Xamarin.Droid.Opticon
     {
         private const string ScanSource = "scanner";
 
+        private readonly IntPtr _barcodeManagerClass;
+
         private readonly IntPtr _barcodeManager;
 
         private bool _suspended;
@@ -28,9 +30,9 @@ namespace Galdetia.Mobile.Xamarin.Droid.Opticon
 
         public OpticonHandler()
         {
-            IntPtr managerClass = JNIEnv.FindClass(JniName(OpticonConstants.BarcodeManager));
-            _barcodeManager = JNIEnv.NewObject(managerClass,
-                JNIEnv.GetMethodID(managerClass, "<init>", "(Landroid/content/Context;)V"), new JValue(MainActivity.Instance.Handle));
+            _barcodeManagerClass = JNIEnv.FindClass(JniName(OpticonConstants.BarcodeManager));
+            _barcodeManager = JNIEnv.NewObject(_barcodeManagerClass,
+                JNIEnv.GetMethodID(_barcodeManagerClass, "<init>", "(Landroid/content/Context;)V"), new JValue(MainActivity.Instance.Handle));
             RegisterReceivers();
         }
 
@@ -102,7 +104,7 @@ namespace Galdetia.Mobile.Xamarin.Droid.Opticon
             JValue* parms = stackalloc JValue[1];
             parms[0] = new JValue(Handle);
             JNIEnv.CallVoidMethod(_barcodeManager,
-                JNIEnv.GetMethodID(JNIEnv.GetObjectClass(_barcodeManager), method, "(L" + JniName(OpticonConstants.EventListener) + ";)V"), parms);
+                JNIEnv.GetMethodID(_barcodeManagerClass, method, "(L" + JniName(OpticonConstants.EventListener) + ";)V"), parms);
         }
 
         private static string JniName(string className)

@@ -2,7 +2,6 @@
 // function's operands, a constant operand, the visitor that walks operands, and the priority class a
 // visit answers (by which a caller decides on parentheses).
 using System.Collections.Generic;
-using DevExpress.Data.Filtering.Helpers;
 
 namespace DevExpress.Data.Filtering
 {
