@@ -1,8 +1,6 @@
 using System.Linq;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Tests.Harness;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Galdetia.Mobile.Tests
@@ -149,8 +147,7 @@ namespace Galdetia.Mobile.Tests
 
         private static BSMSOCollection Collection(GaldetiaServer server, long id)
         {
-            using var scope = server.Services.CreateScope();
-            return scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>().BSMSOCollection.Single(c => c.ID == id);
+            return server.Query(context => context.BSMSOCollection.Single(c => c.ID == id));
         }
     }
 }

@@ -1,10 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Tests.Harness;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Galdetia.Mobile.Tests
@@ -59,18 +56,12 @@ namespace Galdetia.Mobile.Tests
             }
         }
 
-        private static T Query<T>(GaldetiaServer server, Func<GaldetiaDataContext, T> query)
-        {
-            using var scope = server.Services.CreateScope();
-            return query(scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>());
-        }
-
         /// <summary>
         /// The despatch transactions (type 11) as (order line, quantity, confirmed).
         /// </summary>
         private static List<(long?, decimal?, bool)> Despatched(GaldetiaServer server)
         {
-            return Query(server, context => context.BSMTransaction.Where(t => t.TransactionTypeID == 11).OrderBy(t => t.SalesOrderLineID)
+            return server.Query(context => context.BSMTransaction.Where(t => t.TransactionTypeID == 11).OrderBy(t => t.SalesOrderLineID)
                 .AsEnumerable().Select(t => (t.SalesOrderLineID, t.Quantity, t.Confirmed)).ToList());
         }
 
@@ -180,7 +171,7 @@ namespace Galdetia.Mobile.Tests
 
             Assert.Contains("=== Despatch Orders ===", screen);
             Assert.DoesNotContain("BETA", screen);
-            Assert.Equal(4, Query(server, context => context.BSMDriverOrder.Single(o => o.SOPOrderReturnID == 43).DriverID));
+            Assert.Equal(4, server.Query(context => context.BSMDriverOrder.Single(o => o.SOPOrderReturnID == 43).DriverID));
         }
 
         [Fact]

@@ -1,8 +1,6 @@
 using System.Linq;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Tests.Harness;
-using Microsoft.Extensions.DependencyInjection;
 
 namespace Galdetia.Mobile.Tests
 {
@@ -48,10 +46,7 @@ INSERT INTO BSMSOPAllocationVw (SOPAllocationLineID, SOPOrderReturnID, SOPOrderR
         /// </summary>
         public static BSMBarcode Barcode(this GaldetiaServer server, string gtin)
         {
-            using (var scope = server.Services.CreateScope())
-            {
-                return scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>().BSMBarcode.SingleOrDefault(b => b.GTIN == gtin);
-            }
+            return server.Query(context => context.BSMBarcode.SingleOrDefault(b => b.GTIN == gtin));
         }
     }
 }

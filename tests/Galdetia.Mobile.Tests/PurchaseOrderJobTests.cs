@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Tests.Harness;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Galdetia.Mobile.Tests
@@ -160,8 +158,7 @@ namespace Galdetia.Mobile.Tests
 
         private static List<BSMTransaction> Transactions(GaldetiaServer server)
         {
-            using var scope = server.Services.CreateScope();
-            return scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>().BSMTransaction.OrderBy(t => t.ID).ToList();
+            return server.Query(context => context.BSMTransaction.OrderBy(t => t.ID).ToList());
         }
     }
 }

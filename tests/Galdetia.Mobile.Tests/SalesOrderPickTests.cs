@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Tests.Harness;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Galdetia.Mobile.Tests
@@ -53,8 +51,7 @@ namespace Galdetia.Mobile.Tests
 
         private static List<BSMTransaction> Transactions(GaldetiaServer server)
         {
-            using var scope = server.Services.CreateScope();
-            return scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>().BSMTransaction.OrderBy(t => t.ID).ToList();
+            return server.Query(context => context.BSMTransaction.OrderBy(t => t.ID).ToList());
         }
 
         /// <summary>
@@ -196,10 +193,8 @@ namespace Galdetia.Mobile.Tests
             Assert.Contains("toolbar: [Barcode Capture]", device.Do("answer YES"));
 
             Assert.True(Assert.Single(Transactions(server)).Deleted);
-            using var scope = server.Services.CreateScope();
-            var context = scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>();
-            Assert.Equal(0m, context.SOPAllocationLine.Single(l => l.SOPAllocationLineID == 5002).QuantityPicked);
-            Assert.Equal(-1m, context.SOPOrderReturnLine.Single(l => l.SOPOrderReturnLineID == 502).SpareNumber1);
+            Assert.Equal(0m, server.Query(context => context.SOPAllocationLine.Single(l => l.SOPAllocationLineID == 5002).QuantityPicked));
+            Assert.Equal(-1m, server.Query(context => context.SOPOrderReturnLine.Single(l => l.SOPOrderReturnLineID == 502).SpareNumber1));
         }
 
         [Fact]
@@ -232,10 +227,8 @@ namespace Galdetia.Mobile.Tests
             var picks = Transactions(server);
             Assert.Equal(new[] { (5002L, 4m), (5001L, 4m), (5301L, 3m) }, picks.Select(t => (t.SOPAllocationLineID.Value, t.Quantity.Value)));
             Assert.All(picks, t => Assert.True(t.Confirmed && t.TranDescription == "Piece Qty Pick"));
-            using var scope = server.Services.CreateScope();
-            var context = scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>();
-            Assert.Equal(new[] { 50L, 53L }, context.BSMSOCollection.Where(c => c.BSMCollectionBayID == 5).Select(c => c.SalesOrderID).OrderBy(id => id));
-            Assert.Equal(new[] { 7L, 7L }, context.BSMDriverOrder.Select(o => o.DriverID));
+            Assert.Equal(new[] { 50L, 53L }, server.Query(context => context.BSMSOCollection.Where(c => c.BSMCollectionBayID == 5).Select(c => c.SalesOrderID).OrderBy(id => id).ToList()));
+            Assert.Equal(new[] { 7L, 7L }, server.Query(context => context.BSMDriverOrder.Select(o => o.DriverID).ToList()));
         }
 
         [Fact]

@@ -57,6 +57,17 @@ namespace Galdetia.Mobile.Tests.Harness
             }
         }
 
+        /// <summary>
+        /// What the query reads from the database.
+        /// </summary>
+        public T Query<T>(Func<GaldetiaDataContext, T> query)
+        {
+            using (var scope = Services.CreateScope())
+            {
+                return query(scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>());
+            }
+        }
+
         public BSMUser SeedUser(long id = 1, string userName = "ann", string pin = "1234", bool allWarehouses = true)
         {
             var user = new BSMUser { ID = id, UserName = userName, PIN = pin, AllWarehouses = allWarehouses };
