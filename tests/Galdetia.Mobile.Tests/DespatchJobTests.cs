@@ -18,8 +18,8 @@ namespace Galdetia.Mobile.Tests
         private static GaldetiaServer SeedPickedOrders(bool scanConfirmDespatch = false)
         {
             var server = new GaldetiaServer();
-            server.Seed(new BSMUser { ID = 1, UserName = "ann", PIN = "1234", AllWarehouses = true, DefaultWarehouseID = 1 },
-                new BSMDriver { ID = 3, Driver = "Dave" }, new BSMDriver { ID = 4, Driver = "Eve" }, new BSMDriver { ID = 5, Driver = "Fred" },
+            server.SeedUser(defaultWarehouseId: 1);
+            server.Seed(new BSMDriver { ID = 3, Driver = "Dave" }, new BSMDriver { ID = 4, Driver = "Eve" }, new BSMDriver { ID = 5, Driver = "Fred" },
                 new BSMCollectionBay { ID = 7, Code = "BAY1" },
                 new SLCustomerAccount { SLCustomerAccountID = 1, CustomerAccountShortName = "ACME" },
                 new SLCustomerAccount { SLCustomerAccountID = 2, CustomerAccountShortName = "BETA" },

@@ -17,7 +17,7 @@ namespace Galdetia.Mobile.Tests
     {
         public static void SeedStock(this GaldetiaServer server, bool useGS1 = false)
         {
-            server.Seed(new BSMUser { ID = 1, UserName = "ann", PIN = "1234", AllWarehouses = true, DefaultWarehouseID = 1 });
+            server.SeedUser(defaultWarehouseId: 1);
             server.SeedSettings(settings => settings.UseGS1 = useGS1);
             server.SeedWarehouse(1, "Main");
             server.SeedWarehouse(2, "Annex");

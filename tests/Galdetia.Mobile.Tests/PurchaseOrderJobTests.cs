@@ -132,7 +132,7 @@ namespace Galdetia.Mobile.Tests
         private static GaldetiaServer SeedPurchaseOrders()
         {
             var server = new GaldetiaServer();
-            server.Seed(new BSMUser { ID = 1, UserName = "ann", PIN = "1234", AllWarehouses = true, DefaultWarehouseID = 1 });
+            server.SeedUser(defaultWarehouseId: 1);
             server.SeedSettings();
             server.SeedWarehouse(1, "Main", 1);
             server.Seed(new PLSupplierAccount { PLSupplierAccountID = 1, SupplierAccountNumber = "ACME01", SupplierAccountName = "Acme Supplies", SupplierAccountShortName = "ACME" },

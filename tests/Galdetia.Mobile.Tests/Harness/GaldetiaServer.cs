@@ -68,9 +68,9 @@ namespace Galdetia.Mobile.Tests.Harness
             }
         }
 
-        public BSMUser SeedUser(long id = 1, string userName = "ann", string pin = "1234", bool allWarehouses = true)
+        public BSMUser SeedUser(long id = 1, string userName = "ann", string pin = "1234", bool allWarehouses = true, long defaultWarehouseId = 0)
         {
-            var user = new BSMUser { ID = id, UserName = userName, PIN = pin, AllWarehouses = allWarehouses };
+            var user = new BSMUser { ID = id, UserName = userName, PIN = pin, AllWarehouses = allWarehouses, DefaultWarehouseID = defaultWarehouseId };
             Seed(user);
             return user;
         }
