@@ -1,18 +1,10 @@
-using System;
-using System.IO;
-using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
 using System.Threading.Tasks;
 using Galdetia.Common.DTO;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Mvc.Testing;
-using Microsoft.Data.Sqlite;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.DependencyInjection;
+using Galdetia.Tests;
 
 namespace Galdetia.Api.Tests
 {
@@ -22,47 +14,24 @@ namespace Galdetia.Api.Tests
     /// warehouse item 10 and bin 1000 "A1" (7 in stock, 1 allocated, priority 1), barcode
     /// 5012345678900 packing 6. There is no settings row.
     /// </summary>
-    public class ApiServer : WebApplicationFactory<Program>
+    public class ApiServer : GaldetiaServerBase
     {
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "galdetia-api-" + Guid.NewGuid().ToString("N") + ".db");
-
         public ApiServer() : this(false)
         {
         }
 
-        /// <summary>
-        /// With kestrel the server listens on a free port of 127.0.0.1 (BaseAddress), for clients
-        /// that send through their own HttpClient.
-        /// </summary>
-        protected ApiServer(bool kestrel)
+        protected ApiServer(bool kestrel) : base(kestrel)
         {
-            if (kestrel)
-            {
-                UseKestrel(options => options.Listen(IPAddress.Loopback, 0));
-                StartServer();
-            }
-
-            using (var scope = Services.CreateScope())
-            {
-                var context = scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>();
-                context.AddRange(
-                    new BSMUser { ID = 1, UserName = "ann", PIN = "1234" },
-                    new BSMAnalysis { ID = 5, Deleted = false, Description = "Scrap" },
-                    new BSMDriver { ID = 7, Driver = "Dan" },
-                    new SLCustomerAccount { SLCustomerAccountID = 3, CustomerAccountNumber = "ACME01", CustomerAccountName = "Acme Ltd" },
-                    new CustDeliveryAddress { CustDeliveryAddressID = 9, CustomerID = 3, PostalName = "Acme Depot" },
-                    new Warehouse { WarehouseID = 1, Name = "Main" },
-                    new WarehouseItem { WarehouseItemID = 10, WarehouseID = 1, ItemID = 100 },
-                    new BinItem { BinItemID = 1000, ItemID = 100, WarehouseItemID = 10, BinName = "A1", ConfirmedQtyInStock = 7, QuantityAllocatedSOP = 1, AllocationPriority = 1 },
-                    new BSMBarcode { ItemID = 100, GTIN = "5012345678900", Multiplier = 6 });
-                context.SaveChanges();
-                context.Database.ExecuteSql($"INSERT INTO BSMStockVw (ItemID, SageBatchTracked, BinItemID, BinName, WarehouseID, WarehouseName, WarehouseItemID, BinQtyInStock, Allocated, AllocationPriority) VALUES (100, 0, 1000, 'A1', 1, 'Main', 10, 7, 1, 1)");
-            }
-        }
-
-        protected override void ConfigureWebHost(IWebHostBuilder builder)
-        {
-            builder.UseSetting("Database", _file).UseSetting("ServerName", "Depot server");
+            Seed(new BSMUser { ID = 1, UserName = "ann", PIN = "1234" },
+                new BSMAnalysis { ID = 5, Deleted = false, Description = "Scrap" },
+                new BSMDriver { ID = 7, Driver = "Dan" },
+                new SLCustomerAccount { SLCustomerAccountID = 3, CustomerAccountNumber = "ACME01", CustomerAccountName = "Acme Ltd" },
+                new CustDeliveryAddress { CustDeliveryAddressID = 9, CustomerID = 3, PostalName = "Acme Depot" },
+                new Warehouse { WarehouseID = 1, Name = "Main" },
+                new WarehouseItem { WarehouseItemID = 10, WarehouseID = 1, ItemID = 100 },
+                new BinItem { BinItemID = 1000, ItemID = 100, WarehouseItemID = 10, BinName = "A1", ConfirmedQtyInStock = 7, QuantityAllocatedSOP = 1, AllocationPriority = 1 },
+                new BSMBarcode { ItemID = 100, GTIN = "5012345678900", Multiplier = 6 });
+            Execute($"INSERT INTO BSMStockVw (ItemID, SageBatchTracked, BinItemID, BinName, WarehouseID, WarehouseName, WarehouseItemID, BinQtyInStock, Allocated, AllocationPriority) VALUES (100, 0, 1000, 'A1', 1, 'Main', 10, 7, 1, 1)");
         }
 
         public Task<AuthResult> SignInAsync(string pin)
@@ -85,13 +54,6 @@ namespace Galdetia.Api.Tests
             var response = await client.PostAsJsonAsync(uri, body);
             response.EnsureSuccessStatusCode();
             return await response.Content.ReadFromJsonAsync<T>();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            base.Dispose(disposing);
-            SqliteConnection.ClearAllPools();
-            File.Delete(_file);
         }
     }
 }

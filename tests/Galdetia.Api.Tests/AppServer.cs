@@ -1,15 +1,9 @@
 using System;
 using System.IO;
-using System.Linq;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Xamarin.Bootstrap;
 using Galdetia.Mobile.Xamarin.Services.Data.Base;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
-using Microsoft.AspNetCore.Hosting.Server;
-using Microsoft.AspNetCore.Hosting.Server.Features;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Essentials;
 using Xunit;
 
@@ -29,34 +23,13 @@ namespace Galdetia.Api.Tests
 
             Preferences.FilePath = _preferences;
             AppContainer.RegisterDependencies();
-            AppContainer.Resolve<ISettingsService>().ServerUrlSetting = Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
+            AppContainer.Resolve<ISettingsService>().ServerUrlSetting = Url;
             AppContainer.Resolve<IAuthenticationService>().AuthenticateAsync("ann", "1234").GetAwaiter().GetResult();
         }
 
         public T Resolve<T>()
         {
             return AppContainer.Resolve<T>();
-        }
-
-        public void Seed(params object[] entities)
-        {
-            using (var scope = Services.CreateScope())
-            {
-                var context = scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>();
-                context.AddRange(entities);
-                context.SaveChanges();
-            }
-        }
-
-        /// <summary>
-        /// For the views and the tables that only raw SQL reads.
-        /// </summary>
-        public void Execute(FormattableString sql)
-        {
-            using (var scope = Services.CreateScope())
-            {
-                scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>().Database.ExecuteSql(sql);
-            }
         }
 
         protected override void Dispose(bool disposing)

@@ -1,16 +1,6 @@
 using System;
-using System.IO;
-using System.Linq;
-using System.Net;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Hosting.Server;
-using Microsoft.AspNetCore.Hosting.Server.Features;
-using Microsoft.AspNetCore.Mvc.Testing;
-using Microsoft.Data.Sqlite;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.DependencyInjection;
+using Galdetia.Tests;
 
 namespace Galdetia.Mobile.Tests.Harness
 {
@@ -18,54 +8,10 @@ namespace Galdetia.Mobile.Tests.Harness
     /// Galdetia.Api in this process, on a free port of 127.0.0.1 (Url), over a temporary database
     /// that starts empty; a test seeds what its job needs.
     /// </summary>
-    public sealed class GaldetiaServer : WebApplicationFactory<Program>
+    public sealed class GaldetiaServer : GaldetiaServerBase
     {
-        private readonly string _database = Path.Combine(Path.GetTempPath(), "galdetia-mobile-" + Guid.NewGuid().ToString("N") + ".db");
-
-        public GaldetiaServer()
+        public GaldetiaServer() : base(true)
         {
-            UseKestrel(options => options.Listen(IPAddress.Loopback, 0));
-            StartServer();
-            Url = Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
-        }
-
-        public string Url { get; }
-
-        protected override void ConfigureWebHost(IWebHostBuilder builder)
-        {
-            builder.UseSetting("Database", _database).UseSetting("ServerName", "Depot server");
-        }
-
-        public void Seed(params object[] entities)
-        {
-            using (var scope = Services.CreateScope())
-            {
-                var context = scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>();
-                context.AddRange(entities);
-                context.SaveChanges();
-            }
-        }
-
-        /// <summary>
-        /// For the views and the tables that only raw SQL reads.
-        /// </summary>
-        public void Execute(FormattableString sql)
-        {
-            using (var scope = Services.CreateScope())
-            {
-                scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>().Database.ExecuteSql(sql);
-            }
-        }
-
-        /// <summary>
-        /// What the query reads from the database.
-        /// </summary>
-        public T Query<T>(Func<GaldetiaDataContext, T> query)
-        {
-            using (var scope = Services.CreateScope())
-            {
-                return query(scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>());
-            }
         }
 
         public BSMUser SeedUser(long id = 1, string userName = "ann", string pin = "1234", bool allWarehouses = true, long defaultWarehouseId = 0)
@@ -97,13 +43,6 @@ namespace Galdetia.Mobile.Tests.Harness
             {
                 Execute($"INSERT INTO BSMUserWarehouseVw (UserID, WarehouseID, Name) VALUES ({userId}, {id}, {name})");
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            base.Dispose(disposing);
-            SqliteConnection.ClearAllPools();
-            File.Delete(_database);
         }
     }
 }
