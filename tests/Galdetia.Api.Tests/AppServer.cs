@@ -2,8 +2,8 @@ using System;
 using System.IO;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Xamarin.Bootstrap;
-using Galdetia.Mobile.Xamarin.Services.Data.Base;
 using Galdetia.Mobile.Xamarin.Services.Data.Contracts;
+using Galdetia.Mobile.Xamarin.Services.General.Contracts;
 using Xamarin.Essentials;
 using Xunit;
 
@@ -23,7 +23,7 @@ namespace Galdetia.Api.Tests
 
             Preferences.FilePath = _preferences;
             AppContainer.RegisterDependencies();
-            AppContainer.Resolve<ISettingsService>().ServerUrlSetting = Url;
+            AppContainer.Resolve<IAppSettings>().ServerUrlSetting = Url;
             AppContainer.Resolve<IAuthenticationService>().AuthenticateAsync("ann", "1234").GetAwaiter().GetResult();
         }
 

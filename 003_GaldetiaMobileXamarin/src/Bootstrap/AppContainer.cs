@@ -21,7 +21,7 @@ namespace Galdetia.Mobile.Xamarin.Bootstrap
         {
             var builder = new ContainerBuilder();
 
-            builder.RegisterType<AppSettings>().As<IAppSettings>().As<ISettingsService>().SingleInstance();
+            builder.RegisterType<AppSettings>().As<IAppSettings>().SingleInstance();
             builder.RegisterType<NavigationService>().As<INavigationService>().SingleInstance();
             builder.RegisterType<DialogService>().As<IDialogService>().SingleInstance();
             builder.RegisterType<ConnectionService>().As<IConnectionService>().SingleInstance();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Galdetia.Common.DTO;
-using Galdetia.Mobile.Xamarin.Services.Data.Base;
 using Galdetia.Mobile.Xamarin.Services.General.Contracts;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
@@ -11,7 +10,7 @@ namespace Galdetia.Mobile.Xamarin.Services.General
     /// Settings kept in the app's preferences; text is stored as it is, other values as JSON. Each value is read
     /// once and then served from memory; setting one writes it through.
     /// </summary>
-    public class AppSettings : IAppSettings, ISettingsService
+    public class AppSettings : IAppSettings
     {
         public const string ServerUrlKey = "ServerUrlSetting";
         public const string ServerSettingsKey = "ServerSettings";

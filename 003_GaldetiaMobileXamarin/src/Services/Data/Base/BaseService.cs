@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Galdetia.Mobile.Xamarin.Bootstrap;
+using Galdetia.Mobile.Xamarin.Services.General.Contracts;
 
 namespace Galdetia.Mobile.Xamarin.Services.Data.Base
 {
@@ -14,12 +15,12 @@ namespace Galdetia.Mobile.Xamarin.Services.Data.Base
     {
         private readonly Lazy<IGenericRepository> _genericRepository =
             new Lazy<IGenericRepository>(() => AppContainer.Resolve<IGenericRepository>());
-        private readonly Lazy<ISettingsService> _settingsService =
-            new Lazy<ISettingsService>(() => AppContainer.Resolve<ISettingsService>());
+        private readonly Lazy<IAppSettings> _settingsService =
+            new Lazy<IAppSettings>(() => AppContainer.Resolve<IAppSettings>());
 
         protected IGenericRepository GenericRepository => _genericRepository.Value;
 
-        protected ISettingsService SettingsService => _settingsService.Value;
+        protected IAppSettings SettingsService => _settingsService.Value;
 
         /// <summary>
         /// server/controller

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Galdetia.Common.DTO;
 using Galdetia.Mobile.Xamarin.Exceptions;
+using Galdetia.Mobile.Xamarin.Services.General.Contracts;
 using Newtonsoft.Json;
 
 namespace Galdetia.Mobile.Xamarin.Services.Data.Base
@@ -16,9 +17,9 @@ namespace Galdetia.Mobile.Xamarin.Services.Data.Base
 
         private static readonly HttpClient _httpClient = new HttpClient();
 
-        private readonly ISettingsService _settingsService;
+        private readonly IAppSettings _settingsService;
 
-        public GenericRepository(ISettingsService settingsService)
+        public GenericRepository(IAppSettings settingsService)
         {
             _settingsService = settingsService;
         }

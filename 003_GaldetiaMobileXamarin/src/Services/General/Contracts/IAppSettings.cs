@@ -11,6 +11,7 @@ namespace Galdetia.Mobile.Xamarin.Services.General.Contracts
         string ServerUrlSetting { get; set; }
         ServerSettingsDTO ServerSettings { get; set; }
         UserDTO DeviceUser { get; set; }
+        string AccessToken { get; set; }
         List<WarehouseDTO> DeviceUserWarehouses { get; set; }
         bool DarkMode { get; set; }
 
