@@ -1,10 +1,7 @@
 using Autofac.Features.AttributeFilters;
 using Galdetia.Mobile.Xamarin.Views.Base;
-using TransactionsResources = Galdetia.Mobile.Xamarin.Resources.Transactions.Resource;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using CollectionsResources = Galdetia.Mobile.Xamarin.Resources.Collections.Resource;
-using DispatchResources = Galdetia.Mobile.Xamarin.Resources.Dispatch.Resource;
 
 namespace Galdetia.Mobile.Xamarin.Views.SalesOrders
 {
