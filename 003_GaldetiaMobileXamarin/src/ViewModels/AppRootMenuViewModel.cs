@@ -48,9 +48,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels
         public override Task InitializeAsync(object data)
         {
             MenuItems.Clear();
-            MenuItems.Add(new AppRootMenuItem { MenuText = "Home", MenuItemType = MenuItemType.Home, ViewModelToLoad = typeof(MainMenuViewModel), HasSeparator = true });
-            MenuItems.Add(new AppRootMenuItem { MenuText = "Settings", MenuItemType = MenuItemType.Settings, ViewModelToLoad = typeof(SettingsViewModel), HasSeparator = true });
-            MenuItems.Add(new AppRootMenuItem { MenuText = "Log out", MenuItemType = MenuItemType.Logout, ViewModelToLoad = typeof(LoginViewModel) });
+            MenuItems.Add(new AppRootMenuItem { MenuText = "Home", MenuItemType = MenuItemType.Home, HasSeparator = true });
+            MenuItems.Add(new AppRootMenuItem { MenuText = "Settings", MenuItemType = MenuItemType.Settings, HasSeparator = true });
+            MenuItems.Add(new AppRootMenuItem { MenuText = "Log out", MenuItemType = MenuItemType.Logout });
 
             return Task.CompletedTask;
         }
