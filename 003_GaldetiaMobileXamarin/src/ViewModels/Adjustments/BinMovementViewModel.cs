@@ -391,7 +391,6 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 {
                     _binItemId = binItems.FirstOrDefault().BinItemID;
                     FromBinname = binItems.FirstOrDefault().BinName;
-                    FromBinname = _fromBinName;
                     prelimStockCount = binItems.FirstOrDefault().ConfirmedQtyInStock;
                     StockCount = Convert.ToString(await _warehouseService.GetBinStockLevelFromBinItemID(_binItemId));
                     AllocatedCount = Convert.ToString(await _warehouseService.GetBinStockAllocatedLevelFromBinItemID(_binItemId));
@@ -413,7 +412,6 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     {
                         _binItemId = selectedBinItem.BinItemID;
                         FromBinname = selectedBinItem.BinName;
-                        FromBinname = _fromBinName;
                         StockCount = Convert.ToString(await _warehouseService.GetBinStockLevelFromBinItemID(_binItemId));
                         AllocatedCount = Convert.ToString(await _warehouseService.GetBinStockAllocatedLevelFromBinItemID(_binItemId));
                     }
