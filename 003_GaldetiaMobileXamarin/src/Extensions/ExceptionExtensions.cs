@@ -1,7 +1,6 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Galdetia.Mobile.Xamarin.Exceptions;
 
 namespace Galdetia.Mobile.Xamarin.Extensions
 {
@@ -15,8 +14,6 @@ namespace Galdetia.Mobile.Xamarin.Extensions
         {
             switch (ex)
             {
-                case ApiRequestException apiEx:
-                    return apiEx.Message;
                 case HttpRequestException _:
                     return "Unable to reach the server. Check the server URL and the connection.";
                 case TaskCanceledException _:

@@ -44,7 +44,7 @@ namespace Galdetia.Mobile.Xamarin.Services.Data.Base
         /// </summary>
         protected string GetUri(string controller, string action, object value)
         {
-            var segments = new List<string> { controller, action == null ? null : Escape(action) };
+            var segments = new List<string> { controller, Escape(action) };
 
             if (value is object[] values)
             {

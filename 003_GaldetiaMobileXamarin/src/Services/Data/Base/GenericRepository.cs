@@ -61,7 +61,7 @@ namespace Galdetia.Mobile.Xamarin.Services.Data.Base
 
                 using (var response = await _httpClient.SendAsync(request))
                 {
-                    var content = response.Content == null ? null : await response.Content.ReadAsStringAsync();
+                    var content = await response.Content.ReadAsStringAsync();
 
                     if (!response.IsSuccessStatusCode)
                     {
