@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Galdetia.Common.DTO;
 using Galdetia.Data.Models;
@@ -24,6 +26,25 @@ namespace Galdetia.Api.Controllers
         protected Task<ServerSettingsDTO> GetSettingsAsync()
         {
             return new ServerSettingService(Services).GetAsync();
+        }
+
+        /// <summary>
+        /// The item's bins with stock in the warehouse, as the bin pickers list them, each under the
+        /// given warehouse item.
+        /// </summary>
+        protected async Task<List<BinItemDTO>> GetStockBinItemsAsync(long itemId, long warehouseId, long warehouseItemId)
+        {
+            var bins = await new BinService(Services).GetStockBinItemsByItemIDWarehouseIDAsync(itemId, warehouseId);
+            return bins.Select(b => new BinItemDTO
+            {
+                BinItemID = b.BinItemId,
+                BinName = b.BinName,
+                ItemID = itemId,
+                WarehouseItemID = warehouseItemId,
+                WarehouseName = b.WarehouseName,
+                Qty = b.BinQtyInStock,
+                QuantityAllocatedSOP = b.Allocated
+            }).ToList();
         }
     }
 }

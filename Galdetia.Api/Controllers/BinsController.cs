@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using Galdetia.Common.DTO;
 using Galdetia.Data.Services;
@@ -42,17 +41,7 @@ namespace Galdetia.Api.Controllers
         public async Task<List<BinItemDTO>> GetStockBinsAsync(long itemId, long? warehouseItemId)
         {
             var warehouseId = await new WarehouseService(Services).GetWarehouseIdFromWarehouseItemIdAsync(warehouseItemId ?? 0);
-            var bins = await new BinService(Services).GetStockBinItemsByItemIDWarehouseIDAsync(itemId, warehouseId);
-            return bins.Select(b => new BinItemDTO
-            {
-                BinItemID = b.BinItemId,
-                BinName = b.BinName,
-                ItemID = itemId,
-                WarehouseItemID = warehouseItemId ?? 0,
-                WarehouseName = b.WarehouseName,
-                Qty = b.BinQtyInStock,
-                QuantityAllocatedSOP = b.Allocated
-            }).ToList();
+            return await GetStockBinItemsAsync(itemId, warehouseId, warehouseItemId ?? 0);
         }
 
         [HttpGet("getBinItemAllocatedQty")]

@@ -69,20 +69,25 @@ namespace Galdetia.Api.Controllers
             return new StockService(Services, CurrentUser).IsStockItemStockedAtWarehouse(itemId, warehouseId);
         }
 
+        /// <summary>
+        /// The item's bins in the warehouse with their stock, as the bin pickers list them.
+        /// </summary>
         [HttpGet("bins")]
-        public Task<List<BinItemDTO>> GetBinsAsync(long itemId, long warehouseId)
+        public async Task<List<BinItemDTO>> GetBinsAsync(long itemId, long warehouseId)
         {
-            return GetStockBinsAsync(itemId, warehouseId);
+            var warehouseItemId = await new WarehouseService(Services).GetWarehouseItemIdFromItemIdAsync(itemId, warehouseId, true, 0);
+            return await GetStockBinItemsAsync(itemId, warehouseId, warehouseItemId);
         }
 
         [HttpGet("binsByName")]
         public async Task<List<BinItemDTO>> GetBinsByNameAsync(long itemId, string binName, long warehouseId)
         {
-            var bins = (await GetStockBinsAsync(itemId, warehouseId)).Where(b => b.BinName == binName).ToList();
+            var bins = (await GetBinsAsync(itemId, warehouseId)).Where(b => b.BinName == binName).ToList();
+            var binService = new BinService(Services);
             // The move screen checks a single match's confirmed stock.
             foreach (var bin in bins)
             {
-                bin.ConfirmedQtyInStock = (await new BinService(Services).GetBinItemByIdAsync(bin.BinItemID))?.ConfirmedQtyInStock ?? 0;
+                bin.ConfirmedQtyInStock = (await binService.GetBinItemByIdAsync(bin.BinItemID))?.ConfirmedQtyInStock ?? 0;
             }
             return bins;
         }
@@ -136,25 +141,6 @@ namespace Galdetia.Api.Controllers
         public Task<BatchDataDTO> DeleteOtherBatchCountsAsync(BatchDataDTO batchData)
         {
             return new TransactionService(Services).DeleteOtherBatchCounts(batchData);
-        }
-
-        /// <summary>
-        /// The item's bins in the warehouse with their stock, as the bin pickers list them.
-        /// </summary>
-        private async Task<List<BinItemDTO>> GetStockBinsAsync(long itemId, long warehouseId)
-        {
-            var warehouseItemId = await new WarehouseService(Services).GetWarehouseItemIdFromItemIdAsync(itemId, warehouseId, true, 0);
-            var bins = await new BinService(Services).GetStockBinItemsByItemIDWarehouseIDAsync(itemId, warehouseId);
-            return bins.Select(b => new BinItemDTO
-            {
-                BinItemID = b.BinItemId,
-                BinName = b.BinName,
-                ItemID = itemId,
-                WarehouseItemID = warehouseItemId,
-                WarehouseName = b.WarehouseName,
-                Qty = b.BinQtyInStock,
-                QuantityAllocatedSOP = b.Allocated
-            }).ToList();
         }
     }
 }
