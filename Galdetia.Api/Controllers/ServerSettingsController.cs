@@ -12,7 +12,7 @@ namespace Galdetia.Api.Controllers
         [HttpGet]
         public Task<ServerSettingsDTO> GetAsync()
         {
-            return new ServerSettingService(Services).GetAsync();
+            return GetSettingsAsync();
         }
 
         /// <summary>
