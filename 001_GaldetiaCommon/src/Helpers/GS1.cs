@@ -161,8 +161,7 @@ namespace Galdetia.Common.Helpers
         /// <summary>
         /// The elements of a GS1 barcode in the order they were scanned. A symbology identifier
         /// (such as "]C1") and a leading FNC1 are skipped. Data that is not a complete GS1 element
-        /// string gives null, or a FormatException when throwException is set; with
-        /// returnPartial, the elements read before the fault are returned instead.
+        /// string gives null, or a FormatException when throwException is set.
         /// </summary>
         public static List<GS1Data> ParseList(string data, bool throwException, bool returnPartial = false)
         {
@@ -174,10 +173,6 @@ namespace Galdetia.Common.Helpers
             }
             catch (FormatException)
             {
-                if (returnPartial && elements.Count > 0)
-                {
-                    return elements;
-                }
                 if (throwException)
                 {
                     throw;
