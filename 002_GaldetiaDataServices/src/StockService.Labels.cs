@@ -1,7 +1,6 @@
 using Galdetia.Common.Constants;
 using Galdetia.Common.DTO;
 using Microsoft.EntityFrameworkCore;
-using System;
 using System.Linq;
 using System.Threading.Tasks;
 
