@@ -1,10 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Tests.Harness;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Galdetia.Mobile.Tests
@@ -21,8 +18,8 @@ namespace Galdetia.Mobile.Tests
         private static GaldetiaServer SeedPickedOrders(bool scanConfirmDespatch = false)
         {
             var server = new GaldetiaServer();
-            server.Seed(new BSMUser { ID = 1, UserName = "ann", PIN = "1234", AllWarehouses = true, DefaultWarehouseID = 1 },
-                new BSMDriver { ID = 3, Driver = "Dave" }, new BSMDriver { ID = 4, Driver = "Eve" }, new BSMDriver { ID = 5, Driver = "Fred" },
+            server.SeedUser(defaultWarehouseId: 1);
+            server.Seed(new BSMDriver { ID = 3, Driver = "Dave" }, new BSMDriver { ID = 4, Driver = "Eve" }, new BSMDriver { ID = 5, Driver = "Fred" },
                 new BSMCollectionBay { ID = 7, Code = "BAY1" },
                 new SLCustomerAccount { SLCustomerAccountID = 1, CustomerAccountShortName = "ACME" },
                 new SLCustomerAccount { SLCustomerAccountID = 2, CustomerAccountShortName = "BETA" },
@@ -59,18 +56,12 @@ namespace Galdetia.Mobile.Tests
             }
         }
 
-        private static T Query<T>(GaldetiaServer server, Func<GaldetiaDataContext, T> query)
-        {
-            using var scope = server.Services.CreateScope();
-            return query(scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>());
-        }
-
         /// <summary>
         /// The despatch transactions (type 11) as (order line, quantity, confirmed).
         /// </summary>
         private static List<(long?, decimal?, bool)> Despatched(GaldetiaServer server)
         {
-            return Query(server, context => context.BSMTransaction.Where(t => t.TransactionTypeID == 11).OrderBy(t => t.SalesOrderLineID)
+            return server.Query(context => context.BSMTransaction.Where(t => t.TransactionTypeID == 11).OrderBy(t => t.SalesOrderLineID)
                 .AsEnumerable().Select(t => (t.SalesOrderLineID, t.Quantity, t.Confirmed)).ToList());
         }
 
@@ -180,7 +171,7 @@ namespace Galdetia.Mobile.Tests
 
             Assert.Contains("=== Despatch Orders ===", screen);
             Assert.DoesNotContain("BETA", screen);
-            Assert.Equal(4, Query(server, context => context.BSMDriverOrder.Single(o => o.SOPOrderReturnID == 43).DriverID));
+            Assert.Equal(4, server.Query(context => context.BSMDriverOrder.Single(o => o.SOPOrderReturnID == 43).DriverID));
         }
 
         [Fact]

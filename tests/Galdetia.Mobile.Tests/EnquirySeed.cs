@@ -1,8 +1,6 @@
 using System.Linq;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Tests.Harness;
-using Microsoft.Extensions.DependencyInjection;
 
 namespace Galdetia.Mobile.Tests
 {
@@ -19,7 +17,7 @@ namespace Galdetia.Mobile.Tests
     {
         public static void SeedStock(this GaldetiaServer server, bool useGS1 = false)
         {
-            server.Seed(new BSMUser { ID = 1, UserName = "ann", PIN = "1234", AllWarehouses = true, DefaultWarehouseID = 1 });
+            server.SeedUser(defaultWarehouseId: 1);
             server.SeedSettings(settings => settings.UseGS1 = useGS1);
             server.SeedWarehouse(1, "Main");
             server.SeedWarehouse(2, "Annex");
@@ -48,10 +46,7 @@ INSERT INTO BSMSOPAllocationVw (SOPAllocationLineID, SOPOrderReturnID, SOPOrderR
         /// </summary>
         public static BSMBarcode Barcode(this GaldetiaServer server, string gtin)
         {
-            using (var scope = server.Services.CreateScope())
-            {
-                return scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>().BSMBarcode.SingleOrDefault(b => b.GTIN == gtin);
-            }
+            return server.Query(context => context.BSMBarcode.SingleOrDefault(b => b.GTIN == gtin));
         }
     }
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Galdetia.Data.Context;
 using Galdetia.Data.Models;
 using Galdetia.Mobile.Tests.Harness;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Galdetia.Mobile.Tests
@@ -134,7 +132,7 @@ namespace Galdetia.Mobile.Tests
         private static GaldetiaServer SeedPurchaseOrders()
         {
             var server = new GaldetiaServer();
-            server.Seed(new BSMUser { ID = 1, UserName = "ann", PIN = "1234", AllWarehouses = true, DefaultWarehouseID = 1 });
+            server.SeedUser(defaultWarehouseId: 1);
             server.SeedSettings();
             server.SeedWarehouse(1, "Main", 1);
             server.Seed(new PLSupplierAccount { PLSupplierAccountID = 1, SupplierAccountNumber = "ACME01", SupplierAccountName = "Acme Supplies", SupplierAccountShortName = "ACME" },
@@ -160,8 +158,7 @@ namespace Galdetia.Mobile.Tests
 
         private static List<BSMTransaction> Transactions(GaldetiaServer server)
         {
-            using var scope = server.Services.CreateScope();
-            return scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>().BSMTransaction.OrderBy(t => t.ID).ToList();
+            return server.Query(context => context.BSMTransaction.OrderBy(t => t.ID).ToList());
         }
     }
 }
