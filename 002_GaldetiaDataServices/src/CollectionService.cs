@@ -173,9 +173,10 @@ namespace Galdetia.Data.Services
             BSMSOCollection updated;
             if (sop != null)
             {
-                // Either the given ID or the sales order from the view may match, so the row found
-                // can belong to the sales order rather than the ID passed in.
-                updated = await DataContext.BSMSOCollection.Where(c => c.ID == collection.ID || c.SalesOrderID == sop.SalesOrderID).AsTracking().FirstOrDefaultAsync();
+                // The row with the given ID is updated; the sales order from the view is the
+                // fallback when no row has that ID.
+                updated = await DataContext.BSMSOCollection.Where(c => c.ID == collection.ID).AsTracking().FirstOrDefaultAsync()
+                    ?? await DataContext.BSMSOCollection.Where(c => c.SalesOrderID == sop.SalesOrderID).AsTracking().FirstOrDefaultAsync();
                 if (updated == null)
                 {
                     throw new EntityNotFoundException($"Couldn't locate Collection for ID {collection.ID}");

@@ -694,8 +694,9 @@ namespace Galdetia.Data.Services
                                                                                .ToListAsync();
             lines.ForEach(l => l.QuantityPicked = 0);
 
-            // BSMSOPPicked
-            List<BSMSOPPicked> pickLines = await DataContext.BSMSOPPicked.Where(l => lineIds.Contains(l.SOPAllocationLineID) &&
+            // BSMSOPPicked of the allocation lines just zeroed
+            List<long> allocationLineIds = lines.Select(l => l.SOPAllocationLineID).ToList();
+            List<BSMSOPPicked> pickLines = await DataContext.BSMSOPPicked.Where(l => allocationLineIds.Contains(l.SOPAllocationLineID) &&
                                                                                         (l.BinItemID == binItemId || binItemId == default(long)))
                                                                          .AsTracking()
                                                                          .ToListAsync();

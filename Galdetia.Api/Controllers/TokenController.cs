@@ -13,15 +13,15 @@ namespace Galdetia.Api.Controllers
     {
         /// <summary>
         /// Signs in by PIN, as UserService matches users, and issues a new token for the calling
-        /// device (known by its address, since the app sends no id). A wrong PIN answers Success
-        /// false.
+        /// device (known by its address, since the app sends no id). A wrong PIN, or a user name
+        /// other than the PIN's user's (ignoring case), answers Success false.
         /// </summary>
         [HttpPost]
         [AllowAnonymous]
         public async Task<AuthResult> SignInAsync(UserDTO login)
         {
             var user = await new UserService(Services).GetUserAsync(login.PIN);
-            if (user == null)
+            if (user == null || !string.Equals(user.UserName, login.UserName, StringComparison.OrdinalIgnoreCase))
             {
                 return new AuthResult { Success = false };
             }

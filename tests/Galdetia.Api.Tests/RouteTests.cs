@@ -39,12 +39,15 @@ namespace Galdetia.Api.Tests
         }
 
         [Fact]
-        public async Task WrongPinSignsNobodyIn()
+        public async Task WrongPinOrAnotherUsersNameSignsNobodyIn()
         {
             var result = await _server.SignInAsync("9999");
+            var otherName = await ApiServer.PostAsync<AuthResult>(_server.CreateClient(), "api/token", new UserDTO { UserName = "carl", PIN = "1234" });
 
             Assert.False(result.Success);
             Assert.Null(result.AccessToken);
+            Assert.False(otherName.Success);
+            Assert.True((await ApiServer.PostAsync<AuthResult>(_server.CreateClient(), "api/token", new UserDTO { UserName = "ANN", PIN = "1234" })).Success);
         }
 
         [Fact]

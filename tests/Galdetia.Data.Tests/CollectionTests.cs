@@ -51,6 +51,19 @@ namespace Galdetia.Data.Tests
         }
 
         [Fact]
+        public async Task UpdateGoesToTheCollectionWithTheIdPassed()
+        {
+            using var db = new TestDatabase();
+            db.Seed(new BSMSOCollection { ID = 51, SalesOrderID = 5012 }, new BSMSOCollection { ID = 52, SalesOrderID = 50 },
+                new BSMSOCollectionVw { ID = 51, SalesOrderID = 5012, DeliveryNote = "5012" }, new BSMSOCollectionVw { ID = 52, SalesOrderID = 50, DeliveryNote = "50" });
+
+            await new CollectionService(db.Services).UpdateCollection(new CollectionDTO { ID = 52, DocumentNo = "50", SalesOrderID = 50, BSMCollectionBayID = 3 });
+
+            Assert.Equal(new long?[] { null, 3 }, db.Context.BSMSOCollection.OrderBy(c => c.ID).Select(c => c.BSMCollectionBayID));
+            Assert.Equal(5012, db.Context.BSMSOCollection.Single(c => c.ID == 51).SalesOrderID);
+        }
+
+        [Fact]
         public async Task PalletHoldsItsContentRows()
         {
             using var db = new TestDatabase();

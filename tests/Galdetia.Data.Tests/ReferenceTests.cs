@@ -17,7 +17,7 @@ namespace Galdetia.Data.Tests
             using var db = new TestDatabase();
             db.Seed(new BSMAnalysis { ID = 1, Description = "Damage", NLIssueID = 5 }, new BSMAnalysis { ID = 2, Deleted = true },
                 new BSMAnalysis { ID = 3, Deleted = false }, new BSMNominalAnalysisUsers { AnalysisID = 3, UserID = 1 },
-                new BSMWriteOffCategoryVw { ID = 7 },
+                new BSMWriteOffCategoryVw { ID = 7, Description = "Damaged" },
                 new InternalArea { InternalAreaID = 1, InternalAreaName = "Zeta" }, new InternalArea { InternalAreaID = 2, InternalAreaName = "Alpha" },
                 new BSMInternalArea { InternalAreaID = 5, InternalAreaName = "Office" }, new BSMInternalAreasUser { InternalAreaID = 5, UserID = 1 },
                 new BSMDriver { ID = 1, Driver = "Dan" }, new BSMDriver { ID = 2, Driver = "Gone", Deleted = true });
@@ -28,7 +28,7 @@ namespace Galdetia.Data.Tests
             Assert.Equal(new long[] { 1, 3 }, (await analysis.GetAllAnalysisAsync()).Select(a => a.ID).OrderBy(i => i));
             Assert.Null(await analysis.GetAnalysisByIdAsync(2));
             Assert.Equal("Default", Assert.Single(await analysis.GetAnalysisByUserIdAsync(1)).Description);
-            Assert.Single(await analysis.GetAllWriteOffReasonsAsync());
+            Assert.Equal("Damaged", Assert.Single(await analysis.GetAllWriteOffReasonsAsync()).Description);
             Assert.Equal(new long[] { 5, 0 }, (await new StockService(db.Services).GetStockInReferencesAsync()).Select(a => a.NLIssueID));
             Assert.Equal(new[] { "Alpha", "Zeta" }, (await areas.GetInternalAreasAsync()).Select(a => a.InternalAreaName));
             Assert.Equal("Zeta", (await areas.GetInternalAreaByIdAsync(1)).InternalAreaName);

@@ -96,12 +96,13 @@ namespace Galdetia.Data.Tests
         public async Task PicksAreReversed()
         {
             using var db = SeedOrders();
-            db.Seed(Pick(4201, 5001, 1000, 5), Pick(4202, 5002, 1002, 2));
+            db.Seed(Pick(4201, 5001, 1000, 5), Pick(4202, 5002, 1002, 2), new BSMSOPPicked { SOPAllocationLineID = 5001, BinItemID = 1000, BSMQtyPicked = 5 });
             var orders = new SalesOrderService(db.Services);
             var transactions = new TransactionService(db.Services);
 
-            Assert.Equal(1, await orders.ReversePickSOPAllocationsAsync(new long[] { 4201 }, 0));
+            Assert.Equal(2, await orders.ReversePickSOPAllocationsAsync(new long[] { 4201 }, 0));
             Assert.Equal(0, db.Context.SOPAllocationLine.Single().QuantityPicked);
+            Assert.Equal(0, db.Context.BSMSOPPicked.Single().BSMQtyPicked);
             await orders.ReversePickSOLineAsync(4201, 2);
             await orders.ReversePickSOLinesMultiAsync(new List<SOLineQtyPair> { new SOLineQtyPair { SOLineId = 4201, PickedQty = 1 }, new SOLineQtyPair { SOLineId = 4202, PickedQty = 2 } });
             Assert.Equal(new decimal[] { 2, 0 }, db.Context.SOPOrderReturnLine.OrderBy(l => l.SOPOrderReturnLineID).Select(l => l.SpareNumber1));

@@ -52,8 +52,8 @@ namespace Galdetia.Data.Tests
             Assert.Equal(2, (await warehouses.GetWarehousesByUserIdAsync(1, true)).Count);
             Assert.NotNull(await warehouses.GetWarehouseByIdAsync(2));
             Assert.Equal("Annex", await warehouses.GetNameFromIdAsync(2));
-            Assert.NotNull(await warehouses.GetWarehouseItemByWarehouseIdItemIdAsync(2, 100));
-            Assert.NotNull(await warehouses.GetWarehouseItemFromBinItemIdAsync(1002));
+            Assert.Equal(11, (await warehouses.GetWarehouseItemByWarehouseIdItemIdAsync(2, 100)).WarehouseItemID);
+            Assert.Equal(101, (await warehouses.GetWarehouseItemFromBinItemIdAsync(1002)).ItemID);
             Assert.Equal(0, await warehouses.GetWarehouseItemIdFromItemIdAsync(100, 2, false, 1));
             Assert.Equal(11, await warehouses.GetWarehouseItemIdFromItemIdAsync(100, 2, true, 1));
             Assert.Equal(10, await warehouses.GetWarehouseItemIdFromBinItemIdAsync(1000));

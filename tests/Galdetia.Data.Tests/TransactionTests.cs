@@ -39,7 +39,9 @@ namespace Galdetia.Data.Tests
             Assert.Equal(0, await transactions.GetNumberOfLinesByBatchAsync("B1"));
             Assert.Equal(3, await transactions.UpdateBatchesAsync(new List<string> { "B1" }, false));
             Assert.Equal(3, await transactions.UpdateBatchDetailsAsync("B1", new DateTime(2024, 5, 1), 4, 9));
-            Assert.NotNull(await transactions.UpdateTransactionPhoto(new TransactionPhotoDTO()));
+            await transactions.UpdateTransactionPhoto(new TransactionPhotoDTO { BSMTransactionID = (long)first.ID, Photo = new byte[] { 1 } });
+            var photo = db.Context.BSMTransactionPhoto.Single();
+            Assert.Equal(((long)first.ID, 1), (photo.BSMTransactionID, photo.Photo.Length));
             db.NextRequest();
             Assert.Equal(1, await transactions.ClearOutDeviceTransactionsAsync(1001, "B1"));
             Assert.Equal(2, await transactions.DeleteBatchesAsync(new[] { "B1" }));

@@ -5,5 +5,8 @@ namespace Galdetia.Common.DTO
     /// </summary>
     public class TransactionPhotoDTO
     {
+        public long ID { get; set; }
+        public long BSMTransactionID { get; set; }
+        public byte[] Photo { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace Galdetia.Common.DTO
     /// </summary>
     public class WarehouseItemDTO
     {
+        public long WarehouseItemID { get; set; }
+        public long WarehouseID { get; set; }
+        public long ItemID { get; set; }
     }
 }

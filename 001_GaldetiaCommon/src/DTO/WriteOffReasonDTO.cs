@@ -5,5 +5,7 @@ namespace Galdetia.Common.DTO
     /// </summary>
     public class WriteOffReasonDTO
     {
+        public long ID { get; set; }
+        public string Description { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace Galdetia.Data.Models
     public class BSMWriteOffCategoryVw
     {
         public long ID { get; set; }
+        public string Description { get; set; }
     }
 }
