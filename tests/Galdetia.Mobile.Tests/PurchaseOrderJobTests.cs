@@ -17,6 +17,7 @@ namespace Galdetia.Mobile.Tests
         public void GoodsInFindsTheOrderThroughTheSupplierReceivesScannedLinesAndConfirmsTheBatch()
         {
             using var server = SeedPurchaseOrders();
+            AddSecondBoltBin(server);
             using var device = TestDevice.SignedIn(server);
             device.Do("tap PO's", "tap PO Goods In", "tap Search by Supplier", "type 1 acme", "row 1");
 
@@ -27,11 +28,12 @@ namespace Galdetia.Mobile.Tests
             Assert.Contains("[1] Scan/Enter PO number: 0000001234", screen);
             Assert.Contains("[3] {Search by Supplier}: Acme Supplies", screen);
             Assert.Contains("=== PO: 1234 ===", device.Do("tap Select"));
-            screen = device.Do("scan BOLT");
+            Assert.Contains("row 2: A2 | Main | 0", device.Do("type 5 3", "scan BOLT"));
+            screen = device.Do("row 2", "tap Select");
             Assert.Contains("[5] : 10", screen);
             Assert.Contains("(Cancel Item)", screen);
             device.Do("type 5 8", "scan NUT");
-            Assert.Contains("(Finish 2 Lines)", device.Do("type 5 4"));
+            Assert.Contains("(Finish 2 Lines)", device.Do("type 5 4", "type 5 2"));
             Assert.Contains("alert: Save Batch?: Confirm Batch? There are 2 items in this Batch.", device.Do("tap Finish 2 Lines"));
             screen = device.Do("answer YES");
 
@@ -46,7 +48,7 @@ namespace Galdetia.Mobile.Tests
                 Assert.Equal("Del - " + DateTime.Today.ToShortDateString(), t.Reference);
                 Assert.True(t.Confirmed);
             });
-            Assert.Equal(new long?[] { 1000, 1100 }, lines.Select(t => t.BinItemID));
+            Assert.Equal(new long?[] { 1001, 1100 }, lines.Select(t => t.BinItemID));
         }
 
         [Fact]
@@ -102,16 +104,17 @@ namespace Galdetia.Mobile.Tests
         public void BookingInFromASupplierRecordsEachItemInItsBinAndARescanCanDeleteIt()
         {
             using var server = SeedPurchaseOrders();
+            AddSecondBoltBin(server);
             using var device = TestDevice.SignedIn(server);
             device.Do("tap PO's", "tap Purchase Order", "type 1 acme", "row 1");
 
             Assert.Contains("=== PO: ACME ===", device.Do("tap Select"));
-            string screen = device.Do("scan BOLT");
+            string screen = device.Do("scan BOLT", "row 1", "tap Select");
             Assert.Contains("[2] {Description}: Bolt M6", screen);
             Assert.Contains("[3] Bin: A1", screen);
             Assert.Contains("[5] On Order: 13", screen);
             device.Do("type 6 7", "scan NUT", "type 6 3");
-            screen = device.Do("scan BOLT");
+            screen = device.Do("scan BOLT", "row 1", "tap Select");
             Assert.Contains("[6] Order: 7", screen);
             Assert.Contains("alert: Delete Item?: Delete this item from the batch?", device.Do("tap Delete Item"));
             Assert.Contains("(Finish 1 Lines)", device.Do("answer YES"));
@@ -154,6 +157,15 @@ namespace Galdetia.Mobile.Tests
             server.Execute($"INSERT INTO BSMOutstandingPODetailsVw (POPOrderReturnID, ItemID, WarehouseID, LineQuantity, ReceiptReturnQuantity) VALUES (50, 100, 1, 10, 0), (50, 101, 1, 6, 2), (51, 101, 1, 4, 0), (52, 100, 1, 3, 0)");
             server.Execute($"INSERT INTO BSMPOPExpectedStockItems (POPOrderReturnLineID, POPOrderReturnID, ItemID, WarehouseItemID, WarehouseID, BinItemID, OnOrderQuantity, LineQuantity, ReceiptReturnQuantity, ItemCode, ItemDescription, Outstanding, ThisReceipt, LineTypeID) VALUES (501, 50, 100, 10, 1, 1000, 10, 10, 0, 'BOLT', 'Bolt M6', 10, 0, 0), (502, 50, 101, 11, 1, 1100, 4, 6, 2, 'NUT', 'Nut M6', 4, 0, 0), (511, 51, 101, 11, 1, 1100, 4, 4, 0, 'NUT', 'Nut M6', 4, 0, 0), (521, 52, 100, 10, 1, 1000, 3, 3, 0, 'BOLT', 'Bolt M6', 3, 0, 0)");
             return server;
+        }
+
+        /// <summary>
+        /// BOLT's second bin, A2, so its scan asks for a bin.
+        /// </summary>
+        private static void AddSecondBoltBin(GaldetiaServer server)
+        {
+            server.Seed(new BinItem { BinItemID = 1001, ItemID = 100, WarehouseItemID = 10, BinName = "A2" });
+            server.Execute($"INSERT INTO BSMStockVw (ItemID, SageBatchTracked, BinItemID, BinName, WarehouseID, WarehouseName, WarehouseItemID, BinQtyInStock, Allocated, AllocationPriority) VALUES (100, 0, 1001, 'A2', 1, 'Main', 10, 0, 0, 2)");
         }
 
         private static List<BSMTransaction> Transactions(GaldetiaServer server)

@@ -263,7 +263,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                         {
                             // Counted already in other batches, must add on the already counted from other batches
 
-                            count += Convert.ToDecimal(_alreadyCounted);
+                            count += Convert.ToDecimal(_alreadyCountedOtherBatches);
 
                             // Any earlier line for this bin item in the batch is cleared first, so
                             // each bin item has at most one line per batch.

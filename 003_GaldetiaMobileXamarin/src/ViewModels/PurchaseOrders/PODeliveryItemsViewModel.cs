@@ -136,7 +136,6 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
             _tranService = tranService;
 
             _lines = new List<POLineDTO>();
-            _selectedLine = new POLineDTO();
             _finishCaption = "Finish";
             _finishColor = (Color)Application.Current.Resources["AppBlue"];
         }
@@ -209,10 +208,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
         /// </summary>
         private async void OnDelivered()
         {
-            IsBusy = true;
-
             if (SelectedLine != null)
             {
+                IsBusy = true;
+
                 try
                 {
                     // Any earlier transactions for this bin item in the batch are cleared first,
@@ -265,6 +264,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                 }
                 catch (Exception e)
                 {
+                    IsBusy = false;
                     await DialogService.ShowDialog(e.Message, "Error", "OK");
                 }
             }
@@ -546,6 +546,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                             item.BinItemID = selectedBin.BinItemID;
                             item.WarehouseItemID = selectedBin.WarehouseItemID;
                         }
+
+                        EnableScanner();
                     }
 
                     // A line with no receipt yet defaults to its outstanding quantity, or 0 if

@@ -507,6 +507,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                             _binItemId = deliverTo.BinItemID;
                             BinName = deliverTo.BinName;
                         }
+
+                        EnableScanner();
                     }
 
                     StockQty = System.Convert.ToString(await _stockSvc.GetStockLevelFromID(ScannedItem.ItemID));

@@ -597,7 +597,11 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 var reSetLines = await this.ShowPickLineItemPageAsync();
                 if (reSetLines)
                 {
-                    await RunAsBusyAsync(async () => await this.LoadLinesAsync());
+                    await RunAsBusyAsync(async () =>
+                    {
+                        await this.LoadLinesAsync();
+                        await this.FetchSOTransactionLinesAsync();
+                    });
                 }
             }
         }
