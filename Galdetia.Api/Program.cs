@@ -30,7 +30,9 @@ var app = builder.Build();
 
 using (var scope = app.Services.CreateScope())
 {
-    GaldetiaDataContext.EnsureSchema(scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>());
+    var context = scope.ServiceProvider.GetRequiredService<GaldetiaDataContext>();
+    GaldetiaDataContext.EnsureSchema(context);
+    context.Database.CreateViewTriggers();
 }
 
 app.MapControllers();

@@ -29,6 +29,7 @@ namespace Galdetia.Mobile.Tests
             Assert.Contains("[1] Docket Number: _", screen);
             Assert.Equal(2, Collection(server, 2).BSMCollectionBayID);
             Assert.Null(Collection(server, 1).BSMCollectionBayID);
+            Assert.Contains("[4] Current Collection Bay: BAY-B", device.Do("scan 2"));
         }
 
         [Fact]
@@ -52,6 +53,7 @@ namespace Galdetia.Mobile.Tests
             Assert.Equal(2, collected.BSMSOCollectionStatusID);
             Assert.Equal("Bob Brown", collected.PrintedName);
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, collected.Signature.Take(4));
+            Assert.Contains("alert: Order Collection: Collection not found.", device.Do("scan 2"));
         }
 
         [Fact]
@@ -69,6 +71,7 @@ namespace Galdetia.Mobile.Tests
 
             Assert.Contains("=== Collection Menu ===", screen);
             Assert.Equal(3, Collection(server, 3).BSMSOCollectionStatusID);
+            Assert.DoesNotContain("Carter plc", device.Do("tap Collect", "tap Search"));
         }
 
         [Fact]

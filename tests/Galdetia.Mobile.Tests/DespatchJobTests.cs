@@ -172,6 +172,8 @@ namespace Galdetia.Mobile.Tests
             Assert.Contains("=== Despatch Orders ===", screen);
             Assert.DoesNotContain("BETA", screen);
             Assert.Equal(4, server.Query(context => context.BSMDriverOrder.Single(o => o.SOPOrderReturnID == 43).DriverID));
+            Assert.Contains("BETA", device.Do("pick 1 Eve"));
+            Assert.DoesNotContain("BETA", device.Do("pick 1 Dave"));
         }
 
         [Fact]

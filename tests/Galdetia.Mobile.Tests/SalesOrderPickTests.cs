@@ -179,6 +179,23 @@ namespace Galdetia.Mobile.Tests
         }
 
         [Fact]
+        public void LinePagePicksShowOnTheListWhereScansAddToTheSamePick()
+        {
+            using var server = Seed();
+            using var device = TestDevice.SignedIn(server);
+            device.Do("tap Orders", "tap Pick Order", "type 1 50", "tap Pick");
+            OpenLine(device, 1);
+
+            Assert.Contains("Widget | 4 | 2", device.Do("type 9 2"));
+            Assert.DoesNotContain("WIDGET", device.Do("scan " + Widget, "scan " + Widget));
+            OpenLine(device, 1);
+            Assert.Contains("Bolt | 4 | 4", device.Do("type 9 4"));
+            Assert.Contains("alert: Order Pick: Confirm picked quantities?", device.Do("tap Finish"));
+
+            Assert.Equal(new[] { (5001L, 4m), (5002L, 4m) }, Transactions(server).Select(t => (t.SOPAllocationLineID.Value, t.Quantity.Value)));
+        }
+
+        [Fact]
         public void PickIsReversedFromTheLinePage()
         {
             using var server = Seed();
@@ -186,11 +203,12 @@ namespace Galdetia.Mobile.Tests
             server.Execute($"UPDATE SOPAllocationLine SET QuantityPicked = 2 WHERE SOPAllocationLineID = 5002");
             server.Execute($"UPDATE BSMSOPAllocationVw SET DespatchedQty = 1 WHERE SOPAllocationLineID = 5002");
             using var device = TestDevice.SignedIn(server);
-            device.Do("tap Orders", "tap Pick Order", "type 1 50", "tap Pick");
+            Assert.Contains("Bolt | 4 | 2", device.Do("tap Orders", "tap Pick Order", "type 1 50", "tap Pick"));
 
             Assert.Contains("toolbar: [Reverse Pick] [Barcode Capture]", OpenLine(device, 2));
             Assert.Contains("alert: Pick Cancel: Reverse Pick BOLT?", device.Do("tap Reverse Pick"));
             Assert.Contains("toolbar: [Barcode Capture]", device.Do("answer YES"));
+            Assert.Contains("Bolt | 4 | 0", device.Do("tap Cancel Item"));
 
             Assert.True(Assert.Single(Transactions(server)).Deleted);
             Assert.Equal(0m, server.Query(context => context.SOPAllocationLine.Single(l => l.SOPAllocationLineID == 5002).QuantityPicked));

@@ -1,14 +1,18 @@
 // Stands in for SQL Server, the ERP database server the data layer was written for. The given SQL
 // is SQL Server dialect; SQLite takes its [bracket] quoting and case-insensitive names, and this
 // file adds what it lacks: a getdate() function and the schema name dbo for the database itself.
+// The ERP's views are plain tables here; ViewTriggers.sql keeps those that jobs read back after
+// writing in step with the writes.
 using System;
 using System.Data.Common;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace Galdetia.Data.Sqlite
 {
@@ -22,6 +26,18 @@ namespace Galdetia.Data.Sqlite
         {
             var connectionString = new SqliteConnectionStringBuilder { DataSource = databaseFile }.ToString();
             return optionsBuilder.UseSqlite(connectionString).AddInterceptors(new SqlServerDialectInterceptor());
+        }
+
+        /// <summary>
+        /// Adds, where missing, the triggers that make the view tables follow the app's writes,
+        /// as the ERP computes those views from the tables.
+        /// </summary>
+        public static void CreateViewTriggers(this DatabaseFacade database)
+        {
+            using (var reader = new StreamReader(typeof(GaldetiaSqliteExtensions).Assembly.GetManifestResourceStream("Galdetia.Data.Sqlite.ViewTriggers.sql")))
+            {
+                database.ExecuteSqlRaw(reader.ReadToEnd());
+            }
         }
     }
 
