@@ -47,10 +47,12 @@ namespace Galdetia.Data.Services
 
         public async Task<CollectionDTO> GetCollectionByIdAsync(long collectionId, CollectionStatus collectionStatus)
         {
-            // Matches the receipt by exact ID or by any document number containing the ID's
-            // digits, so a short number can match an unrelated receipt; the first hit wins.
+            // Matches the receipt by exact ID or by a document number equal to the ID, plain or
+            // zero-padded to ten characters; the first hit wins.
+            var idText = collectionId.ToString();
+            var paddedDocumentNo = idText.PadLeft(10, '0');
             var despatchReceipt = await DataContext.SOPDespatchReceipt
-                .Where(x => x.SOPDespatchReceiptID == collectionId || x.DocumentNo.Contains(collectionId.ToString())).FirstOrDefaultAsync();
+                .Where(x => x.SOPDespatchReceiptID == collectionId || x.DocumentNo == idText || x.DocumentNo == paddedDocumentNo).FirstOrDefaultAsync();
             if (despatchReceipt != null)
             {
                 // The status filter applies only to the sales order match; a row with the same
@@ -167,9 +169,8 @@ namespace Galdetia.Data.Services
         /// </summary>
         public async Task<CollectionDTO> UpdateCollection(CollectionDTO collection)
         {
-            // Finds the view row whose delivery note contains the document number; an empty
-            // document number matches any row.
-            var sop = await DataContext.BSMSOCollectionVw.Where(c => c.DeliveryNote.Contains(collection.DocumentNo)).AsTracking().FirstOrDefaultAsync();
+            // Finds the view row whose delivery note equals the document number.
+            var sop = await DataContext.BSMSOCollectionVw.Where(c => c.DeliveryNote == collection.DocumentNo).AsTracking().FirstOrDefaultAsync();
             BSMSOCollection updated;
             if (sop != null)
             {
@@ -235,18 +236,18 @@ namespace Galdetia.Data.Services
                    .OrderBy(s => s)
                    .FirstOrDefaultAsync();
 
-            // If at least one order already has a collection, only those are updated and the
-            // remaining orders get no new row.
+            // Orders that already have a collection are updated; the remaining orders get a new
+            // row.
             if (orders.Any())
             {
                 // this updates the collections bay in the orders
                 orders.ForEach(o => { o.BSMCollectionBayID = param.CollectionBayId; o.BSMSOCollectionStatusID = defaultStatus; o.LastUpdated = System.DateTime.Now; });
             }
-            else
+            if (param.SOPOrderReturnIds.Any(id => !orders.Any(o => o.SalesOrderID == id)))
             {
-                // New rows are only made when none of the orders had a collection; duplicate IDs
+                // New rows are made for orders without a collection; duplicate IDs
                 // in the list give duplicate rows.
-                var collections = param.SOPOrderReturnIds.Select(id =>
+                var collections = param.SOPOrderReturnIds.Where(id => !orders.Any(o => o.SalesOrderID == id)).Select(id =>
                     new BSMSOCollection
                     {
                         SalesOrderID = id,

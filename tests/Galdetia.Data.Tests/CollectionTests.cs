@@ -29,11 +29,15 @@ namespace Galdetia.Data.Tests
             Assert.Single(await collections.GetAllCollectionBaysAsync());
             Assert.NotNull(await collections.GetCollectionBayByIdAsync(2));
             Assert.Equal(1, await collections.UpsertOrdersCollectionBayAsync(new SOCollectionBayParamsDTO { SOPOrderReturnIds = new List<long> { 42 }, CollectionBayId = 1, PreparedBy = "bob" }));
+            // 42 now has a collection, which is updated; 46 gets its own.
+            Assert.Equal(2, await collections.UpsertOrdersCollectionBayAsync(new SOCollectionBayParamsDTO { SOPOrderReturnIds = new List<long> { 42, 46 }, CollectionBayId = 1, PreparedBy = "bob" }));
             Assert.NotNull(await collections.SetOrderForCollection(new SetCollectionDTO { SalesOrderId = "43", NumberOfParcels = 2, CollectionBayId = 1, UserName = "bob" }));
             Assert.Equal(44, (await collections.UpsertCollection(new CollectionDTO { SalesOrderID = 44, NumberOfParcels = 3 })).SalesOrderID);
             Assert.Equal("Ann", (await collections.UpdateCollection(new CollectionDTO { DocumentNo = "0000000090", PrintedName = "Ann" })).PrintedName);
             Assert.Equal("Ann", db.Context.BSMSOCollection.Single(c => c.SalesOrderID == 42).PrintedName);
             Assert.Equal("42", (await collections.GetCollectionByIdAsync(90, CollectionStatus.PendingCollection)).DocumentNo);
+            // 9's digits stand in the receipt number 0000000090, which is not 9.
+            Assert.Null(await collections.GetCollectionByIdAsync(9, CollectionStatus.PendingCollection));
             Assert.Single(await collections.GetCollectionsByStatusAsync(CollectionStatus.PendingCollection));
             Assert.True(await collections.DoesSalesOrderHaveCollectionStockItem(42, "COLL"));
             Assert.NotNull(await collections.InsertDespatchSignature(new DespatchSignatureDTO { SOPOrderReturnID = 42, Signature = new byte[] { 1 }, PrintedName = "Ann", SOPDespatchReceiptID = 90 }));
@@ -61,6 +65,8 @@ namespace Galdetia.Data.Tests
 
             Assert.Equal(new long?[] { null, 3 }, db.Context.BSMSOCollection.OrderBy(c => c.ID).Select(c => c.BSMCollectionBayID));
             Assert.Equal(5012, db.Context.BSMSOCollection.Single(c => c.ID == 51).SalesOrderID);
+            // A document number that only stands inside a delivery note leads to no other collection.
+            await Assert.ThrowsAsync<EntityNotFoundException>(() => new CollectionService(db.Services).UpdateCollection(new CollectionDTO { ID = 53, DocumentNo = "5" }));
         }
 
         [Fact]
