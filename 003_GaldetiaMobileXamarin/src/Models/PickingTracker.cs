@@ -59,7 +59,7 @@ namespace Galdetia.Mobile.Xamarin.Models
             this.IsFirstPick = true;
 
             this.BatchReference = Guid.NewGuid().ToString();
-            this.Transactions = new List<TransactionDTO>();
+            this.Transactions = this.Transactions ?? new List<TransactionDTO>();
             this.SOLines = new List<SOLineDTO>();
             this.ViewStatus = 1;
             this.LastScannedItemID = null;
