@@ -123,18 +123,23 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         }
 
         /// <summary>
-        /// The three loads run one after another; if any throws, IsBusy stays true because there is
-        /// no try/finally.
+        /// The three loads run one after another; IsBusy is cleared even if any of them throws.
         /// </summary>
         private async Task LoadLists()
         {
             IsBusy = true;
-            Warehouses = await _warehouseService.GetWarehousesByUserIdAsync(AppSettings.DeviceUser.Id, AppSettings.DeviceUser.AllWarehouses);
-            AnalysisList = await _analysisService.GetAnalysisByUserIdAsync(AppSettings.DeviceUser.Id);
-            // The issue date comes from the server clock rather than the device, so bookings share
-            // the server's date.
-            IssueDate = await ServerSettingsSvc.GetServerDateTimeAsync();
-            IsBusy = false;
+            try
+            {
+                Warehouses = await _warehouseService.GetWarehousesByUserIdAsync(AppSettings.DeviceUser.Id, AppSettings.DeviceUser.AllWarehouses);
+                AnalysisList = await _analysisService.GetAnalysisByUserIdAsync(AppSettings.DeviceUser.Id);
+                // The issue date comes from the server clock rather than the device, so bookings
+                // share the server's date.
+                IssueDate = await ServerSettingsSvc.GetServerDateTimeAsync();
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
     }
 }
