@@ -298,6 +298,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     {
                         IsBusy = true;
                         await _tranService.DeleteBatchAsync(_batchReference);
+                        _NoOfLines = 0;
                         ButtonText = "Finish";
 
                         _batchReference = System.Guid.NewGuid().ToString();
@@ -325,9 +326,19 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         {
 
             // Convert.ToDecimal gives 0 for a null string and throws FormatException on text that
-            // is not a number; this happens outside the try block.
-            decimal count = Convert.ToDecimal(Count);
-            decimal stock = Convert.ToDecimal(StockLevel);
+            // is not a number; that is reported before anything is booked.
+            decimal count;
+            decimal stock;
+            try
+            {
+                count = Convert.ToDecimal(Count);
+                stock = Convert.ToDecimal(StockLevel);
+            }
+            catch (FormatException Ex)
+            {
+                await DialogService.ShowDialog(Ex.Message, "Error", "OK");
+                return;
+            }
 
             if (count < 0)
             {
@@ -377,7 +388,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             }
             catch (Exception Ex)
             {
-                // On failure IsBusy is not reset here, so the screen stays busy.
+                // On failure IsBusy is reset, so the screen is usable again.
+                IsBusy = false;
                 await DialogService.ShowDialog(Ex.Message, "Error", "OK");
             }
         }
@@ -408,8 +420,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         }
 
         /// <summary>
-        /// Wraps the bin popup in a Task. The result is set only on success, so if an exception
-        /// occurs the returned task never completes and the caller waits forever.
+        /// Wraps the bin popup in a Task. If an exception occurs the returned task completes
+        /// with null.
         /// </summary>
         private Task<BinItemDTO> ShowBinSearchPopup(BinSelectPageDataDTO pageData)
         {
@@ -430,6 +442,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             }).Invoke();
 
