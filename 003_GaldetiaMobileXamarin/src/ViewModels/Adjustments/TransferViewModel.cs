@@ -292,17 +292,17 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         // On pressing ENTER after entering the quantity, Log/Save entered txn in Ts and proceed to the next level
         private async void EnterPressed()
         {
-            // Convert.ToDecimal returns 0 for a null string, and throws on text that is not a
-            // number; this happens before the try block.
-            decimal count = System.Convert.ToDecimal(Count);
-            decimal stock = System.Convert.ToDecimal(StockLevel);
-            if (count < 0)
-            {
-                await DialogService.ShowDialog("Count can not be less than 0", "!! Negative Count !!", "OK");
-                return;
-            }
             try
             {
+                // Convert.ToDecimal returns 0 for a null string, and throws on text that is not a
+                // number; that error is reported by the catch block below.
+                decimal count = System.Convert.ToDecimal(Count);
+                decimal stock = System.Convert.ToDecimal(StockLevel);
+                if (count < 0)
+                {
+                    await DialogService.ShowDialog("Count can not be less than 0", "!! Negative Count !!", "OK");
+                    return;
+                }
                 IsBusy = true;
                 long holdNoOfTrans = _NoOfLines; 
                 long noDeleted;
@@ -350,6 +350,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             }
             catch (Exception ex)
             {
+                IsBusy = false;
                 await DialogService.ShowDialog(ex.Message, "Error", "OK");
             }
         }
@@ -374,7 +375,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 var scannedItemDetails = await _stockService.CentralizedStockSearchAsync(result);
                 var stockItemDetailsDTO = await FetchStockItemDetailAsync(scannedItemDetails);
                 StockItem = stockItemDetailsDTO;
-                GetItem(scannedItemDetails);
+                await GetItem(scannedItemDetails);
             });
         }
 
@@ -469,6 +470,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                         SelectedBinID = b.BinItemID;
                     }
                 }
+                else if (binItems.Count() == 1)
+                {
+                    SelectedBinID = binItems.First().BinItemID;
+                }
             }
             else    // Grab what's already here
             {
@@ -478,7 +483,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             return SelectedBinID;
         }
 
-        private async void GetItem(ScannedItemDetailsDTO scannedItem)
+        private async Task GetItem(ScannedItemDetailsDTO scannedItem)
         {
             IsBusy = true;
             // Focus is dropped first and set again only after a bin pair is resolved, so a
