@@ -426,6 +426,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -483,6 +484,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
             return diagResult.Task;
@@ -549,6 +551,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             })();
 
