@@ -178,7 +178,7 @@ namespace Galdetia.Mobile.Tests
             Assert.Contains("alert: Search: Scanned Item Not Found.", device.Do("scan NOPE"));
             Assert.Contains("[1] {Code}: _", device.Do("answer OK"));
             device.Do("back", "tap Allocations");
-            Assert.Contains("alert: Error: Scanned Item not found", device.Do("scan NOPE"));
+            Assert.Contains("alert: Search: Scanned Item Not Found.", device.Do("scan NOPE"));
             device.Do("answer OK", "back", "tap On Order Check");
             Assert.Contains("alert: Error: Scanned Item not found", device.Do("scan NOPE"));
         }

@@ -112,15 +112,15 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Enquiries
             try
             {
                 var scannedItemDetails = await _stockService.CentralizedStockSearchAsync(result);
-                // Allocations are only loaded when the central search found the item itself;
-                // bin-code resolution inside FetchStockItemDetailAsync is not reached for other
-                // scans.
-                if (scannedItemDetails.StockItem != null)
+                // Allocations are loaded once FetchStockItemDetailAsync has resolved the item,
+                // including through a bin-code lookup.
+                if (scannedItemDetails != null)
                 {
-                    // Allocations are assigned before the item details, so both come from the same
-                    // scanned item id.
-                    Allocations = await _allocationService.GetAllocationLevelsByItemIdAsync(scannedItemDetails.StockItem.ItemID);
+                    // Item details are fetched first, so allocations come from the resolved item id.
                     StockItem = await FetchStockItemDetailAsync(scannedItemDetails);
+                    Allocations = StockItem != null
+                        ? await _allocationService.GetAllocationLevelsByItemIdAsync(scannedItemDetails.StockItem.ItemID)
+                        : null;
                 }
                 else
                 {
