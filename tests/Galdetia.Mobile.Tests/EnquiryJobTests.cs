@@ -68,10 +68,14 @@ namespace Galdetia.Mobile.Tests
             Assert.Contains("row 1: Main | A1 | 7 | 1", screen);
             Assert.Contains("row 2: Annex | B1 | 3 | 0", screen);
             Assert.Contains("row 3: Main | A2 | 10 | 2", screen);
-            // An unknown item is passed over in silence.
+            // An unknown item is reported; a bin label gives the item chosen from the bin's stock.
             screen = device.Do("scan NOPE");
-            Assert.Contains("row 3: Main | A2 | 10 | 2", screen);
-            Assert.DoesNotContain("alert:", screen);
+            Assert.Contains("alert: Search: Scanned Item Not Found.", screen);
+            Assert.Contains("row 3: Main | A2 | 10 | 2", device.Do("answer OK"));
+            Assert.Contains("=== A1 ===", device.Do("scan A1"));
+            screen = device.Do("row 1", "tap Select");
+            Assert.Contains("[1] {Code}: BOLT", screen);
+            Assert.Contains("row 1: Main | A1 | 40 | 4", screen);
         }
 
         [Fact]

@@ -118,15 +118,17 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Enquiries
             {
                 var scannedItemDetails = await _stockService.CentralizedStockSearchAsync(result);
 
-                // Leaving here means the bin-code fallback in FetchStockItemDetailAsync never runs
-                // on this screen, and a miss shows no message.
-                if (scannedItemDetails == null || scannedItemDetails.StockItem == null) return;
+                // FetchStockItemDetailAsync runs the bin-code fallback and shows the not-found message.
+                if (scannedItemDetails == null) return;
 
-                // Bins are loaded before the details. If the detail fetch throws, the new bins
+                var stockItemDetail = await FetchStockItemDetailAsync(scannedItemDetails);
+                if (stockItemDetail == null) return;
+
+                // Bins are loaded after the details. If the bin fetch throws, the old bins
                 // stay beside the old StockItem.
                 BinItems = await _binService.GetBinItemByStockItemIdAsync(scannedItemDetails.StockItem.ItemID);
 
-                StockItem = await FetchStockItemDetailAsync(scannedItemDetails);
+                StockItem = stockItemDetail;
             }
             catch (Exception e)
             {
