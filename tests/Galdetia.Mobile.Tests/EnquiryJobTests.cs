@@ -184,7 +184,7 @@ namespace Galdetia.Mobile.Tests
             device.Do("back", "tap Allocations");
             Assert.Contains("alert: Search: Scanned Item Not Found.", device.Do("scan NOPE"));
             device.Do("answer OK", "back", "tap On Order Check");
-            Assert.Contains("alert: Error: Scanned Item not found", device.Do("scan NOPE"));
+            Assert.Contains("alert: Search: Scanned Item Not Found.", device.Do("scan NOPE"));
         }
 
         [Fact]

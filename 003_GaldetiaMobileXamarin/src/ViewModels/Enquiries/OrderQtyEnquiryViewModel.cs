@@ -115,19 +115,14 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Enquiries
                 var scannedItemDetails = await _stockService.CentralizedStockSearchAsync(result);
 
                 // A null search result would throw here and end up in the catch block dialog. A
-                // missing item shows a dialog of its own, so the bin-code fallback is never
-                // reached from this point.
-                if (scannedItemDetails.StockItem != null)
+                // missing item is resolved from a bin code or reported by the detail fetch.
+                var stockItem = await FetchStockItemDetailAsync(scannedItemDetails);
+                if (stockItem != null)
                 {
-                    // Orders load before the details. If the detail fetch fails, the new OpenPos
-                    // stay beside the previous StockItem.
+                    // Orders load after the details, so both belong to the same item.
                     OpenPos = await _stockService.GetStockOpenPo(scannedItemDetails.StockItem.ItemID);
-                    StockItem = await FetchStockItemDetailAsync(scannedItemDetails);
+                    StockItem = stockItem;
                 }
-                else
-                {
-                    await DialogService.ShowDialog("Scanned Item not found", "Error", "OK");
-                }             
             }
             catch (Exception e)
             {
