@@ -257,7 +257,15 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
                     OnPropertyChanged(nameof(Title));
                     // Existing lines of the batch are moved to the new date, area and analysis;
                     // Analysis may be null, so its ID is passed as nullable.
-                    await _transactionSvc.UpdateBatchDetailsAsync(_batchReference, IssueDate, InternalArea.InternalAreaID, Analysis?.ID);   
+                    try
+                    {
+                        await _transactionSvc.UpdateBatchDetailsAsync(_batchReference, IssueDate, InternalArea.InternalAreaID, Analysis?.ID);
+                    }
+                    catch (Exception ex)
+                    {
+                        Sounds.Error();
+                        await DialogService.ShowDialog($"Error updating Batch: {ex.GetErrorMessage()}", "Error");
+                    }
                 }
                 if (pageData.TransactionItem?.BinItemId > 0)
                 {
@@ -359,7 +367,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
                     {
                         IsBusy = true;
                         await UpdateBatchAsync();
-                        await OnBack();
+                        if (_noOfLines == 0)
+                        {
+                            await OnBack();
+                        }
                     }
                     else
                     {
@@ -393,7 +404,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
             try
             {
                 // The counter is reset even when nothing was sent; if the update throws, it is
-                // reported here and not rethrown, so the caller still navigates back.
+                // reported here and not rethrown, and the counter is kept so the caller stays.
                 if (_noOfLines > 0)
                 {
                     await _transactionSvc.UpdateBatchAsync(_batchReference, true);
