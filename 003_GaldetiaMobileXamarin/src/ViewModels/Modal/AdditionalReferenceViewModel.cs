@@ -11,8 +11,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
     public class AdditionalReferenceViewModel : ViewModelBase
     {
         /// <summary>
-        /// Completed exactly once; a second Select after a valid one, or Back after Select, throws
-        /// from SetResult.
+        /// Completed exactly once; a second Select after a valid one is ignored, while Back after
+        /// Select throws from SetResult.
         /// </summary>
         private TaskCompletionSource<string> _diagResult = new TaskCompletionSource<string>();
 
@@ -65,7 +65,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
             }
             else
             {
-                _diagResult.SetResult(AdditionalReference.Value);
+                _diagResult.TrySetResult(AdditionalReference.Value);
             }
         }
 
