@@ -115,7 +115,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
             // and the dialog stays open.
             if (SelectedBin?.BinItemID != null)
             {
-                _taskCs.SetResult(SelectedBin);
+                _taskCs.TrySetResult(SelectedBin);
 
                 return Task.CompletedTask;
             }
@@ -131,7 +131,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
             // waiting until a bin is chosen.
             if (CloseButtonEnabled)
             {
-                _taskCs.SetResult(null);
+                _taskCs.TrySetResult(null);
                 return Task.CompletedTask;
             }
             else
