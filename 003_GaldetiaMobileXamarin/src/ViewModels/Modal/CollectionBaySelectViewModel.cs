@@ -47,12 +47,12 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
         void OnSelect()
         {
 
-            _diagResult.SetResult(CollectionBay);
+            _diagResult.TrySetResult(CollectionBay);
         }
 
         protected override Task OnBack()
         {
-            _diagResult.SetResult(null);
+            _diagResult.TrySetResult(null);
             return Task.CompletedTask;
         }
 
