@@ -67,7 +67,7 @@ namespace Galdetia.Mobile.Tests
             Assert.Contains("Item not found on PO", device.Do("scan BOLT"));
             device.Do("answer OK", "tap Finish 2 Lines");
             Assert.Contains("alert: Delete Batch?: Do you want to delete this batch? There are 2 items in this Batch.", device.Do("answer NO"));
-            device.Do("answer YES");
+            Assert.Contains("(Finish)", device.Do("answer YES"));
 
             Assert.All(Transactions(server), t => Assert.True(t.Deleted && !t.Confirmed));
         }

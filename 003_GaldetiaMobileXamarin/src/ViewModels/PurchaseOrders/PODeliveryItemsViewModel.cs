@@ -476,8 +476,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                           await RunAsBusyAsync(async () =>
                           {
                               await _tranService.DeleteBatchAsync(_batchReference);
+                              _noOfLines = 0;
                               IssueMode = StockIssueMode.IssueMode;              
-                              // The count is not reset here after deletion.
+                              // The count is reset to zero after deletion.
                               _batchReference = Guid.NewGuid().ToString();
                           }, "Error deleting Batch.");
                       }
@@ -488,8 +489,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
         
         protected override Task OnBack()
         {
-            // Backing out reports false to the caller of GetValue.
-            _diagResult.SetResult(false);
+            // Backing out reports false to the caller of GetValue unless a batch was already
+            // confirmed.
+            _diagResult.TrySetResult(false);
             return Task.CompletedTask;
         }
 
