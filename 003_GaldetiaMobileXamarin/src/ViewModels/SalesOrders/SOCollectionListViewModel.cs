@@ -35,8 +35,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         #endregion
 
         /// <summary>
-        /// One result per instance: calling SetResult a second time, for example by selecting
-        /// twice, throws, so a new view model is resolved each time the popup opens.
+        /// One result per instance: only the first selection completes it, so a new view model
+        /// is resolved each time the popup opens.
         /// </summary>
         private TaskCompletionSource<CollectionDTO> _diagResult = new TaskCompletionSource<CollectionDTO>();
 
@@ -63,7 +63,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             // Null-safe check: a missing collection or an ID of 0 or below counts as no selection.
             if (Collection?.ID > 0)
             {
-                _diagResult.SetResult(this.Collection);
+                _diagResult.TrySetResult(this.Collection);
                 return Task.CompletedTask;
             }
 
