@@ -82,7 +82,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         private void ClearPage()
         {
-            this.Collection = null;
+            Collection.Signature = null;
+            this.PrintedName = null;
         }
 
         private void OnSignatureCleared()
