@@ -214,6 +214,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         private TaskCompletionSource<bool> _diagResult = new TaskCompletionSource<bool>();
 
+        private bool _transactionsInserted;
+
         public SOConfirmDespatchViewModel(IStockService stockService, ITransactionService transactionService)
         {
             _stockSvc = stockService;
@@ -339,12 +341,16 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                     .Select(line => CreateTransaction(line, currentDateTime)).ToList();
                 // All lines go in as one list, including lines whose quantity is zero, because a
                 // transaction is built for every line whatever the current filter.
-                var insertedTransactions = await _transactionSvc.InsertListAsync(transactions);
-                var insertResult = insertedTransactions.Any();
+                var insertResult = _transactionsInserted;
+                if (!insertResult)
+                {
+                    var insertedTransactions = await _transactionSvc.InsertListAsync(transactions);
+                    insertResult = _transactionsInserted = insertedTransactions.Any();
+                }
 
-                // The batch is marked with true only after the insert, so it is updated even if
-                // the insert returned no rows.
-                var updateResult = await _transactionSvc.UpdateBatchAsync(SelectedOrder.BatchReference, true) > 0;
+                // The batch is marked with true only after the insert, and only if the insert
+                // returned rows.
+                var updateResult = insertResult && await _transactionSvc.UpdateBatchAsync(SelectedOrder.BatchReference, true) > 0;
 
                 if (insertResult && updateResult)
                 {
@@ -392,6 +398,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             _lines = null;
             SalesOrders = null;
             SelectedOrder = null;
+            _transactionsInserted = false;
 
             OnPropertyChanged(nameof(Lines));
         }
