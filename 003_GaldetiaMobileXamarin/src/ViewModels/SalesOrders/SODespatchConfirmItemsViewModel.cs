@@ -23,8 +23,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         /// <summary>
         /// Completed exactly once, either true after a successful save or false on leaving. A
-        /// second SetResult on the same source throws, so a second OnBack or a save after back-out
-        /// would fail.
+        /// second SetResult on the same source throws, so a save after back-out would fail;
+        /// leaving uses TrySetResult.
         /// </summary>
         private TaskCompletionSource<bool> _diagResult = new TaskCompletionSource<bool>();
         public SODespatchConfirmItemsViewModel(IStockService stockService, ITransactionService transactionService)
@@ -269,7 +269,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 var updateResult =
                     await _transactionSvc.UpdateBatchAsync(SelectedOrder.BatchReference, true) > 0;
                 // Success requires both a non-empty insert result and at least one batch row
-                // updated; otherwise nothing is signalled and the page stays loaded.
+                // updated; otherwise a message is shown, and inserted transactions clear the page.
                 if (insertResult && updateResult)
                 {
                     DialogService.ShowToast($"Order #{SelectedOrder.DocumentNumber} despatched");
@@ -277,6 +277,13 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                     // emptied page.
                     CleanPage();   
                     _diagResult.SetResult(true);
+                }
+                else
+                {
+                    await DialogService.ShowDialog(insertResult
+                        ? "Despatch transactions were saved but the batch was not updated."
+                        : "No despatch transactions were saved.", "Despatch", "OK");
+                    if (insertResult) CleanPage();
                 }
 
             }, errorMsg: "Error confirming despatch.");
@@ -288,7 +295,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             {
                 // Only confirm mode tracks unsaved scan progress; confirmed quantities are reset
                 // on leaving so that the same line objects do not carry them into a later visit.
-                var cnt = _lines.Count(x => x.DespatchConfirmed > 0);
+                var cnt = _lines?.Count(x => x.DespatchConfirmed > 0) ?? 0;
                 if (cnt > 0)
                 {
                     if (!await DialogService.ShowConfirmDialog(
@@ -300,7 +307,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                     _lines.ForEach(l => l.DespatchConfirmed = 0);
                 }
             }
-            _diagResult.SetResult(false);
+            _diagResult.TrySetResult(false);
         }
         
         public Task<bool> GetValue()
