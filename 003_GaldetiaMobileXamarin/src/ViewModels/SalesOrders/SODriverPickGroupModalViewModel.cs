@@ -177,11 +177,11 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
                 SOLineGroup lineGroup = LineGroups.FirstOrDefault(g => !g.PickConfirmed);
                 
-                // When every group is already confirmed, the modal goes back without completing
-                // _diagResult.
+                // When every group is already confirmed, the modal completes _diagResult, and the
+                // caller closes it.
                 if (lineGroup == null)
                 {
-                    await OnBack();
+                    _diagResult.TrySetResult(SelectedLineGroup);
                 }
                 else
                 {
