@@ -412,9 +412,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                     retVal = SaveStatus.Ok;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 retVal = SaveStatus.Failed;
+                await DialogService.ShowDialog("Error saving pick: " + ex.GetErrorMessage(), Title, "OK");
             }
 
             return retVal;
