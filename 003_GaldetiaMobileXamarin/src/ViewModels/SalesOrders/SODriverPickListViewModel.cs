@@ -244,6 +244,12 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         lg.PickConfirmed = confSucceeded;
                     }
 
+                    if (!confSucceeded)
+                    {
+                        await DialogService.ShowDialog("Picks could not be confirmed. Please try again.", Title, "OK");
+                        return;
+                    }
+
                     if (bay != null)
                     {
                         // The bay is written only if every group is confirmed, so a failed batch
@@ -259,7 +265,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         }
                     }
 
-                    // Leaves the page even when the confirmation failed.
+                    // Leaves the page once the confirmation succeeded.
                     await base.OnBack();
                 }
                 else
