@@ -178,7 +178,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
                 // ToDictionary throws on a repeated allocation line id, so each allocation line is
                 // expected to belong to one order only.
-                _diagResult.SetResult(allocsWithQtys.ToDictionary(x => x.SOLineId, y => y.PickedQty));
+                _diagResult.TrySetResult(allocsWithQtys.ToDictionary(x => x.SOLineId, y => y.PickedQty));
             }
             else
             {
@@ -222,7 +222,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         protected override Task OnBack()
         {
             // Null tells the caller the spread was cancelled.
-            _diagResult.SetResult(null);
+            _diagResult.TrySetResult(null);
             return Task.CompletedTask;
         }
 
