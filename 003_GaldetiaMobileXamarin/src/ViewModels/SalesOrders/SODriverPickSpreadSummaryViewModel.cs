@@ -16,7 +16,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
     public class SODriverPickSpreadSummaryViewModel : ViewModelBase
     {
         /// <summary>
-        /// Always completed with true; SetResult throws if it runs a second time.
+        /// Always completed with true; later attempts to complete it are ignored.
         /// </summary>
         private TaskCompletionSource<bool> _diagResult = new TaskCompletionSource<bool>();
 
@@ -79,7 +79,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         protected override Task OnBack()
         {
-            _diagResult.SetResult(true);
+            _diagResult.TrySetResult(true);
             return Task.CompletedTask;
         }
 
