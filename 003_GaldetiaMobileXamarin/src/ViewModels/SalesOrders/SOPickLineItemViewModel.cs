@@ -195,7 +195,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         }
         private void OnCancel()
         {
-            _diagResult.SetResult(_hasChanged);
+            _diagResult.TrySetResult(_hasChanged);
         }
 
         private bool _hasChanged = false;
@@ -300,7 +300,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         }
                         else
                         {
+                            var transactionCount = SelectedLine.Transactions.Count;
                             await AddTransactionAsync(line, pickedQty - stockPicked, lineValue, availableStockQty);
+                            if (SelectedLine.Transactions.Count == transactionCount)
+                                return result;
                         }
 
                         remainingQty -= lineValue;
@@ -593,8 +596,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             }
             catch (Exception ex)
             {
-                // Insert failures are shown but not rethrown, so the caller still updates
-                // QuantityPicked.
+                // Insert failures are shown but not rethrown; the caller sees that no transaction
+                // was added and stops the save without updating QuantityPicked.
                 Sounds.Error();
                 await DialogService.ShowDialog("Error saving transaction: " + ex.GetErrorMessage(), "Error", "OK");
             }
