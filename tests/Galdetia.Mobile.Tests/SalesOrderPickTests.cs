@@ -97,6 +97,21 @@ namespace Galdetia.Mobile.Tests
         }
 
         [Fact]
+        public void ScanOfALineAllocatedTwiceInItsBinIsRecordedOnce()
+        {
+            using var server = Seed();
+            server.Seed(new SOPAllocationLine { SOPAllocationLineID = 5003, SOPOrderReturnLineID = 501, BinItemID = 1000 });
+            server.Execute($@"INSERT INTO BSMSOPAllocationVw (SOPAllocationLineID, SOPOrderReturnID, SOPOrderReturnLineID, DocumentNumber, CustomerID, CustomerAccount, CustomerName, StockItemTypeID, LineTypeID,
+                BinItemID, BinName, ItemID, ItemCode, ItemDescription, WarehouseID, WarehouseItemID, PrintSequenceNumber, AllocatedQty, LineQty, QuantityPicked, OrderedQty, DespatchedQty, BinFreeOrderLine, BinFreeStock, BinStock)
+                VALUES (5003, 50, 501, '0000000050', 3, 'ACME01', 'Acme Ltd', 0, 0, 1000, 'A1', 100, 'WIDGET', 'Widget', 1, 10, 1, 2, 4, 0, 4, 0, 0, 13, 20)");
+            using var device = TestDevice.SignedIn(server);
+
+            Assert.Contains("Widget | 6 | 1", device.Do("tap Orders", "tap Pick Order", "type 1 50", "tap Pick", "scan " + Widget));
+
+            Assert.Equal(new[] { (5001L, 1m) }, Transactions(server).Select(t => (t.SOPAllocationLineID.Value, t.Quantity.Value)));
+        }
+
+        [Fact]
         public void OrdersThatCannotBePickedAreRefusedWithTheirReason()
         {
             using var server = Seed(settings => settings.PartShip = true);

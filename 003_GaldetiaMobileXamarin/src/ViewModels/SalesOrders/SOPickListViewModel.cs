@@ -399,12 +399,12 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             if (!allocatedLines.Any())
                 return;
 
-            // The loop exits once the running total is no longer positive; with a positive
-            // multiplier that total stays above zero, so every allocation line returned for this
-            // bin item is visited.
+            // The loop exits once this scan's quantity has been recorded against an allocation
+            // line, so the pick is recorded only once.
+            var quantityToRecord = selectedMultiplier;
             foreach (var line in allocatedLines)
             {
-                if (updatedQuantityPicked <= 0)
+                if (quantityToRecord <= 0)
                 {
                     break;
                 }
@@ -427,8 +427,15 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         // A new transaction records only this scan's multiplier, with the
                         // shortfall taken from the allocation line's remaining quantity before
                         // this scan.
+                        var transactionCount = this._transactions.Count;
                         await this.AddTransactionAsync(this.SelectedLine, line.SOPAllocationLineID, thisLineQtyRemaining - selectedMultiplier, selectedMultiplier, availableStockQuantity, scannedItem);
+                        if (this._transactions.Count == transactionCount)
+                        {
+                            return;
+                        }
                     }
+
+                    quantityToRecord -= selectedMultiplier;
                 }
             }
 
@@ -585,8 +592,6 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     // ask for confirmation of the line numbers
                     await this.ConfirmPicksAsync();
-
-                    await this.OnBack();
                 });
             }
             else
@@ -611,14 +616,16 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             if (await this.DialogService.ShowConfirmDialog("Confirm picked quantities?", "Order Pick", "YES", "NO"))
             {
                 // Saying no to both dialogs leaves the batch unconfirmed and undeleted, and the
-                // screen still goes back.
+                // screen stays open.
                 await this._transactionSvc.UpdateBatchAsync(this._batchReference, true);
+                await this.OnBack();
             }
             // confirm if they do not want to save
             else if (await this.DialogService.ShowConfirmDialog("Do you wish to exit? All work will be lost.",
                                        "Exit", "YES", "NO"))
             {
                 await this._transactionSvc.DeleteBatchAsync(this._batchReference);
+                await this.OnBack();
             }
         }
 
