@@ -46,10 +46,13 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
         public ICommand RowSwipedCommand => new Command(OnRowSwiped);
 
         /// <summary>
-        /// Assumes SelectedItem is set; with no row selected this throws before the result is set.
+        /// Does nothing while no row is selected, so the result stays open until a row is chosen.
         /// </summary>
         private void OnSelect()
         {
+            if (SelectedItem == null)
+                return;
+
             _taskCs.SetResult(SelectedItem.BinItemId);
         }
 
