@@ -50,8 +50,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
 
         private Task OnSelect()
         {
-            // Pressing select twice makes SetResult throw on the second press.
-            _taskCs.SetResult(QuantityReceived);
+            // Pressing select twice leaves the first result in place.
+            _taskCs.TrySetResult(QuantityReceived);
             return Task.CompletedTask;
         }
 
