@@ -96,8 +96,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
             if (PageNavigationMode == PageNavigationMode.Modal)
                 base.OnBack();
 
-            // A second back makes SetResult throw, as the source is already complete.
-            _diagResult.SetResult(null);
+            // A second back leaves the result as it is, as the source is already complete.
+            _diagResult.TrySetResult(null);
             return Task.CompletedTask;
         }
 
