@@ -10,6 +10,7 @@ namespace Galdetia.Mobile.Xamarin.Views
     {
         public POItemsPage()
         {
+            InitializeComponent();
         }
     }
 }
