@@ -72,7 +72,7 @@ namespace Galdetia.Mobile.Xamarin.Views.SalesOrders
                 }
                 // Each row is capped by the total alone: with total 10, entering 12 fails even if
                 // 20 is allocated.
-                if (pickQty > vm.PickQuantity)
+                else if (pickQty > vm.PickQuantity)
                 {
                     e.Errors.Add("PickQty", $"The value cannot be greater than total Pick Quantity ({vm.PickQuantity})");
                 }
