@@ -177,7 +177,7 @@ namespace Galdetia.Mobile.Xamarin.Droid.Opticon
         public void EnableDataWedge(bool enable)
         {
             SendDataWedgeIntentWithExtra("com.symbol.datawedge.api.ACTION",
-                    "com.symbol.datawedge.api.ENABLE_DATAWEDGE", enable.ToString());
+                    "com.symbol.datawedge.api.ENABLE_DATAWEDGE", enable);
         }
 
         /// <summary>
@@ -304,6 +304,27 @@ namespace Galdetia.Mobile.Xamarin.Droid.Opticon
             {
                 MainActivity.Instance.SendBroadcast(dwIntent);
 
+            }
+            catch (Exception ex)
+            {
+                Log.Error(AppInfo.PackageName, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Sends DataWedge intent with a boolean extra value.
+        /// </summary>
+        private void SendDataWedgeIntentWithExtra(string action, string extraKey, bool extraValue)
+        {
+            Intent dwIntent = new Intent();
+            dwIntent.SetAction(action);
+            dwIntent.PutExtra(extraKey, extraValue);
+            if (RequestSendResult)
+                dwIntent.PutExtra("SEND_RESULT", "true");
+
+            try
+            {
+                MainActivity.Instance.SendBroadcast(dwIntent);
             }
             catch (Exception ex)
             {

@@ -2,7 +2,6 @@
 // takes the commands apps broadcast to it (the profiles they set up, enable, suspend and resume the
 // scanner) and, for each barcode read, broadcasts to the app on top the intent its profile asks for. Its
 // profiles and state are the device's: they outlast the app, as on a device.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
@@ -45,9 +44,9 @@ namespace DeviceHost
             {
                 SetConfig(config);
             }
-            if (intent.GetStringExtra(DataWedgeConstants.ENABLE_DATAWEDGE) is string enable)
+            if (intent.HasExtra(DataWedgeConstants.ENABLE_DATAWEDGE))
             {
-                _enabled = string.Equals(enable, "true", StringComparison.OrdinalIgnoreCase);
+                _enabled = intent.GetBooleanExtra(DataWedgeConstants.ENABLE_DATAWEDGE, _enabled);
             }
             switch (intent.GetStringExtra(DataWedgeConstants.SCANNER_INPUT_PLUGIN))
             {

@@ -45,10 +45,26 @@ namespace Android.Content
             return this;
         }
 
+        public virtual Intent PutExtra(string name, bool value)
+        {
+            _extras.PutBoolean(name, value);
+            return this;
+        }
+
         public virtual Intent PutExtra(string name, Bundle value)
         {
             _extras.PutBundle(name, value);
             return this;
+        }
+
+        public virtual bool HasExtra(string name)
+        {
+            return _extras.ContainsKey(name);
+        }
+
+        public virtual bool GetBooleanExtra(string name, bool defaultValue)
+        {
+            return _extras.GetBoolean(name, defaultValue);
         }
 
         public virtual string GetStringExtra(string name)

@@ -20,6 +20,11 @@ namespace Android.OS
             _values[key] = value;
         }
 
+        public void PutBoolean(string key, bool value)
+        {
+            _values[key] = value;
+        }
+
         public void PutBundle(string key, Bundle value)
         {
             _values[key] = value;
@@ -46,6 +51,16 @@ namespace Android.OS
         public string GetString(string key)
         {
             return Get(key) as string;
+        }
+
+        public bool ContainsKey(string key)
+        {
+            return _values.ContainsKey(key);
+        }
+
+        public bool GetBoolean(string key, bool defaultValue)
+        {
+            return Get(key) is bool value ? value : defaultValue;
         }
 
         public Bundle GetBundle(string key)
