@@ -21,6 +21,11 @@ namespace DevExpress.XamarinForms.DataGrid.Android {
             // else, so it stops forwarding events to a grid that is no longer shown.
             if (e.OldElement != null) {
                 ((IDisposable)GridView)?.Dispose();
+                if (Control != null && e.NewElement != null) {
+                    eventsWrapper = new GridViewEventsWrapper(new GridViewController(Control));
+                    eventsWrapper.IsAttached = IsAttachedToWindow;
+                    e.NewElement.SetGridView(eventsWrapper);
+                }
             }
             // The native control is built only once; a later element change reuses the existing
             // control and does not rebuild the model.

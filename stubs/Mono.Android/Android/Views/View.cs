@@ -36,6 +36,11 @@ namespace Android.Views
 
         public virtual TextAlignment TextAlignment { get; set; }
 
+        /// <summary>
+        /// No window is shown, so a view counts as attached until it is detached.
+        /// </summary>
+        public bool IsAttachedToWindow { get; private set; } = true;
+
         public void Measure(int widthMeasureSpec, int heightMeasureSpec)
         {
             OnMeasure(widthMeasureSpec, heightMeasureSpec);
@@ -73,10 +78,12 @@ namespace Android.Views
 
         protected virtual void OnAttachedToWindow()
         {
+            IsAttachedToWindow = true;
         }
 
         protected virtual void OnDetachedFromWindow()
         {
+            IsAttachedToWindow = false;
         }
 
         protected void SetMeasuredDimension(int measuredWidth, int measuredHeight)
