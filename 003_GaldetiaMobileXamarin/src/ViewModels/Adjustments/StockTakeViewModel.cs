@@ -366,8 +366,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         private Task<WarehouseDTO> ShowWarehouseSearchPopup(List<WarehouseDTO> warehouses)
         {
             // The popup is started as a fire-and-forget async action, and the caller awaits the
-            // completion source. If an exception is caught, no result is ever set, so the awaiting
-            // caller never resumes.
+            // completion source. If an exception is caught, the result is null.
             var diagResult = new TaskCompletionSource<WarehouseDTO>();
 
             new Action(async () =>
@@ -388,6 +387,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 catch (Exception ex)
                 {
                     await DialogService.ShowDialog(ex.Message, this.Title, "OK");
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -416,6 +416,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 catch (Exception ex)
                 {
                     await DialogService.ShowDialog(ex.Message, this.Title, "OK");
+                    diagResult.TrySetResult(null);
                 }
             })();
 

@@ -383,8 +383,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         private Task<BinItemDTO> ShowBinSearchPopup(SIBinPageDataDTO pageData)
         {
             // The popup runs in a fire-and-forget delegate and reports through this
-            // TaskCompletionSource. On an exception SetResult is never called, so the returned
-            // task never completes.
+            // TaskCompletionSource. On an exception the returned task completes with null.
             var diagResult = new TaskCompletionSource<BinItemDTO>();
             Action myAction = async () =>
             {
@@ -407,6 +406,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             };
             myAction();

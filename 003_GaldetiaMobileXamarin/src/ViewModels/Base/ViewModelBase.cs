@@ -398,7 +398,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
         /// <summary>
         /// The lookups below share one pattern: a fire-and-forget async lambda completes the
         /// returned task when the picker view model yields its value. If anything throws, the error
-        /// is shown but the task is never completed, so an awaiting caller waits forever.
+        /// is shown and the task completes with null, or false for the login.
         /// </summary>
         public Task<StockItemDTO> GetStockItemFromLookup(StockSearchMode searchMode)
         {
@@ -455,6 +455,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -514,6 +515,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -581,6 +583,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 

@@ -278,9 +278,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
         private Task<StockIssuePageDataDTO> AreaSelectAsync()
         {
             var diagResult = new TaskCompletionSource<StockIssuePageDataDTO>();
-            // Runs as async void inside the action, so if an exception occurs SetResult is never
-            // called and the returned task never completes; the awaiting caller simply stays
-            // suspended.
+            // Runs as async void inside the action; if an exception occurs the returned task
+            // completes with null.
             Action action = async () =>
             {
                 IsBusy = true;
@@ -311,6 +310,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
                 {
                     await DialogService.ShowDialog(ex.Message, Title);
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             };
             action.Invoke();

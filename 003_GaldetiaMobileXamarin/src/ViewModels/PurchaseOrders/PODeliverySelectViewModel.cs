@@ -153,6 +153,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                 catch (Exception ex) {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 };
             }
 
@@ -185,6 +186,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 };
             }
 
@@ -255,6 +257,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 };
             }
 

@@ -112,14 +112,14 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                     IsBusy = false;
                     var success = await viewModel.GetValue();
                     await NavigationService.NavigateBackPopupAsync();
-                    // On an exception the dialog is shown but diagResult is never completed, so
-                    // any caller awaiting this task keeps waiting.
+                    // On an exception the dialog is shown and diagResult completes with null.
                     diagResult.SetResult(success);
                 }
                 catch (Exception ex)
                 {
                     await DialogService.ShowDialog(ex.Message, this.Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             };
             async();
@@ -167,6 +167,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, this.Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             };
             async();

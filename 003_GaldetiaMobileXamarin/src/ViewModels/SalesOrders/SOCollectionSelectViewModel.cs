@@ -86,7 +86,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         /// <summary>
         /// Opens the bay page modally with the current collection and completes with its result; if
-        /// an exception occurs the task is left incomplete.
+        /// an exception occurs it completes with false.
         /// </summary>
         private Task<bool> ShowSetCollectionBay()
         {
@@ -111,6 +111,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, this.Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             };
             async();

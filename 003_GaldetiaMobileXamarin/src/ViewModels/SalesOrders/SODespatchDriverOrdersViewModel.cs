@@ -278,8 +278,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             var diagResult = new TaskCompletionSource<bool>();
 
             // Local async void so the caller gets a task it can await while navigation runs
-            // separately. If an exception is caught here, diagResult is never completed, so
-            // anything awaiting the returned task keeps waiting.
+            // separately. If an exception is caught here, diagResult completes with false.
             async void Action()
             {
                 IsBusy = true;
@@ -299,6 +298,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(e.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             }
 
@@ -312,8 +312,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         {
             var diagResult = new TaskCompletionSource<bool>();
 
-            // Same pattern as the confirm modal: on an exception the returned task is never
-            // completed.
+            // Same pattern as the confirm modal: on an exception the returned task completes
+            // with false.
             async void Action()
             {
                 IsBusy = true;
@@ -334,6 +334,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(e.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             }
 

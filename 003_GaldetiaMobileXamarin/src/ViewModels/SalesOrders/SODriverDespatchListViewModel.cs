@@ -229,7 +229,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         /// <summary>
         /// Wraps the modal in a task that completes with the modal's result. If navigation throws,
-        /// the error is shown and the task never completes, so the awaiting caller stays pending.
+        /// the error is shown and the task completes with false.
         /// </summary>
         private Task<bool> ShowConfirmDespatchModalAsync(SalesOrderDespatchDTO salesOrder)
         {
@@ -254,6 +254,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             }).Invoke();
 
@@ -285,6 +286,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             }).Invoke();
 

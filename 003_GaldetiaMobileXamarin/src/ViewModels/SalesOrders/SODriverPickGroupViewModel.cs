@@ -254,6 +254,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -674,6 +675,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -708,6 +710,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             })();
 

@@ -153,10 +153,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 }
                 catch (System.Exception ex)
                 {
-                    // On failure the returned task is never completed, so the awaiting caller
-                    // stays suspended.
+                    // On failure the returned task completes with null.
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             }
 

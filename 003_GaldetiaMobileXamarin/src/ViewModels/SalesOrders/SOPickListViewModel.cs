@@ -632,7 +632,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         public Task<bool> ShowPickLineItemPageAsync()
         {
             // The page is shown from a fire-and-forget async action; if it throws, the result is
-            // never set, so the awaiting caller stays waiting.
+            // false.
             var diagResult = new TaskCompletionSource<bool>();
 
             new Action(async () =>
@@ -677,6 +677,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 catch (Exception e)
                 {
                     await this.DialogService.ShowDialog(e.Message, this.Title, "OK");
+                    diagResult.TrySetResult(false);
                 }
 
                 this.IsBusy = false;
