@@ -195,7 +195,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels
                         // happens here.
                         if (PageNavigationMode == PageNavigationMode.Popup)
                         {
-                            _diagResult.SetResult(true);
+                            _diagResult.TrySetResult(true);
                             return;
                         }
 
@@ -246,7 +246,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels
                 return base.OnBack();
             }
 
-            _diagResult.SetResult(false);
+            _diagResult.TrySetResult(false);
             return Task.CompletedTask;
         }
 

@@ -53,8 +53,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         }
 
         /// <summary>
-        /// Completed only by EditTransaction or Save_Batch; a second SetResult on the same source
-        /// throws, and Save_Batch's empty catch would swallow that.
+        /// Completed only by EditTransaction or Save_Batch; a second result on the same source is
+        /// ignored.
         /// </summary>
         private TaskCompletionSource<AddBinItemReturnData> _diagResult = new TaskCompletionSource<AddBinItemReturnData>();
         #endregion
@@ -176,7 +176,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     {
                         AddBinItemReturnData data = new AddBinItemReturnData()
                         { IsAdded = true, TransactionID = null };
-                        _diagResult.SetResult(data);
+                        _diagResult.TrySetResult(data);
                     }
                 }
             }
@@ -249,7 +249,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                         _selectedItem.TransactionID = _transactionId;
                         AddBinItemReturnData data = new AddBinItemReturnData()
                         { IsAdded = true, TransactionID = _transactionId };
-                        _diagResult.SetResult(data);
+                        _diagResult.TrySetResult(data);
                     }
                 }
                 // Runs even when the insert returns null, so a failed save also clears the form.

@@ -255,10 +255,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
             }
             else
             {
-                // SetResult throws InvalidOperationException if the result was already set, for
-                // example after a second select or after back. The source is created once per view
-                // model and never replaced.
-                _pageDialogResult.SetResult(
+                // Only the first result counts, so a second select or a select after back is
+                // ignored. The source is created once per view model and never replaced.
+                _pageDialogResult.TrySetResult(
                     new StockIssuePageDataDTO
                     {
                         PageMode = PageMode,
@@ -315,7 +314,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.IssueReturn
             if (PageNavigationMode == PageNavigationMode.Modal)
             {
                 // Return null and close page.
-                _pageDialogResult.SetResult(null);
+                _pageDialogResult.TrySetResult(null);
                 return Task.CompletedTask;
             }
             else

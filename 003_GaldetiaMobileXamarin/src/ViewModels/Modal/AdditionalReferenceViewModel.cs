@@ -11,8 +11,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
     public class AdditionalReferenceViewModel : ViewModelBase
     {
         /// <summary>
-        /// Completed exactly once; a second Select after a valid one is ignored, while Back after
-        /// Select throws from SetResult.
+        /// Completed exactly once; a second Select after a valid one, or Back after Select, is
+        /// ignored.
         /// </summary>
         private TaskCompletionSource<string> _diagResult = new TaskCompletionSource<string>();
 
@@ -71,7 +71,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
 
         protected override Task OnBack()
         {
-            _diagResult.SetResult(null);
+            _diagResult.TrySetResult(null);
             return Task.CompletedTask;
         }
 

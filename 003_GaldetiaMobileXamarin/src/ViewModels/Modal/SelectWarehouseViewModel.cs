@@ -88,8 +88,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
 
         private void ItemSelected()
         {
-            // Completes once; a second selection on the same instance throws.
-            _taskCs.SetResult(Warehouse);
+            // Completes once; a second selection on the same instance is ignored.
+            _taskCs.TrySetResult(Warehouse);
         }
 
         public Task<WarehouseDTO> GetValue()

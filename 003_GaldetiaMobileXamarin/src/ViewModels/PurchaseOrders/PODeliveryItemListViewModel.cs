@@ -156,7 +156,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
             _returnData.BatchRefrence = _batchReference;
             // This runs after the busy block even if it failed, so the caller always gets a
             // result. Lines may then lack bin assignments.
-            _diagResult.SetResult(_returnData);
+            _diagResult.TrySetResult(_returnData);
         }
 
         private async void OnRowSwiped(object obj)

@@ -460,9 +460,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                           // A fresh reference starts a new batch for any later receipts on this
                           // screen.
                           _batchReference = Guid.NewGuid().ToString();
-                          // SetResult throws if the task is already completed, so this completion
-                          // can happen only once per view model.
-                          _diagResult.SetResult(true);
+                          // Only the first completion counts; a later batch confirmed on this
+                          // screen leaves the result as it is.
+                          _diagResult.TrySetResult(true);
                       }, "Error confirming Batch.");
                   }
                   else

@@ -74,14 +74,14 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
         void OnSelect()
         {
             if (SelectedOrder == null) return;
-            // SetResult throws if the dialog result was already set, so a second select or a
-            // select after Back on the same instance fails.
-            _diagResult.SetResult(SelectedOrder);
+            // Only the first result counts, so a second select or a select after Back on the
+            // same instance is ignored.
+            _diagResult.TrySetResult(SelectedOrder);
         }
 
         protected override Task OnBack()
         {
-            _diagResult.SetResult(null);
+            _diagResult.TrySetResult(null);
             return Task.CompletedTask;
         }
 

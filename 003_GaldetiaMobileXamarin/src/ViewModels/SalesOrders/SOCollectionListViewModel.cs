@@ -74,7 +74,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         {
             // Back completes the result with null so the caller closes the popup and keeps its
             // current selection.
-            _diagResult.SetResult(null);
+            _diagResult.TrySetResult(null);
             return Task.CompletedTask;
         }
 

@@ -122,7 +122,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         // stays open and the user can save again.
                         if (updatedCollection != null)
                         {
-                            _diagResult.SetResult(true);
+                            _diagResult.TrySetResult(true);
                         }
                     },
                     "Error saving signature."
@@ -146,7 +146,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         }
         protected override Task OnBack()
         {
-            _diagResult.SetResult(false);
+            _diagResult.TrySetResult(false);
             return Task.CompletedTask;
         }
 

@@ -356,9 +356,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     DialogService.ShowToast($"Order #{SelectedOrder.DocumentNumber} despatched");
                     CleanPage();
-                    // A TaskCompletionSource can be completed only once. This and OnBack must not
-                    // both set it for the same instance, or SetResult throws.
-                    _diagResult.SetResult(true);
+                    // A TaskCompletionSource can be completed only once; whichever of this and
+                    // OnBack comes second is ignored.
+                    _diagResult.TrySetResult(true);
                 }
             }, errorMsg: "Error confirming despatch.");
         }
@@ -384,7 +384,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 }
             }
 
-            _diagResult.SetResult(false);
+            _diagResult.TrySetResult(false);
         }
 
         public Task<bool> GetValue()

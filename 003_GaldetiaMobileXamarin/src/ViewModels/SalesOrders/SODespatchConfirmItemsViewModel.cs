@@ -23,8 +23,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         /// <summary>
         /// Completed exactly once, either true after a successful save or false on leaving. A
-        /// second SetResult on the same source throws, so a save after back-out would fail;
-        /// leaving uses TrySetResult.
+        /// second result on the same source, such as a save after back-out, is ignored.
         /// </summary>
         private TaskCompletionSource<bool> _diagResult = new TaskCompletionSource<bool>();
         public SODespatchConfirmItemsViewModel(IStockService stockService, ITransactionService transactionService)
@@ -276,7 +275,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                     // Clears state before completing the task so the caller resumes against an
                     // emptied page.
                     CleanPage();   
-                    _diagResult.SetResult(true);
+                    _diagResult.TrySetResult(true);
                 }
                 else
                 {

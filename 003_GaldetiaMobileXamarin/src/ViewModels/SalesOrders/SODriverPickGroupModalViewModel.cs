@@ -31,7 +31,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         public Color FinishOrCloseButtonColor => !CanSavePicks ? (Color)global::Xamarin.Forms.Application.Current.Resources["AppRed"] : (Color)global::Xamarin.Forms.Application.Current.Resources["AppBlue"];
 
         /// <summary>
-        /// Set once per instance. A second SetResult would throw, so the view model must not be
+        /// Set once per instance. A second result is ignored, so the view model must not be
         /// reused after completing.
         /// </summary>
         private TaskCompletionSource<SOLineGroup> _diagResult = new TaskCompletionSource<SOLineGroup>();
@@ -69,10 +69,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                     {
                         case SaveStatus.SaveSuccess:
                             await ShowPickSpreadSummaryPageAsync();
-                            _diagResult.SetResult(SelectedLineGroup);
+                            _diagResult.TrySetResult(SelectedLineGroup);
                             break;
                         case SaveStatus.NothingToSave:
-                            _diagResult.SetResult(SelectedLineGroup);
+                            _diagResult.TrySetResult(SelectedLineGroup);
                             break;
                         case SaveStatus.SaveFailure:
                             // On failure the task stays pending, so the modal remains open for the
@@ -84,7 +84,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 }
                 else
                 {
-                    _diagResult.SetResult(SelectedLineGroup);
+                    _diagResult.TrySetResult(SelectedLineGroup);
                 }
 
             }, "Error while finishing picking.");

@@ -18,8 +18,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         #region Private fields
 
         /// <summary>
-        /// Completed exactly once per dialog; a second SetResult throws, so select and back must
-        /// not both fire.
+        /// Completed exactly once per dialog; whichever of select and back comes second is
+        /// ignored.
         /// </summary>
         private readonly TaskCompletionSource<SOLineGroup> _diagResult = new TaskCompletionSource<SOLineGroup>();
         private ObservableCollection<SOLineGroup> _lineGroups;
@@ -94,13 +94,13 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
             // Returns whatever is currently selected; this can still be the empty placeholder
             // group when no row was chosen.
-            _diagResult.SetResult(SelectedLineGroup);
+            _diagResult.TrySetResult(SelectedLineGroup);
         }
 
         protected override Task OnBack()
         {
             // Null tells the caller the dialog was cancelled rather than a row chosen.
-            _diagResult.SetResult(null);
+            _diagResult.TrySetResult(null);
             return Task.CompletedTask;
         }
 

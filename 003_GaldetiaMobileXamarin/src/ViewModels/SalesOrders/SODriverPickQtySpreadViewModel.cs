@@ -17,8 +17,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
     public class SODriverPickQtySpreadViewModel : ViewModelBase
     {
         /// <summary>
-        /// Completed exactly once, by OnSet or OnBack; a second SetResult on a TaskCompletionSource
-        /// throws InvalidOperationException.
+        /// Completed exactly once, by OnSet or OnBack; a second result is ignored.
         /// </summary>
         private TaskCompletionSource<Dictionary<long, decimal>> _diagResult = new TaskCompletionSource<Dictionary<long, decimal>>();
 

@@ -28,7 +28,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         #region View Properties
 
         /// <summary>
-        /// Completed once, by a successful save or by back; completing it twice throws.
+        /// Completed once, by a successful save or by back; a second completion is ignored.
         /// </summary>
         private TaskCompletionSource<bool> _diagResult = new TaskCompletionSource<bool>();
 
@@ -114,7 +114,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         // Cleared before completing the result so the page is reset when the
                         // caller resumes.
                         ClearPage();
-                        _diagResult.SetResult(result);
+                        _diagResult.TrySetResult(result);
                     }
                     else
                     {
@@ -132,7 +132,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         protected override Task OnBack()
         {
-            _diagResult.SetResult(false);
+            _diagResult.TrySetResult(false);
             return Task.CompletedTask;
         }
 

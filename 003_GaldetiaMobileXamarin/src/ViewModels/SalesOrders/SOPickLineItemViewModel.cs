@@ -33,7 +33,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         /// <summary>
         /// Completed at most once, by cancel or by a successful save; callers await it through
-        /// GetValue. A TaskCompletionSource throws if SetResult is called a second time.
+        /// GetValue. A second completion is ignored.
         /// </summary>
         private TaskCompletionSource<bool> _diagResult = new TaskCompletionSource<bool>();
 
@@ -236,7 +236,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 // The page closes only when pick details were saved. Failed validation or a
                 // declined warning leaves it open for correction.
                 if (shouldClose)
-                    _diagResult.SetResult(true);
+                    _diagResult.TrySetResult(true);
             });
         }
 

@@ -21,8 +21,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         private CollectionDTO _collection;
         private CollectionBayDTO _collectionBay;
         /// <summary>
-        /// It completes once per instance. A second SetResult, such as back after a save or a
-        /// double tap on Set, would throw, so each opening needs a fresh view model.
+        /// It completes once per instance. A second result, such as back after a save or a
+        /// double tap on Set, is ignored, so each opening needs a fresh view model.
         /// </summary>
         private TaskCompletionSource<bool> _diagResult = new TaskCompletionSource<bool>();
 
@@ -86,7 +86,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 // retry or go back.
                 if (await _salesOrdersSvc.UpdateCollectionAsync(_collection) != null)
                 {
-                    _diagResult.SetResult(true);
+                    _diagResult.TrySetResult(true);
                 }
 
             }, "Error saving Collection Bay.");
@@ -94,7 +94,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         protected override Task OnBack()
         {
-            _diagResult.SetResult(false);
+            _diagResult.TrySetResult(false);
             return Task.CompletedTask;
         }
 

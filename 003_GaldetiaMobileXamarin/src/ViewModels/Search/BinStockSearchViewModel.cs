@@ -15,8 +15,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
     public class BinStockSearchViewModel : ViewModelScanBase
     {
         /// <summary>
-        /// Completed once with the chosen bin item ID, or null on back; a second SetResult on the
-        /// same source throws, so select and back must not both fire.
+        /// Completed once with the chosen bin item ID, or null on back; whichever of select and
+        /// back comes second is ignored.
         /// </summary>
         private TaskCompletionSource<long?> _taskCs = new TaskCompletionSource<long?>();
 
@@ -53,12 +53,12 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
             if (SelectedItem == null)
                 return;
 
-            _taskCs.SetResult(SelectedItem.BinItemId);
+            _taskCs.TrySetResult(SelectedItem.BinItemId);
         }
 
         protected override Task OnBack()
         {
-            _taskCs.SetResult(null);
+            _taskCs.TrySetResult(null);
             return Task.CompletedTask;
         }
 

@@ -17,7 +17,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
     public class StockSearchViewModel : ViewModelBase
     {
         /// <summary>
-        /// Completed once; select after back, or back after select, throws on the second SetResult.
+        /// Completed once; select after back, or back after select, is ignored.
         /// </summary>
         private TaskCompletionSource<StockItemDTO> _taskCs = new TaskCompletionSource<StockItemDTO>();
 
@@ -170,12 +170,12 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
 
         private void OnSelect()
         {
-            _taskCs.SetResult(SelectedItem);
+            _taskCs.TrySetResult(SelectedItem);
         }
 
         protected override Task OnBack()
         {
-            _taskCs.SetResult(null);
+            _taskCs.TrySetResult(null);
             return Task.CompletedTask;
         }
 

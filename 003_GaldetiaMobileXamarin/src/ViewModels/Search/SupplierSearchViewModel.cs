@@ -71,7 +71,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
             {
                 if (SelectedSupplier != null && PageNavigationMode == PageNavigationMode.Modal)
                 {
-                    _diagResult.SetResult(SelectedSupplier);
+                    _diagResult.TrySetResult(SelectedSupplier);
                 }
                 else if (SelectedSupplier != null)
                 {
