@@ -413,9 +413,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 var scannedItemDetails = await _stockService.CentralizedStockSearchAsync(result);
                 StockItem = await FetchStockItemDetailAsync(scannedItemDetails);
 
-                // GetItem is async void and is not awaited, so RunAsBusyAsync finishes before the
-                // bin and stock fields are filled; GetItem sets IsBusy itself.
-                GetItem(scannedItemDetails);
+                // GetItem is awaited, so RunAsBusyAsync stays busy until the bin and stock fields
+                // are filled and reports what GetItem throws.
+                await GetItem(scannedItemDetails);
             });
         }
 
@@ -495,7 +495,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     await _warehouseService.GetStockBinsForWarehouse(_ItemID, _WarehouseID,
                         AppSettings.DeviceUser.Id, AppSettings.DeviceUser.AllWarehouses);
                 // The popup appears only when the warehouse lists more than one bin. With exactly
-                // one listed bin the result stays 0.
+                // one listed bin that bin is taken.
                 if (binItems.Count() > 1)
                 {
                     var pageData = new BinSelectPageDataDTO();
@@ -519,6 +519,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     { SelectedBinID = result.BinItemID; }
 
                 }
+                else if (binItems.Count() == 1)
+                {
+                    SelectedBinID = binItems.First().BinItemID;
+                }
             }
             else
             {
@@ -532,7 +536,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
  
         }
 
-        private async void GetItem(ScannedItemDetailsDTO scannedItem)
+        private async Task GetItem(ScannedItemDetailsDTO scannedItem)
         {
             IsBusy = true;
             IsEntryFocused = false;
