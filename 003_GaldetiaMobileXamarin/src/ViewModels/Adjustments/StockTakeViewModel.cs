@@ -221,6 +221,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                         {
                             IsBusy = true;
                             await _tranService.DeleteBatchAsync(_batchReference);
+                            _noOfLines = 0;
                             ButtonText = "Finish";
 
                             IsBusy = false;
@@ -245,8 +246,17 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             if (StockItem != null)
             {
                 // Convert.ToDecimal throws on non-numeric text, and an empty string is not
-                // accepted either.
-                var count = Convert.ToDecimal(Count);
+                // accepted either; that is reported before anything is recorded.
+                decimal count;
+                try
+                {
+                    count = Convert.ToDecimal(Count);
+                }
+                catch (FormatException ex)
+                {
+                    await DialogService.ShowDialog(ex.Message, "Error", "OK");
+                    return;
+                }
 
                 if (count < 0)
                 {
@@ -358,7 +368,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             {
                 var response = await _stockService.CentralizedStockSearchAsync(result);
 
-                GetItem(response, result);
+                await GetItem(response, result);
             });
 
         }
@@ -438,7 +448,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         /// asking the user when there are several. It then loads the allocated, picked and bin-name
         /// values and the counts already recorded.
         /// </summary>
-        private async void GetItem(ScannedItemDetailsDTO result, ScanResult sResult)
+        private async Task GetItem(ScannedItemDetailsDTO result, ScanResult sResult)
         {
             IsEntryFocused = false;
             Count = string.Empty;
