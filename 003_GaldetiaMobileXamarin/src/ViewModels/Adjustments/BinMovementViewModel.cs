@@ -183,11 +183,22 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
 
             // Convert.ToDecimal on a string uses the current culture and throws FormatException on
             // text that is not a number; an empty string also throws, while a null string yields
-            // 0. Finish is async void with no catch, so a throw here is not shown in a dialog.
-            decimal stockCount = Convert.ToDecimal(StockCount);
-            decimal stockAllocated = Convert.ToDecimal(AllocatedCount);
+            // 0. Finish is async void, so such a throw is shown in a dialog here.
+            decimal stockCount;
+            decimal stockAllocated;
+            decimal qty;
+            try
+            {
+                stockCount = Convert.ToDecimal(StockCount);
+                stockAllocated = Convert.ToDecimal(AllocatedCount);
 
-            decimal qty = Convert.ToDecimal(Count);
+                qty = Convert.ToDecimal(Count);
+            }
+            catch (FormatException ex)
+            {
+                await DialogService.ShowDialog(ex.Message, "Move Stock", "OK");
+                return;
+            }
 
             //If no quantity has been supplied then do not progress
             if (qty <= 0)
