@@ -298,6 +298,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     {
                         IsBusy = true;
                         await _tranService.DeleteBatchAsync(_batchReference);
+                        _NoOfLines = 0;
                         ButtonText = "Finish";
 
                         _batchReference = System.Guid.NewGuid().ToString();
@@ -325,9 +326,19 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         {
 
             // Convert.ToDecimal gives 0 for a null string and throws FormatException on text that
-            // is not a number; this happens outside the try block.
-            decimal count = Convert.ToDecimal(Count);
-            decimal stock = Convert.ToDecimal(StockLevel);
+            // is not a number; that is reported before anything is booked.
+            decimal count;
+            decimal stock;
+            try
+            {
+                count = Convert.ToDecimal(Count);
+                stock = Convert.ToDecimal(StockLevel);
+            }
+            catch (FormatException Ex)
+            {
+                await DialogService.ShowDialog(Ex.Message, "Error", "OK");
+                return;
+            }
 
             if (count < 0)
             {
@@ -377,7 +388,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             }
             catch (Exception Ex)
             {
-                // On failure IsBusy is not reset here, so the screen stays busy.
+                // On failure IsBusy is reset, so the screen is usable again.
+                IsBusy = false;
                 await DialogService.ShowDialog(Ex.Message, "Error", "OK");
             }
         }
@@ -401,15 +413,15 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 var scannedItemDetails = await _stockService.CentralizedStockSearchAsync(result);
                 StockItem = await FetchStockItemDetailAsync(scannedItemDetails);
 
-                // GetItem is async void and is not awaited, so RunAsBusyAsync finishes before the
-                // bin and stock fields are filled; GetItem sets IsBusy itself.
-                GetItem(scannedItemDetails);
+                // GetItem is awaited, so RunAsBusyAsync stays busy until the bin and stock fields
+                // are filled and reports what GetItem throws.
+                await GetItem(scannedItemDetails);
             });
         }
 
         /// <summary>
-        /// Wraps the bin popup in a Task. The result is set only on success, so if an exception
-        /// occurs the returned task never completes and the caller waits forever.
+        /// Wraps the bin popup in a Task. If an exception occurs the returned task completes
+        /// with null.
         /// </summary>
         private Task<BinItemDTO> ShowBinSearchPopup(BinSelectPageDataDTO pageData)
         {
@@ -430,6 +442,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             }).Invoke();
 
@@ -482,7 +495,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     await _warehouseService.GetStockBinsForWarehouse(_ItemID, _WarehouseID,
                         AppSettings.DeviceUser.Id, AppSettings.DeviceUser.AllWarehouses);
                 // The popup appears only when the warehouse lists more than one bin. With exactly
-                // one listed bin the result stays 0.
+                // one listed bin that bin is taken.
                 if (binItems.Count() > 1)
                 {
                     var pageData = new BinSelectPageDataDTO();
@@ -506,6 +519,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     { SelectedBinID = result.BinItemID; }
 
                 }
+                else if (binItems.Count() == 1)
+                {
+                    SelectedBinID = binItems.First().BinItemID;
+                }
             }
             else
             {
@@ -519,7 +536,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
  
         }
 
-        private async void GetItem(ScannedItemDetailsDTO scannedItem)
+        private async Task GetItem(ScannedItemDetailsDTO scannedItem)
         {
             IsBusy = true;
             IsEntryFocused = false;

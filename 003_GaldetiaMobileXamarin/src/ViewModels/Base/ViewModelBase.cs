@@ -398,7 +398,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
         /// <summary>
         /// The lookups below share one pattern: a fire-and-forget async lambda completes the
         /// returned task when the picker view model yields its value. If anything throws, the error
-        /// is shown but the task is never completed, so an awaiting caller waits forever.
+        /// is shown and the task completes with null, or false for the login.
         /// </summary>
         public Task<StockItemDTO> GetStockItemFromLookup(StockSearchMode searchMode)
         {
@@ -426,6 +426,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -454,6 +455,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -483,6 +485,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
             return diagResult.Task;
@@ -512,6 +515,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -549,6 +553,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             })();
 
@@ -578,6 +583,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 

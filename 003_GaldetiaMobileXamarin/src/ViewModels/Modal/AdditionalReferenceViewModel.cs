@@ -11,8 +11,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
     public class AdditionalReferenceViewModel : ViewModelBase
     {
         /// <summary>
-        /// Completed exactly once; a second Select after a valid one, or Back after Select, throws
-        /// from SetResult.
+        /// Completed exactly once; a second Select after a valid one, or Back after Select, is
+        /// ignored.
         /// </summary>
         private TaskCompletionSource<string> _diagResult = new TaskCompletionSource<string>();
 
@@ -65,13 +65,13 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Modal
             }
             else
             {
-                _diagResult.SetResult(AdditionalReference.Value);
+                _diagResult.TrySetResult(AdditionalReference.Value);
             }
         }
 
         protected override Task OnBack()
         {
-            _diagResult.SetResult(null);
+            _diagResult.TrySetResult(null);
             return Task.CompletedTask;
         }
 

@@ -460,9 +460,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                           // A fresh reference starts a new batch for any later receipts on this
                           // screen.
                           _batchReference = Guid.NewGuid().ToString();
-                          // SetResult throws if the task is already completed, so this completion
-                          // can happen only once per view model.
-                          _diagResult.SetResult(true);
+                          // Only the first completion counts; a later batch confirmed on this
+                          // screen leaves the result as it is.
+                          _diagResult.TrySetResult(true);
                       }, "Error confirming Batch.");
                   }
                   else
@@ -476,8 +476,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                           await RunAsBusyAsync(async () =>
                           {
                               await _tranService.DeleteBatchAsync(_batchReference);
+                              _noOfLines = 0;
                               IssueMode = StockIssueMode.IssueMode;              
-                              // The count is not reset here after deletion.
+                              // The count is reset to zero after deletion.
                               _batchReference = Guid.NewGuid().ToString();
                           }, "Error deleting Batch.");
                       }
@@ -488,8 +489,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
         
         protected override Task OnBack()
         {
-            // Backing out reports false to the caller of GetValue.
-            _diagResult.SetResult(false);
+            // Backing out reports false to the caller of GetValue unless a batch was already
+            // confirmed.
+            _diagResult.TrySetResult(false);
             return Task.CompletedTask;
         }
 

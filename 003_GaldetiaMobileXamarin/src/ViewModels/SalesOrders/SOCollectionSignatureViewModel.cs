@@ -82,7 +82,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         private void ClearPage()
         {
-            this.Collection = null;
+            Collection.Signature = null;
+            this.PrintedName = null;
         }
 
         private void OnSignatureCleared()
@@ -121,7 +122,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         // stays open and the user can save again.
                         if (updatedCollection != null)
                         {
-                            _diagResult.SetResult(true);
+                            _diagResult.TrySetResult(true);
                         }
                     },
                     "Error saving signature."
@@ -145,7 +146,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         }
         protected override Task OnBack()
         {
-            _diagResult.SetResult(false);
+            _diagResult.TrySetResult(false);
             return Task.CompletedTask;
         }
 

@@ -254,6 +254,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -412,9 +413,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                     retVal = SaveStatus.Ok;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 retVal = SaveStatus.Failed;
+                await DialogService.ShowDialog("Error saving pick: " + ex.GetErrorMessage(), Title, "OK");
             }
 
             return retVal;
@@ -673,6 +675,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             })();
 
@@ -707,6 +710,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 {
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(false);
                 }
             })();
 

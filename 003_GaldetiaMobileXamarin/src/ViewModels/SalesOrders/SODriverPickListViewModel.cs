@@ -153,10 +153,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 }
                 catch (System.Exception ex)
                 {
-                    // On failure the returned task is never completed, so the awaiting caller
-                    // stays suspended.
+                    // On failure the returned task completes with null.
                     await DialogService.ShowDialog(ex.Message, Title, "OK");
                     IsBusy = false;
+                    diagResult.TrySetResult(null);
                 }
             }
 
@@ -244,6 +244,12 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         lg.PickConfirmed = confSucceeded;
                     }
 
+                    if (!confSucceeded)
+                    {
+                        await DialogService.ShowDialog("Picks could not be confirmed. Please try again.", Title, "OK");
+                        return;
+                    }
+
                     if (bay != null)
                     {
                         // The bay is written only if every group is confirmed, so a failed batch
@@ -259,7 +265,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         }
                     }
 
-                    // Leaves the page even when the confirmation failed.
+                    // Leaves the page once the confirmation succeeded.
                     await base.OnBack();
                 }
                 else

@@ -33,7 +33,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
 
         /// <summary>
         /// Completed at most once, by cancel or by a successful save; callers await it through
-        /// GetValue. A TaskCompletionSource throws if SetResult is called a second time.
+        /// GetValue. A second completion is ignored.
         /// </summary>
         private TaskCompletionSource<bool> _diagResult = new TaskCompletionSource<bool>();
 
@@ -195,7 +195,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
         }
         private void OnCancel()
         {
-            _diagResult.SetResult(_hasChanged);
+            _diagResult.TrySetResult(_hasChanged);
         }
 
         private bool _hasChanged = false;
@@ -236,7 +236,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 // The page closes only when pick details were saved. Failed validation or a
                 // declined warning leaves it open for correction.
                 if (shouldClose)
-                    _diagResult.SetResult(true);
+                    _diagResult.TrySetResult(true);
             });
         }
 
@@ -300,7 +300,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                         }
                         else
                         {
+                            var transactionCount = SelectedLine.Transactions.Count;
                             await AddTransactionAsync(line, pickedQty - stockPicked, lineValue, availableStockQty);
+                            if (SelectedLine.Transactions.Count == transactionCount)
+                                return result;
                         }
 
                         remainingQty -= lineValue;
@@ -593,8 +596,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
             }
             catch (Exception ex)
             {
-                // Insert failures are shown but not rethrown, so the caller still updates
-                // QuantityPicked.
+                // Insert failures are shown but not rethrown; the caller sees that no transaction
+                // was added and stops the save without updating QuantityPicked.
                 Sounds.Error();
                 await DialogService.ShowDialog("Error saving transaction: " + ex.GetErrorMessage(), "Error", "OK");
             }

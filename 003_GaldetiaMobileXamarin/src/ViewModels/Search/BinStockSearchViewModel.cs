@@ -15,8 +15,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
     public class BinStockSearchViewModel : ViewModelScanBase
     {
         /// <summary>
-        /// Completed once with the chosen bin item ID, or null on back; a second SetResult on the
-        /// same source throws, so select and back must not both fire.
+        /// Completed once with the chosen bin item ID, or null on back; whichever of select and
+        /// back comes second is ignored.
         /// </summary>
         private TaskCompletionSource<long?> _taskCs = new TaskCompletionSource<long?>();
 
@@ -46,16 +46,19 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Search
         public ICommand RowSwipedCommand => new Command(OnRowSwiped);
 
         /// <summary>
-        /// Assumes SelectedItem is set; with no row selected this throws before the result is set.
+        /// Does nothing while no row is selected, so the result stays open until a row is chosen.
         /// </summary>
         private void OnSelect()
         {
-            _taskCs.SetResult(SelectedItem.BinItemId);
+            if (SelectedItem == null)
+                return;
+
+            _taskCs.TrySetResult(SelectedItem.BinItemId);
         }
 
         protected override Task OnBack()
         {
-            _taskCs.SetResult(null);
+            _taskCs.TrySetResult(null);
             return Task.CompletedTask;
         }
 
