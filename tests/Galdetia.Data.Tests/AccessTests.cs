@@ -11,7 +11,7 @@ using Xunit;
 namespace Galdetia.Data.Tests
 {
     /// <summary>
-    /// J1 to J3: the server clock and settings, signing in, the external settings.
+    /// The server clock and settings, signing in, the external settings.
     /// </summary>
     public class AccessTests
     {

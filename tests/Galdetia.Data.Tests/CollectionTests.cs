@@ -11,7 +11,7 @@ using Xunit;
 namespace Galdetia.Data.Tests
 {
     /// <summary>
-    /// J21 and J22: customer collections and pallet contents.
+    /// Customer collections and pallet contents.
     /// </summary>
     public class CollectionTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Galdetia.Data.Tests
 {
     /// <summary>
-    /// J7: receiving a purchase order.
+    /// Receiving a purchase order.
     /// </summary>
     public class PurchaseOrderTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Galdetia.Data.Tests
 {
     /// <summary>
-    /// J4 to J6: the reference lists of movements, customers and suppliers.
+    /// The reference lists of movements, customers and suppliers.
     /// </summary>
     public class ReferenceTests
     {

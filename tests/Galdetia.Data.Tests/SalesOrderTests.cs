@@ -12,7 +12,7 @@ using Xunit;
 namespace Galdetia.Data.Tests
 {
     /// <summary>
-    /// J16 to J20: finding a sales order, picking it, reversing picks, locking it, despatching it.
+    /// Finding a sales order, picking it, reversing picks, locking it, despatching it.
     /// Order 42 (live, customer Acme) has line 4201 of 5 WIDGET allocated in bin A1 (allocation
     /// line 5001, also known as 500 to the scanner) and line 4202 of 2 BOLT in bin A2 (5002).
     /// Order 43 is completed.

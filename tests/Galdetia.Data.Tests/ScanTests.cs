@@ -9,7 +9,7 @@ using Xunit;
 namespace Galdetia.Data.Tests
 {
     /// <summary>
-    /// J8 and J9: resolving a scan to a stock item, and maintaining barcodes.
+    /// Resolving a scan to a stock item, and maintaining barcodes.
     /// </summary>
     public class ScanTests
     {

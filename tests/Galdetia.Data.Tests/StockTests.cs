@@ -10,7 +10,7 @@ using Xunit;
 namespace Galdetia.Data.Tests
 {
     /// <summary>
-    /// J10 to J14: stock enquiry, warehouses, bins and their stock, bin maintenance, stock take.
+    /// Stock enquiry, warehouses, bins and their stock, bin maintenance, stock take.
     /// </summary>
     public class StockTests
     {

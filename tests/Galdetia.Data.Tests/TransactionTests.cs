@@ -10,7 +10,7 @@ using Xunit;
 namespace Galdetia.Data.Tests
 {
     /// <summary>
-    /// J15: batches of handheld transactions.
+    /// Batches of handheld transactions.
     /// </summary>
     public class TransactionTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace Galdetia.Mobile.Tests
 {
     /// <summary>
-    /// J23 to J25: a collection into a collection bay, handed over with a signature, cancelled.
+    /// A collection into a collection bay, handed over with a signature, cancelled.
     /// </summary>
     public class CollectionJobTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Galdetia.Mobile.Tests
 {
     /// <summary>
-    /// J21 driver despatch and J22 re-assigning an order to another driver. Orders picked by ann
+    /// Driver despatch and re-assigning an order to another driver. Orders picked by ann
     /// in warehouse Main, as the picking job leaves them: driver 3 Dave has order 43 (BETA, 3
     /// WIDGET) and 42 (ACME, 5 WIDGET and 2 BOLT), driver 4 Eve has 44 (ACME, 4 BOLT), driver 5
     /// Fred has 45 (BETA, 5 of 6 allocated WIDGET picked, 2 BOLT). Bay 7 is a collection bay;

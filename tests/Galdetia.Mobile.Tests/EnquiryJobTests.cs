@@ -4,7 +4,7 @@ using Xunit;
 namespace Galdetia.Mobile.Tests
 {
     /// <summary>
-    /// J11 to J15: the item, bin level, allocation and on-order enquiries, barcode capture, and the
+    /// The item, bin level, allocation and on-order enquiries, barcode capture, and the
     /// stock and bin-stock look-ups they open (seed: EnquirySeed).
     /// </summary>
     public class EnquiryJobTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace Galdetia.Mobile.Tests
 {
     /// <summary>
-    /// J16: receiving a purchase-order delivery (PO Goods In); J17: booking in goods from a
+    /// Receiving a purchase-order delivery (PO Goods In); booking in goods from a
     /// supplier (Purchase Order).
     /// </summary>
     public class PurchaseOrderJobTests

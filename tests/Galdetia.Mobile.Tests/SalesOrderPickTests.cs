@@ -8,8 +8,8 @@ using Xunit;
 namespace Galdetia.Mobile.Tests
 {
     /// <summary>
-    /// J18 pick a single sales order, J19 assign orders to a driver and pick them (group and list
-    /// mode), J20 reverse a pick. World: items 100 WIDGET (bin 1000 A1, 20 in stock, barcode
+    /// Picking a single sales order, assigning orders to a driver and picking them (group and list
+    /// mode), reversing a pick. World: items 100 WIDGET (bin 1000 A1, 20 in stock, barcode
     /// 5012345678900) and 101 BOLT (bin 1002 A2, 10 in stock, barcode 5000000001012 a pack of 2);
     /// order 50 for ACME01 allocates 4 WIDGET (line 501) and 4 BOLT (line 502), order 53 for BETA01
     /// 3 WIDGET (line 531); driver 7 Dave; collection bay 5 BAY5.

@@ -9,7 +9,7 @@ using Xunit;
 namespace Galdetia.Mobile.Tests
 {
     /// <summary>
-    /// An expired session (a 401) and the sounds page (J3).
+    /// An expired session (a 401) and the sounds page.
     /// </summary>
     public class SessionTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace Galdetia.Mobile.Tests
 {
     /// <summary>
-    /// J1: setting the device up for the server and its user.
+    /// Setting the device up for the server and its user.
     /// </summary>
     public class SettingsTests
     {

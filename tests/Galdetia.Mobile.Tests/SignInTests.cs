@@ -5,7 +5,7 @@ using Xunit;
 namespace Galdetia.Mobile.Tests
 {
     /// <summary>
-    /// J2: signing in with user name and PIN.
+    /// Signing in with user name and PIN.
     /// </summary>
     public class SignInTests
     {
