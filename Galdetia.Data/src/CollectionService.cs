@@ -296,7 +296,7 @@ namespace Galdetia.Data.Services
             var now = DateTime.Now;
             var collect = new BSMSOCollection
             {
-                BSMSOCollectionStatusID = 1,
+                BSMSOCollectionStatusID = (long)CollectionStatus.PendingCollection,
                 CreatedDate = now,
                 LastUpdated = now,
                 SalesOrderID = Convert.ToInt64(collection.SalesOrderId),

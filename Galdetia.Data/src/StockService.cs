@@ -576,9 +576,9 @@ public partial class StockService : BaseService
 
         public Task<decimal?> GetPickedForStockTake(long binItemID, DateTime? stockTakeDate)
         {
-            return DataContext.BSMTransaction.Where(tr => tr.BinItemID == (long?)binItemID &&
+            return DataContext.BSMTransaction.Where(tr => tr.BinItemID == binItemID &&
                                 tr.Deleted == false &&
-                                tr.TransactionTypeID == (long?)10 &&
+                                tr.TransactionTypeID == (long)TransactionType.SalesOrderPick &&
                                 tr.TransactionDate > stockTakeDate).Select(x => x.Quantity).SumAsync();
                                 
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Galdetia.Common.Constants;
 
 namespace Galdetia.Common.DTO
 {
@@ -20,7 +21,7 @@ namespace Galdetia.Common.DTO
                 }
                 // Reuses the batch reference of the first type-11 transaction; this throws if
                 // Transactions is null.
-                var rplT11 = Transactions.Where(t => t.TransactionTypeID == 11).ToList();
+                var rplT11 = Transactions.Where(t => t.TransactionTypeID == (long)TransactionType.SalesOrderDespatch).ToList();
                 if (rplT11.Any())
                 {
                     _batchReference = rplT11.First().BatchReference;

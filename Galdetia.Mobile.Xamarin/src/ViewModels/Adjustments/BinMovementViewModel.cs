@@ -5,6 +5,7 @@ using Galdetia.Mobile.Xamarin.ViewModels.Base;
 
 using System.Threading.Tasks;
 using Galdetia.Common;
+using Galdetia.Common.Constants;
 using System.Collections.Generic;
 using Galdetia.Common.DTO;
 using System.Linq;
@@ -460,7 +461,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 var tran = new TransactionDTO
                 {
                     UserID = AppSettings.DeviceUser.Id,
-                    TransactionTypeID = 6,
+                    TransactionTypeID = (long)TransactionType.StockIn,
                     TranDescription = quantity > 0 ? "Stock In" : "Stock Out",
                     StockItemID = _itemId,
                     WarehouseID = Warehouse.WarehouseID,

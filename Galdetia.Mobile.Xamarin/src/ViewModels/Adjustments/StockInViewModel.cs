@@ -318,7 +318,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             Bin = String.Empty;
             // Shows the pending line count, e.g. "Finish  (3)". This text matches none of the
             // checks in OnButtonFinished, so only the batch prompt runs.
-            ButtonText = ButtonText = "Finish  (" + _NoOfLines.ToString() + ")";
+            ButtonText = "Finish  (" + _NoOfLines.ToString() + ")";
 
         }
 
@@ -358,7 +358,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
 
                 TransactionDTO tran = new TransactionDTO();
                 tran.UserID = AppSettings.DeviceUser.Id;
-                tran.TransactionTypeID = 6; // Stock IN
+                tran.TransactionTypeID = (long)TransactionType.StockIn;
                 tran.TranDescription = "Stock In";
                 tran.StockItemID = _itemID;
                 tran.WarehouseID = _WarehouseID;

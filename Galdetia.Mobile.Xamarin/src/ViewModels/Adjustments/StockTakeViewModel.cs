@@ -286,8 +286,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                             var stockTran = new TransactionDTO();
                             //Add in new value
                             stockTran.UserID = AppSettings.DeviceUser.Id;
-                            // Stock-count transaction type used by this screen.
-                            stockTran.TransactionTypeID = 3;
+                            stockTran.TransactionTypeID = (long)TransactionType.StockCount;
                             stockTran.TranDescription = "Stock Count";
                             stockTran.StockItemID = StockItem.ItemId;
                             stockTran.WarehouseID = StockItem.WarehouseId;

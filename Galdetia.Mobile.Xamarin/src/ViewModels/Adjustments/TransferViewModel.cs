@@ -286,7 +286,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             StockLevel = string.Empty;
             Bin = string.Empty;
             // The button label shows the running line count, e.g. "Finish  (3)".
-            ButtonText = ButtonText = "Finish  (" + _NoOfLines.ToString() + ")";
+            ButtonText = "Finish  (" + _NoOfLines.ToString() + ")";
         }
 
         // On pressing ENTER after entering the quantity, Log/Save entered txn in Ts and proceed to the next level
@@ -315,7 +315,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 // Proceed to update the Ts
                 var txn = new TransactionDTO();
                 txn.UserID = AppSettings.DeviceUser.Id;
-                txn.TransactionTypeID = 6;
+                txn.TransactionTypeID = (long)TransactionType.StockIn;
                 txn.TranDescription = "Transfer";
                 txn.StockItemID = (long)_itemID;
                 txn.WarehouseID = _WarehouseID;

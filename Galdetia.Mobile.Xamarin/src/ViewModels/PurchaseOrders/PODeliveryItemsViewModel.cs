@@ -228,7 +228,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                     var tran = new TransactionDTO()
                     {
                         UserID = AppSettings.DeviceUser.Id,
-                        TransactionTypeID = 4,
+                        TransactionTypeID = (long)TransactionType.POReceipt,
                         TranDescription = "PO Receipt",
                         StockItemID = SelectedLine.ItemID,
                         WarehouseID = SelectedLine.WarehouseID,
@@ -294,7 +294,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                         var tran = new TransactionDTO()
                         {
                             UserID = AppSettings.DeviceUser.Id,
-                            TransactionTypeID = 4,
+                            TransactionTypeID = (long)TransactionType.POReceipt,
                             TranDescription = "PO Receipt",
                             StockItemID = SelectedLine.ItemID,
                             WarehouseID = SelectedLine.WarehouseID,

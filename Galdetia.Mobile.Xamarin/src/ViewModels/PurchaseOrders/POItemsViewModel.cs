@@ -310,7 +310,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
                     var tran = new TransactionDTO
                     {
                         UserID = AppSettings.DeviceUser.Id,
-                        TransactionTypeID = 7,
+                        TransactionTypeID = (long)TransactionType.PurchaseOrder,
                         TranDescription = "Purchase Order",
                         StockItemID = ScannedItem.ItemID,
                         WarehouseID = _warehouseId,

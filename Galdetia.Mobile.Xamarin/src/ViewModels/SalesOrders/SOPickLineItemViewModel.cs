@@ -584,8 +584,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 transaction.Reference = line.DocumentNumber;
                 transaction.TranDescription = nameof(TransactionType.OrderPick).ToSpaceDelimitedPascal();
                 transaction.SOPAllocationLineID = line.SOPAllocationLineID;
-                // This type ID is paired with the OrderPick description.
-                transaction.TransactionTypeID = 10;
+                transaction.TransactionTypeID = (long)TransactionType.OrderPick;
                 transaction.SupplierID = 0;
                 transaction.CustomerID = line.CustomerId;
 
