@@ -21,10 +21,10 @@ namespace Galdetia.Common.DTO
                 }
                 // Reuses the batch reference of the first type-11 transaction; this throws if
                 // Transactions is null.
-                var rplT11 = Transactions.Where(t => t.TransactionTypeID == (long)TransactionType.SalesOrderDespatch).ToList();
-                if (rplT11.Any())
+                var despatchTransactions = Transactions.Where(t => t.TransactionTypeID == (long)TransactionType.SalesOrderDespatch).ToList();
+                if (despatchTransactions.Any())
                 {
-                    _batchReference = rplT11.First().BatchReference;
+                    _batchReference = despatchTransactions.First().BatchReference;
                 }
                 else
                 {

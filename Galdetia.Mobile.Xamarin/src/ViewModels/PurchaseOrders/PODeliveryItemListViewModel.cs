@@ -121,9 +121,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.PurchaseOrders
             {
                 // Only lines with a non-zero receipt are returned. If none have one, Lines keeps
                 // its earlier value.
-                var badItemcode = _lineItems.Where(x => x.ThisReceipt != 0).ToList();
+                var receivedLines = _lineItems.Where(x => x.ThisReceipt != 0).ToList();
 
-                if (badItemcode.Count > 0)
+                if (receivedLines.Count > 0)
                 {
                     _returnData.Lines = _lineItems.Where(x => x.ThisReceipt != 0).ToList();
 
