@@ -44,10 +44,7 @@ namespace DeviceHost
             {
                 SetConfig(config);
             }
-            if (intent.HasExtra(DataWedgeConstants.ENABLE_DATAWEDGE))
-            {
-                _enabled = intent.GetBooleanExtra(DataWedgeConstants.ENABLE_DATAWEDGE, _enabled);
-            }
+            _enabled = intent.GetBooleanExtra(DataWedgeConstants.ENABLE_DATAWEDGE, _enabled);
             switch (intent.GetStringExtra(DataWedgeConstants.SCANNER_INPUT_PLUGIN))
             {
                 case DataWedgeConstants.SCANNER_SUSPEND_PLUGIN:

@@ -57,11 +57,6 @@ namespace Android.Content
             return this;
         }
 
-        public virtual bool HasExtra(string name)
-        {
-            return _extras.ContainsKey(name);
-        }
-
         public virtual bool GetBooleanExtra(string name, bool defaultValue)
         {
             return _extras.GetBoolean(name, defaultValue);

@@ -53,11 +53,6 @@ namespace Android.OS
             return Get(key) as string;
         }
 
-        public bool ContainsKey(string key)
-        {
-            return _values.ContainsKey(key);
-        }
-
         public bool GetBoolean(string key, bool defaultValue)
         {
             return Get(key) is bool value ? value : defaultValue;
