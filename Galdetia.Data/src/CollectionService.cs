@@ -68,12 +68,11 @@ namespace Galdetia.Data.Services
             {
                 // Document numbers may be stored zero-padded to ten characters, so 4521 is also
                 // tried as "0000004521".
-                var paddedId = collectionId.ToString().PadLeft(10, '0');
                 // Only the collection ID match is restricted by status; sales order ID and
                 // document number matches ignore it.
                 return await DataContext.BSMSOCollectionVw
                     .Where(c => (c.ID == collectionId && c.BSMSOCollectionStatusID == (long)collectionStatus)
-                        || c.SalesOrderID == collectionId || c.DocumentNo == collectionId.ToString() || c.DocumentNo == paddedId)
+                        || c.SalesOrderID == collectionId || c.DocumentNo == idText || c.DocumentNo == paddedDocumentNo)
                     .ProjectTo<CollectionDTO>(Mapper.ConfigurationProvider)
                     .FirstOrDefaultAsync();
             }
