@@ -229,18 +229,19 @@ namespace Galdetia.Data.Services
         }
 
         /// <summary>
-        /// Matches by order ID, or by any document number that contains the ID's digits. Because
-        /// this is a substring match, more than one order can qualify, and the first one returned
-        /// by the database is used.
+        /// Matches by order ID, or by a document number equal to the ID, plain or zero-padded to
+        /// ten characters; the first hit wins.
         /// </summary>
         public async Task<SalesOrderDTO> GetSalesOrderByIdAsync(long sopOrderReturnId)
         {
+            var idText = sopOrderReturnId.ToString();
+            var paddedDocumentNo = idText.PadLeft(10, '0');
             SalesOrderDTO result = await DataContext.BSMSalesOrdersLiveVw.Join(
                 DataContext.SLCustomerAccount,
                 so => so.CustomerID,
                 ca => ca.SLCustomerAccountID,
                 (so, ca) => new { so, ca })
-                .Where(x => x.so.SOPOrderReturnID == sopOrderReturnId || x.so.DocumentNo.Contains(sopOrderReturnId.ToString()))
+                .Where(x => x.so.SOPOrderReturnID == sopOrderReturnId || x.so.DocumentNo == idText || x.so.DocumentNo == paddedDocumentNo)
                 .Select(x => new SalesOrderDTO
                 {
                     SOPOrderReturnId = x.so.SOPOrderReturnID,
@@ -748,8 +749,7 @@ namespace Galdetia.Data.Services
         }
 
         /// <summary>
-        /// If any of the orders already has a driver row, only those existing rows are reassigned
-        /// and no rows are added for the rest. New rows are created only when none exist.
+        /// Orders that already have a driver row are reassigned; the rest get a new row.
         /// </summary>
         public async Task<int> UpsertDriverOrdersAsync(DriverOrdersParamsDTO param)
         {
@@ -761,16 +761,13 @@ namespace Galdetia.Data.Services
             {
                 orders.ForEach(o => o.DriverID = param.Driver.ID);
             }
-            else
+            IEnumerable<BSMDriverOrder> dos = param.SOPOrderReturnIds.Where(id => !orders.Any(o => o.SOPOrderReturnID == id)).Select(id => new BSMDriverOrder()
             {
-                IEnumerable<BSMDriverOrder> dos = param.SOPOrderReturnIds.Select(id => new BSMDriverOrder()
-                {
-                    SOPOrderReturnID = id,
-                    DriverID = param.Driver.ID
-                }
-                );
-                DataContext.BSMDriverOrder.AddRange(dos);
+                SOPOrderReturnID = id,
+                DriverID = param.Driver.ID
             }
+            );
+            DataContext.BSMDriverOrder.AddRange(dos);
 
             return await DataContext.SaveChangesAsync();
         }
@@ -956,10 +953,12 @@ namespace Galdetia.Data.Services
 
         public async Task<DespatchDetailsDTO> GetSalesDespatchDetailsById(long sopOrderReturnID)
         {
-            // The substring match on the document number can hit other orders, and the first row
-            // returned wins.
+            // A document number equal to the ID, plain or zero-padded to ten characters, also
+            // matches, and the first row returned wins.
+            var idText = sopOrderReturnID.ToString();
+            var paddedDocumentNo = idText.PadLeft(10, '0');
             return await DataContext.BSMOrderLineDespatchVw
-                                    .Where(x => x.SOPOrderReturnID == sopOrderReturnID || x.DocumentNo.Contains(sopOrderReturnID.ToString()))
+                                    .Where(x => x.SOPOrderReturnID == sopOrderReturnID || x.DocumentNo == idText || x.DocumentNo == paddedDocumentNo)
                                     .Select(x => new DespatchDetailsDTO
                                     {
                                         DocumentNo = x.DocumentNo,
@@ -986,13 +985,16 @@ namespace Galdetia.Data.Services
         public async Task<DespatchReceiptDTO> GetDespatchReceiptAsync(long receiptId)
         {
             // Filters after the projection. The ID is matched against the receipt ID, the order
-            // ID, or a document-number substring, and the last row of an unordered result is
-            // returned.
+            // ID, or a document number equal to it, plain or zero-padded to ten characters; the
+            // receipt with that ID is ordered last, so it is the one returned.
+            var idText = receiptId.ToString();
+            var paddedDocumentNo = idText.PadLeft(10, '0');
             List<DespatchReceiptDTO> receipt = await DataContext.SOPDespatchReceipt
                                    .ProjectTo<DespatchReceiptDTO>(Mapper.ConfigurationProvider)
                                    .Where(x => x.SOPDespatchReceiptID == receiptId ||
                                                x.SOPOrderID == receiptId ||
-                                               x.DocumentNo.Contains(receiptId.ToString()))
+                                               x.DocumentNo == idText || x.DocumentNo == paddedDocumentNo)
+                                   .OrderBy(x => x.SOPDespatchReceiptID == receiptId)
                                    .ToListAsync();
 
             // ToListAsync never returns null, so an empty result gives null through LastOrDefault.

@@ -211,17 +211,19 @@ public partial class StockService : BaseService
 
             if (settings.ExternalBarcode)
             {
+                // As below, only an all-digit barcode is also compared with the numeric ItemID.
+                var itemIdFilter = barcodeText.All(char.IsDigit) ? " OR BSMStockListVw.ItemID = {0} " : " ";
                 if (settings.BarcodeMappingType == 1)
                 {
                     sqlText.Append("LEFT OUTER JOIN " + settings.BarcodeTableName + " ON BSMStockListVw.ItemID = "
                                 + settings.BarcodeTableName + "." + settings.BarcodeMappingColumnName
-                                + " WHERE " + settings.BarcodeTableName + "." + settings.BarcodeColumnName + " = {0} OR BSMStockListVw.ItemID = {0} ");
+                                + " WHERE " + settings.BarcodeTableName + "." + settings.BarcodeColumnName + " = {0}" + itemIdFilter);
                 }
                 if (settings.BarcodeMappingType == 2)
                 {
                     sqlText.Append("LEFT OUTER JOIN " + settings.BarcodeTableName + " ON BSMStockListVw.Code = "
                                 + settings.BarcodeTableName + "." + settings.BarcodeMappingColumnName
-                                + " WHERE " + settings.BarcodeTableName + "." + settings.BarcodeColumnName + " = {0} OR BSMStockListVw.ItemID = {0} ");
+                                + " WHERE " + settings.BarcodeTableName + "." + settings.BarcodeColumnName + " = {0}" + itemIdFilter);
                 }
             }
             else
@@ -543,7 +545,8 @@ public partial class StockService : BaseService
             var commonFilter = sqlText + barcodeFilter;
             stockTakeList = DataContext.StockTakeDTO.FromSqlRaw(commonFilter, barcode).ToList();
 
-            if(stockTakeList.Count == 0)
+            // The fallback compares the barcode with numeric IDs, so only an all-digit one is tried.
+            if(stockTakeList.Count == 0 && barcode.All(char.IsDigit))
             {
                 var barcodeWithoutZeros = barcode;
                 commonFilter = sqlText + " WHERE (Stocktake.StocktakeStatusID = 3) AND (BinItem.ItemID = (SELECT ItemID FROM BinItem WHERE BinItemID = {0}) OR BinItem.ItemID = {0})";

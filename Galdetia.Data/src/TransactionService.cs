@@ -46,16 +46,16 @@ namespace Galdetia.Data.Services {
             DataContext.BSMTransaction.Where(t => !t.Deleted && !t.HasError && !t.Archived && t.SalesOrderID == salesOrdersId).ProjectTo<TransactionDTO>(Mapper.ConfigurationProvider).ToListAsync();
 
         /// <summary>
-        /// Only open transactions are matched: not confirmed, deleted, posted, errored or archived.
-        /// A confirmed or missing row yields null, which callers treat as 0.
+        /// Only open transactions are matched: not deleted, posted, errored or archived, as in the
+        /// lookup below, so a confirmed row keeps its quantity. A missing row yields null, which
+        /// callers treat as 0.
         /// </summary>
         private Task<decimal?> GetTransactionQuantityByTIDAsync(long tId) =>
-            DataContext.BSMTransaction.Where(t => !t.Confirmed && !t.Deleted && !t.Posted && !t.HasError && !t.Archived && t.ID == tId).Select(t => t.Quantity).FirstOrDefaultAsync();
+            DataContext.BSMTransaction.Where(t => !t.Deleted && !t.Posted && !t.HasError && !t.Archived && t.ID == tId).Select(t => t.Quantity).FirstOrDefaultAsync();
 
         /// <summary>
         /// Returns the first matching open transaction for an allocation line and batch, or null
-        /// when none exists. A confirmed transaction can still match here even though the quantity
-        /// lookup above skips it.
+        /// when none exists. A confirmed transaction can match.
         /// </summary>
         private async Task<long?> GetTIDBySOPAllocationIdAndBatchRefAsync(long sopAllocationLineID, string batchReference) {
             var result = await DataContext.BSMTransaction.FirstOrDefaultAsync(t => !t.Deleted && !t.Posted && !t.HasError && !t.Archived && t.SOPAllocationLineID == sopAllocationLineID && t.BatchReference == batchReference);

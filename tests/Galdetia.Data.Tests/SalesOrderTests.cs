@@ -57,6 +57,8 @@ namespace Galdetia.Data.Tests
             Assert.Null(completed.SalesOrder);
             Assert.Equal("Completed", completed.SalesOrderStatus);
             Assert.Equal(42, (await orders.GetSalesOrderFromBarcodeAsync("0000000042")).SalesOrder.SOPOrderReturnId);
+            // An ID whose digits only appear inside an order's number finds no order.
+            Assert.Null(await orders.GetSalesOrderByIdAsync(4));
             Assert.Null(await orders.GetSalesOrderFromBarcodeAsync("99"));
             Assert.Equal(("42", "Acme Ltd", 2, 2, false), (order.DocumentNumber, order.CustomerName, order.TotalLines, order.NoOfLines, order.IsFullyDespatched));
             Assert.True(await orders.DoesSalesOrderHaveStockItemPrefix(42, "WID"));
@@ -164,10 +166,13 @@ namespace Galdetia.Data.Tests
             Assert.Equal("42", byPool.DocumentNumber);
             Assert.Equal("Acme Ltd", (await orders.GetSOReadyForDespatchByDoc("0042")).CustomerAccountName);
             Assert.NotNull(await orders.UpsertDriverDespatch(new DriverDespatchDTO { DriverID = 5, Dockets = new List<DriverDespatchItemDTO> { new DriverDespatchItemDTO { SOPOrderReturnID = 42 } } }));
-            Assert.Equal(1, await orders.UpsertDriverOrdersAsync(new DriverOrdersParamsDTO { SOPOrderReturnIds = new List<long> { 42 }, Driver = new DriverDTO { ID = 3 } }));
-            Assert.Equal(3, db.Context.BSMDriverOrder.Single().DriverID);
+            // 42 has a driver row and is reassigned; 43 has none and gets one.
+            Assert.Equal(2, await orders.UpsertDriverOrdersAsync(new DriverOrdersParamsDTO { SOPOrderReturnIds = new List<long> { 42, 43 }, Driver = new DriverDTO { ID = 3 } }));
+            Assert.Equal(new[] { (42L, 3L), (43L, 3L) }, db.Context.BSMDriverOrder.AsEnumerable().OrderBy(o => o.SOPOrderReturnID).Select(o => (o.SOPOrderReturnID, o.DriverID)));
             Assert.Equal(2, (await orders.GetSalesDespatchDetailsById(42)).NoOfLines);
+            Assert.Null(await orders.GetSalesDespatchDetailsById(4));
             Assert.Equal("0000000090", (await orders.GetDespatchReceiptAsync(90)).DocumentNo);
+            Assert.Null(await orders.GetDespatchReceiptAsync(9));
             Assert.NotNull(await new TransactionService(db.Services).GenerateCourierFile(new TransactionDTO { BatchReference = "DSP", NumberOfParcels = 2, Courier = (short)Courier.TNT, ServiceCode = "X" }));
             Assert.Equal((2, true, "X"), (db.Context.BSMTransaction.Single().NumberOfParcels, db.Context.BSMTransaction.Single().GenerateTNTFile, db.Context.BSMTransaction.Single().DespatchCourierCode));
         }
@@ -176,7 +181,7 @@ namespace Galdetia.Data.Tests
         public async Task DespatchIsConfirmedWithTraceablesAfterAStickerRescan()
         {
             using var db = SeedOrders();
-            db.Seed(new BSMTransaction { ID = 7, BatchReference = "DSP", SOPAllocationLineID = 5002, Quantity = 3 },
+            db.Seed(new BSMTransaction { ID = 7, BatchReference = "DSP", SOPAllocationLineID = 5002, Quantity = 3, Confirmed = true },
                 new BSMTransactionSplitSticker { BSMTransactionID = 7, BSMSplitStockStickerID = 5, BatchReference = "DSP", Quantity = 3, SOPOrderReturnLineID = 4202, SOPOrderAllocationLineID = 5002 });
             var despatch = new DespatchTraceablesDTO
             {
