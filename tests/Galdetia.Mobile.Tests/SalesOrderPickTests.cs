@@ -112,6 +112,22 @@ namespace Galdetia.Mobile.Tests
         }
 
         [Fact]
+        public void RemainingAndPickedModesListOnlyTheirLines()
+        {
+            using var server = Seed();
+            server.Execute($"UPDATE BSMSOPAllocationVw SET QuantityPicked = 4 WHERE SOPAllocationLineID = 5002");
+            using var device = TestDevice.SignedIn(server);
+
+            string screen = device.Do("tap Orders", "tap Pick Order", "type 1 50", "tap Pick");
+            Assert.Contains("Widget | 4 | 0", screen);
+            Assert.DoesNotContain("Bolt", screen);
+            Assert.Contains("Bolt | 4 | 4", device.Do("tap Remaining"));
+            screen = device.Do("tap Allocated");
+            Assert.Contains("Bolt | 4 | 4", screen);
+            Assert.DoesNotContain("Widget", screen);
+        }
+
+        [Fact]
         public void OrdersThatCannotBePickedAreRefusedWithTheirReason()
         {
             using var server = Seed(settings => settings.PartShip = true);
@@ -204,7 +220,8 @@ namespace Galdetia.Mobile.Tests
             Assert.Contains("Widget | 4 | 2", device.Do("type 9 2"));
             Assert.DoesNotContain("WIDGET", device.Do("scan " + Widget, "scan " + Widget));
             OpenLine(device, 1);
-            Assert.Contains("Bolt | 4 | 4", device.Do("type 9 4"));
+            // A line picked in full leaves the remaining lines.
+            Assert.DoesNotContain("Bolt", device.Do("type 9 4"));
             Assert.Contains("alert: Order Pick: Confirm picked quantities?", device.Do("tap Finish"));
 
             Assert.Equal(new[] { (5001L, 4m), (5002L, 4m) }, Transactions(server).Select(t => (t.SOPAllocationLineID.Value, t.Quantity.Value)));

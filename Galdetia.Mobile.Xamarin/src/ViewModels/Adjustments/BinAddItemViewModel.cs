@@ -154,18 +154,18 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 // so it is updated instead of inserted again.
                 if (_selectedItem.TransactionID.HasValue)
                 {
-                    // Both save paths are async void and are not awaited, so the busy state ends
-                    // before the save finishes and their exceptions never reach RunAsBusyAsync.
-                    EditTransaction();
+                    // Both save paths are awaited, so the screen stays busy until the save finishes
+                    // and a second tap on Add is dropped.
+                    await EditTransaction();
                 }
                 else
                 {
-                    Save_Batch();
+                    await Save_Batch();
                 }
             });
         }
 
-        public async void EditTransaction()
+        public async Task EditTransaction()
         {
             try
             {
@@ -187,7 +187,7 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
 
         }
 
-        public async void Save_Batch()
+        public async Task Save_Batch()
         {
             try
             {
@@ -255,8 +255,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                 // Runs even when the insert returns null, so a failed save also clears the form.
                 ClearFields();
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                await DialogService.ShowDialog($"Error in BinAddItemViewModel, Message: {e.GetErrorMessage()}", "Error", "OK");
             }
 
         }

@@ -240,8 +240,12 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     }
                     // The destination receives its stock-in before the source is adjusted; only
                     // the source call can carry the delete flag, so a full move that deletes the
-                    // old bin does so after the new bin already holds the quantity.
-                    await StockAdjust(_binItemIdTo, null, qty, false);
+                    // old bin does so after the new bin already holds the quantity. If the
+                    // destination is not posted, the source is left and the fields are kept.
+                    if (!await StockAdjust(_binItemIdTo, null, qty, false))
+                    {
+                        return;
+                    }
 
                     await StockAdjust(_binItemId, null, qty, _deleteFromBin);
                 }
@@ -301,11 +305,13 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
             if (addBin.IsAdded)
             {
                 // The stock-out against the source bin comes first, then the stock-in is linked to
-                // the transaction returned by the add page rather than to a bin item. Count is
-                // converted again here, so it must still hold the value checked in Finish.
-                await StockAdjust(_binItemId, null, Convert.ToDecimal(Count), false);
-
-                await StockAdjust(null, addBin.TransactionID, Convert.ToDecimal(Count), false);
+                // the transaction returned by the add page rather than to a bin item; it is posted
+                // only when the stock-out was. Count is converted again here, so it must still
+                // hold the value checked in Finish.
+                if (await StockAdjust(_binItemId, null, Convert.ToDecimal(Count), false))
+                {
+                    await StockAdjust(null, addBin.TransactionID, Convert.ToDecimal(Count), false);
+                }
             }
 
             // Fields are cleared even when the add page reports that nothing was added.
@@ -450,58 +456,62 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         }
 
         /// <summary>
-        /// Perform the stock adjust
+        /// Perform the stock adjust; true when the transaction was posted
         /// </summary>
-        private Task StockAdjust(long? binItemId, long? transactionId, decimal quantity, bool deleteBin) => RunAsBusyAsync(async () =>
+        private async Task<bool> StockAdjust(long? binItemId, long? transactionId, decimal quantity, bool deleteBin)
         {
-            try
+            var posted = false;
+            await RunAsBusyAsync(async () =>
             {
-                // Positive quantities are labelled Stock In, but both calls from this screen pass
-                // a positive quantity, so the source adjustment is labelled Stock In as well.
-                var tran = new TransactionDTO
+                try
                 {
-                    UserID = AppSettings.DeviceUser.Id,
-                    TransactionTypeID = (long)TransactionType.StockIn,
-                    TranDescription = quantity > 0 ? "Stock In" : "Stock Out",
-                    StockItemID = _itemId,
-                    WarehouseID = Warehouse.WarehouseID,
-                    WarehouseItemID = await _warehouseService
-                        .GetWareHouseItemIDFromItemID(_itemId, Warehouse.WarehouseID, AppSettings.DeviceUser.AllWarehouses, AppSettings.DeviceUser.Id),
-                    NewBin = ToBinName,
-                    LotNumber = "",
-                    Quantity = quantity,
-                    BatchReference = _batchReference,
-                    TransactionDate = await ServerSettingsSvc.GetServerDateTimeAsync(),
-                    Confirmed = true,
-                    DeleteBin = deleteBin
-                };
+                    // Positive quantities are labelled Stock In, but both calls from this screen pass
+                    // a positive quantity, so the source adjustment is labelled Stock In as well.
+                    var tran = new TransactionDTO
+                    {
+                        UserID = AppSettings.DeviceUser.Id,
+                        TransactionTypeID = (long)TransactionType.StockIn,
+                        TranDescription = quantity > 0 ? "Stock In" : "Stock Out",
+                        StockItemID = _itemId,
+                        WarehouseID = Warehouse.WarehouseID,
+                        WarehouseItemID = await _warehouseService
+                            .GetWareHouseItemIDFromItemID(_itemId, Warehouse.WarehouseID, AppSettings.DeviceUser.AllWarehouses, AppSettings.DeviceUser.Id),
+                        NewBin = ToBinName,
+                        LotNumber = "",
+                        Quantity = quantity,
+                        BatchReference = _batchReference,
+                        TransactionDate = await ServerSettingsSvc.GetServerDateTimeAsync(),
+                        Confirmed = true,
+                        DeleteBin = deleteBin
+                    };
 
-                // A bin item id ties the transaction to an existing bin; otherwise it is linked to
-                // the transaction created by the add-bin page.
-                if (binItemId.IsNullOrEmpty() == false)
-                {
-                    tran.BinItemID = binItemId;
-                }
-                else
-                {
-                    tran.LinkedTransactionID = transactionId;
-                }
+                    // A bin item id ties the transaction to an existing bin; otherwise it is linked to
+                    // the transaction created by the add-bin page.
+                    if (binItemId.IsNullOrEmpty() == false)
+                    {
+                        tran.BinItemID = binItemId;
+                    }
+                    else
+                    {
+                        tran.LinkedTransactionID = transactionId;
+                    }
 
-                var result = await _tranService.UpsertAsync(tran);
+                    var result = await _tranService.UpsertAsync(tran);
 
-                if (result != null)
-                {
-                    tran = null;
+                    if (result != null)
+                    {
+                        tran = null;
+                        posted = true;
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                // Errors are shown but not rethrown, so a failed destination post does not stop
-                // the following source post in Finish.
-                await DialogService.ShowDialog(ex.Message, "Error", "OK");
-            }
+                catch (Exception ex)
+                {
+                    // Errors are shown here and reported to the caller as not posted.
+                    await DialogService.ShowDialog(ex.Message, "Error", "OK");
+                }
+            });
+            return posted;
         }
-        );
 
         /// <summary>
         /// Show the bin add page

@@ -451,6 +451,14 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
         {
             IsEntryFocused = false;
             Count = string.Empty;
+            if (result?.StockItem == null)
+            {
+                if (result != null && !result.AbortScan)
+                {
+                    await DialogService.ShowDialog("Scanned Item Not Found.", "Search", "OK");
+                }
+                return;
+            }
             // Passing 0 as the warehouse id returns the stock-take lines for the item across all
             // warehouses.
             var stockItems = await _stockService.GetStockTakeItems(result.StockItem.ItemID.ToString(), 0);

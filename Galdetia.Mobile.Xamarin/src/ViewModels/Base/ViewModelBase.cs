@@ -313,8 +313,8 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
             {
                 // Get the bins the stock item is in, if more than one show the select bin page, otherwise don't
                 var stockBins = await stockSvc.GetStockBinsForWarehouseAsync(stockItem.ItemID, warehouse.WarehouseID);
-                // With several bins but at most one holding stock, no picker is shown and null is
-                // returned, the same as a cancel.
+                // With several bins but only one holding stock, that one is taken without asking;
+                // with none, null is returned, the same as a cancel.
                 if (stockBins.Count() > 1)
                 {
                     selectedBin = await GetBinFromBinSelectLookup(new BinSelectPageDataDTO
@@ -325,6 +325,10 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Base
                         ShowBinQty = true,
                         StockItem = stockItem
                     });
+                }
+                else if (stockBins.Count() == 1)
+                {
+                    selectedBin = stockBins.First();
                 }
             }
             else

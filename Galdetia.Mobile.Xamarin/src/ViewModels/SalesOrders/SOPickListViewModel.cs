@@ -531,6 +531,9 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.SalesOrders
                 case OrderLineStatus.Allocated:
                 case OrderLineStatus.Picked:
                     var allocatedLines = await this._salesOrdersSvc.GetAllocatedLinesBySalesOrderIdAsync(this._salesOrder.SOPOrderReturnId);
+                    // Remaining leaves out fully picked lines, and Picked lines with nothing picked.
+                    allocatedLines = allocatedLines.Where(x => this.DisplayMode == OrderLineStatus.Allocated
+                        || (this.DisplayMode == OrderLineStatus.Remaining ? x.QuantityPicked != x.AllocatedQty : x.QuantityPicked != 0)).ToList();
 
                     if (this.AppSettings.ServerSettings.SortPickByBin)
                     {
