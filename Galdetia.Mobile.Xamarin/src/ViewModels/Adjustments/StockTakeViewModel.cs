@@ -202,7 +202,16 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                     {
                         IsBusy = true;
 
-                        await SaveBatch();
+                        try
+                        {
+                            await SaveBatch();
+                        }
+                        catch (Exception ex)
+                        {
+                            IsBusy = false;
+                            await DialogService.ShowDialog($"Error while saving the batch. \n Message: {ex.Message}", "Error", "OK");
+                            return;
+                        }
 
                         ButtonText = "Finish";
 
@@ -220,7 +229,16 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                         if (deleteConfirmed)
                         {
                             IsBusy = true;
-                            await _tranService.DeleteBatchAsync(_batchReference);
+                            try
+                            {
+                                await _tranService.DeleteBatchAsync(_batchReference);
+                            }
+                            catch (Exception ex)
+                            {
+                                IsBusy = false;
+                                await DialogService.ShowDialog($"Error while deleting the batch. \n Message: {ex.Message}", "Error", "OK");
+                                return;
+                            }
                             _noOfLines = 0;
                             ButtonText = "Finish";
 
@@ -576,6 +594,12 @@ namespace Galdetia.Mobile.Xamarin.ViewModels.Adjustments
                         return;
                     };
                 }
+
+                // No single line was settled on (the warehouse's bins are not on its take, or the
+                // bin has several lines): nothing is counted against another line.
+                ClearFields();
+                EnableScanner();
+                return;
             }
 
             // Stock has moved since the take was created if the bin quantity differs from the
